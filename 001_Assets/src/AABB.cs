@@ -1,0 +1,454 @@
+/*
+ * Axis-aligned box with six mutable float bounds, used for collision and hit tests. SetBounds,
+ * TranslateEntityBB and Offset change the box in place and return it. Copy, AddCoord, Expand,
+ * Contract and GetOffsetBoundingBox leave the box untouched and return a box taken from the shared
+ * static pool, which is reused once the pool's CleanPool rewinds it. AddCoord builds a swept box,
+ * and the Calculate*Offset methods clip a per-axis move against another box. CalculateIntercept
+ * finds the nearest face a segment crosses.
+ */
+using UnityEngine;
+
+public class AABB
+{
+    /// <summary>
+    /// Every pooled method below draws from this one static pool. A returned box is handed out
+    /// again after the next CleanPool, so callers must not keep one past that call.
+    /// </summary>
+    public readonly static AABBPool AABBPool = new AABBPool(300, 2000);
+
+    private AABB(float minX, float minY, float minZ, float maxX, float maxY, float maxZ)
+    {
+        MinX = minX;
+        MinY = minY;
+        MinZ = minZ;
+        MaxX = maxX;
+        MaxY = maxY;
+        MaxZ = maxZ;
+    }
+
+    /// <summary>
+    /// This is the only path that calls the private constructor; the pool uses it to grow, so boxes
+    /// made here are never recycled unless the pool adds them.
+    /// </summary>
+    public static AABB NewBoundingBox(float minX, float minY, float minZ, float maxX, float maxY, float maxZ)
+    {
+        return new AABB(minX, minY, minZ, maxX, maxY, maxZ);
+    }
+
+    /// <summary>
+    /// The copy is a pooled box, so it is only valid until the pool is cleaned.
+    /// </summary>
+    public AABB Copy()
+    {
+        return AABBPool.GetAABB(MinX, MinY, MinZ, MaxX, MaxY, MaxZ);
+    }
+
+    public AABB SetBounds(float minX, float minY, float minZ, float maxX, float maxY, float maxZ)
+    {
+        MinX = minX;
+		MinY = minY;
+		MinZ = minZ;
+		MaxX = maxX;
+		MaxY = maxY;
+		MaxZ = maxZ;
+        return this;
+    }
+
+    public void SetBounds(AABB boundingBox)
+    {
+        MinX = boundingBox.MinX;
+		MinY = boundingBox.MinY;
+		MinZ = boundingBox.MinZ;
+		MaxX = boundingBox.MaxX;
+		MaxY = boundingBox.MaxY;
+		MaxZ = boundingBox.MaxZ;
+	}
+
+    /// <summary>
+    /// Keeps the box's size, centres it on x and z, and puts its bottom at y. Example: a box 0..0.6
+    /// wide and 0..1.8 tall, moved to (10, 64, 5), becomes X 9.7..10.3 and Y 64..65.8.
+    /// </summary>
+    public AABB TranslateEntityBB(float x, float y, float z)
+    {
+        var halfX = (MaxX - MinX) * 0.5f;
+        var height = MaxY - MinY;
+        var halfZ = (MaxZ - MinZ) * 0.5f;
+
+        MinX = x - halfX;
+        MaxX = x + halfX;
+        MinY = y;
+        MaxY = y + height;
+        MinZ = z - halfZ;
+        MaxZ = z + halfZ;
+        return this;
+    }
+
+    public AABB TranslateEntityBB(Vector3 translatePos)
+    {
+        return TranslateEntityBB(translatePos.x, translatePos.y, translatePos.z);
+    }
+
+    public Vector3 Center
+    {
+        get
+        {
+            return new Vector3((MaxX + MinX) * 0.5f, (MaxY + MinY) * 0.5f, (MaxZ + MinZ) * 0.5f);
+        }
+    }
+
+    public float MinX { get; set; }
+    public float MinY { get; set; }
+    public float MinZ { get; set; }
+    public float MaxX { get; set; }
+    public float MaxY { get; set; }
+    public float MaxZ { get; set; }
+
+    /// <summary>
+    /// Stretches only the side facing the motion. Example: X 0..1 with x = -0.5 gives X -0.5..1. A
+    /// zero component leaves that axis as it is. The result is pooled, and this box is unchanged.
+    /// </summary>
+    public AABB AddCoord(float x, float y, float z){
+        var minX = MinX;
+        var minY = MinY;
+        var minZ = MinZ;
+        var maxX = MaxX;
+        var maxY = MaxY;
+        var maxZ = MaxZ;
+        if (x < 0.0f) {
+			minX += x;
+		}
+		if (x > 0.0f) {
+			maxX += x;
+		}
+		if (y < 0.0f) {
+			minY += y;
+		}
+		if (y > 0.0f) {
+			maxY += y;
+		}
+		if (z < 0.0f) {
+			minZ += z;
+		}
+		if (z > 0.0f) {
+			maxZ += z;
+		}
+        return AABBPool.GetAABB(minX, minY, minZ, maxX, maxY, maxZ);
+    }
+
+    /// <summary>
+    /// Grows both sides of each axis by the given amount; negative amounts shrink it instead.
+    /// </summary>
+    public AABB Expand(float x, float y, float z)
+    {
+        var minX = MinX - x;
+		var minY = MinY - y;
+		var minZ = MinZ - z;
+		var maxX = MaxX + x;
+		var maxY = MaxY + y;
+		var maxZ = MaxZ + z;
+        return AABBPool.GetAABB(minX, minY, minZ, maxX, maxY, maxZ);
+    }
+
+    /// <summary>
+    /// Uses strict comparisons, so boxes that only share a face do not count as intersecting.
+    /// </summary>
+    public bool IntersectWith(AABB aabb)
+    {
+        return aabb.MaxX > MinX && aabb.MinX < MaxX ? aabb.MaxY > MinY && aabb.MinY < MaxY ? aabb.MaxZ > MinZ && aabb.MinZ < MaxZ : false : false;
+	}
+
+    public float GetAverageEdgeLength()
+    {
+        var maxX = MaxX - MinX;
+		var maxY = MaxY - MinY;
+		var maxZ = MaxZ - MinZ;
+        return (maxX + maxY + maxZ) / 3.0f;
+    }
+
+    public AABB Offset(float x, float y, float z)
+    {
+        MinX += x;
+		MinY += y;
+		MinZ += z;
+		MaxX += x;
+		MaxY += y;
+		MaxZ += z;
+        return this;
+    }
+
+    public AABB Offset(Vector3 offset)
+    {
+        MinX += offset.x;
+		MinY += offset.y;
+		MinZ += offset.z;
+		MaxX += offset.x;
+		MaxY += offset.y;
+		MaxZ += offset.z;
+        return this;
+    }
+
+    public AABB Contract(float x, float y, float z)
+    {
+        var minX = MinX + x;
+		var minY = MinY + y;
+		var minZ = MinZ + z;
+		var maxX = MaxX - x;
+		var maxY = MaxY - y;
+		var maxZ = MaxZ - z;
+        return AABBPool.GetAABB(minX, minY, minZ, maxX, maxY, maxZ);
+    }
+
+    /// <summary>
+    /// Uses strict bounds, so a point lying exactly on a face is outside; the IsVecIn* helpers
+    /// below are inclusive instead.
+    /// </summary>
+    public bool IsVec3Inside(Vector3 vec) {
+        return vec.x > MinX && vec.x < MaxX ? vec.y > MinY && vec.y < MaxY ? vec.z > MinZ && vec.z < MaxZ : false : false;
+	}
+
+    public AABB GetOffsetBoundingBox(float x, float y, float z) {
+        return AABBPool.GetAABB(MinX + x, MinY + y, MinZ + z, MaxX + x, MaxY + y, MaxZ + z);
+    }
+
+    /// <summary>
+    /// Only clips when boundingBox overlaps this box on Y and Z; otherwise the offset is returned
+    /// unchanged. Example: MinX = 5, boundingBox.MaxX = 4.7 and offset 0.5 gives a gap of 0.3, so
+    /// the move becomes 0.3. A negative offset is clipped the same way against MaxX.
+    /// </summary>
+    public float CalculateXOffset(AABB boundingBox, float offset)
+    {
+        if (boundingBox.MaxY > MinY && boundingBox.MinY < MaxY && boundingBox.MaxZ > MinZ && boundingBox.MinZ < MaxZ) {
+			double num;
+			if (offset > 0.0 && boundingBox.MaxX <= MinX) {
+				num = MinX - boundingBox.MaxX;
+				if (num < offset) {
+					offset = (float)num;
+				}
+			}
+			if (offset < 0.0 && boundingBox.MinX >= MaxX) {
+				num = MaxX - boundingBox.MinX;
+				if (num > offset) {
+					offset = (float)num;
+				}
+			}
+			return offset;
+		}
+		return offset;
+    }
+
+    public float CalculateYOffset(AABB boundingBox, float offset) {
+		if (boundingBox.MaxX > MinX && boundingBox.MinX < MaxX && boundingBox.MaxZ > MinZ && boundingBox.MinZ < MaxZ)
+		{
+			double num;
+			if (offset > 0.0 && boundingBox.MaxY <= MinY)
+			{
+				num = MinY - boundingBox.MaxY;
+				if (num < offset)
+				{
+					offset = (float)num;
+				}
+			}
+			if (offset < 0.0 && boundingBox.MinY >= MaxY)
+			{
+				num = MaxY - boundingBox.MinY;
+				if (num > offset)
+				{
+					offset = (float)num;
+				}
+			}
+		}
+		// This cap runs whether or not the boxes overlap on X and Z. Example: MaxY = 65,
+		// boundingBox.MinY = 64.4 and offset 1 give num2 = 0.6, so the offset becomes 0.6.
+		var num2 = MaxY - boundingBox.MinY;
+		if (num2 > 0 && offset > num2)
+		{
+			offset = num2;
+		}
+		return offset;
+	}
+
+    /// <summary>
+    /// Same clipping as the X version, with X and Y as the overlap axes; there is no extra cap.
+    /// </summary>
+    public float CalculateZOffset(AABB boundingBox, float offset) {
+		if (boundingBox.MaxX > MinX && boundingBox.MinX < MaxX && boundingBox.MaxY > MinY && boundingBox.MinY < MaxY)
+		{
+			double num;
+			if (offset > 0.0 && boundingBox.MaxZ <= MinZ)
+			{
+				num = MinZ - boundingBox.MaxZ;
+				if (num < offset)
+				{
+					offset = (float)num;
+				}
+			}
+			if (offset < 0.0 && boundingBox.MinZ >= MaxZ)
+			{
+				num = MaxZ - boundingBox.MinZ;
+				if (num > offset)
+				{
+					offset = (float)num;
+				}
+			}
+		}
+		return offset;
+	}
+
+    public bool IntersectWithRay(Ray ray)
+    {
+        var num = ray.origin.x - MinX * 0.5f;
+        var num2 = ray.origin.y - MinY * 0.5f;
+        var num3 = ray.origin.z - MinZ * 0.5f;
+        var num4 = ray.origin.x + MaxX * 0.5f;
+        var num5 = ray.origin.y + MaxY * 0.5f;
+        var num6 = ray.origin.z + MaxZ * 0.5f;
+        var num7 = 0.0;
+        var num8 = 0.0;
+        var num9 = 0.0;
+        var num10 = 0.0;
+        var num11 = 0.0;
+        var num12 = 0.0;
+        if (ray.direction.x > 0) {
+			num7 = (num - ray.origin.x) / ray.direction.x;
+			num8 = (num4 - ray.origin.x) / ray.direction.x;
+		}
+		else {
+			num7 = (num4 - ray.origin.x) / ray.direction.x;
+			num8 = (num - ray.origin.x) / ray.direction.x;
+		}
+		if (ray.direction.y > 0) {
+			num9 = (num2 - ray.origin.y) / ray.direction.y;
+			num10 = (num5 - ray.origin.y) / ray.direction.y;
+		}
+		else {
+			num9 = (num5 - ray.origin.y) / ray.direction.y;
+			num10 = (num2 - ray.origin.y) / ray.direction.y;
+		}
+		// Each axis gives an entry and exit parameter. The test fails when the X and Y intervals
+		// do not overlap; otherwise they are narrowed to their overlap and then compared with the
+		// Z interval.
+		if (num7 > num10 || num9 > num8) {
+			return false;
+		}
+		if (num9 > num7) {
+			num7 = num9;
+		}
+		if (num10 < num8) {
+			num8 = num10;
+		}
+		if (ray.direction.z > 0) {
+			num11 = (num3 - ray.origin.z) / ray.direction.z;
+			num12 = (num6 - ray.origin.z) / ray.direction.z;
+		}
+		else {
+			num11 = (num6 - ray.origin.z) / ray.direction.z;
+			num12 = (num3 - ray.origin.z) / ray.direction.z;
+		}
+		return !(num7 > num12 || num11 > num8);
+    }
+
+    public Vector3 Size
+    {
+        get {
+            return new Vector3(MaxX - MinX, MaxY - MinY, MaxZ - MinZ);
+        }
+    }
+
+    /// <summary>
+    /// Each of the six face planes gives a candidate point, and candidates outside that face's
+    /// rectangle are dropped. Of the ones left, the candidate nearest to pos by squared distance
+    /// wins. The result is null when no face is crossed.
+    /// </summary>
+    public MovingObjectPosition CalculateIntercept(Vector3 pos, Vector3 nextPos)
+    {
+        var nullable = pos.GetIntermediateWithXValue(nextPos, MinX);
+		var nullable2 = pos.GetIntermediateWithXValue(nextPos, MaxX);
+		var nullable3 = pos.GetIntermediateWithYValue(nextPos, MinY);
+		var nullable4 = pos.GetIntermediateWithYValue(nextPos, MaxY);
+		var nullable5 = pos.GetIntermediateWithZValue(nextPos, MinZ);
+		var nullable6 = pos.GetIntermediateWithZValue(nextPos, MaxZ);
+		if (!IsVecInYZ(nullable)) {
+			nullable = null;
+		}
+		if (!IsVecInYZ(nullable2)) {
+			nullable2 = null;
+		}
+		if (!IsVecInXZ(nullable3)) {
+			nullable3 = null;
+		}
+		if (!IsVecInXZ(nullable4)) {
+			nullable4 = null;
+		}
+		if (!IsVecInXY(nullable5)) {
+			nullable5 = null;
+		}
+		if (!IsVecInXY(nullable6)) {
+			nullable6 = null;
+		}
+		Vector3? vector = null;
+		if (nullable.HasValue && (!vector.HasValue || pos.SquareDistanceTo(nullable.Value) < pos.SquareDistanceTo(vector.Value))) {
+			vector = nullable;
+		}
+		if (nullable2.HasValue && (!vector.HasValue || pos.SquareDistanceTo(nullable2.Value) < pos.SquareDistanceTo(vector.Value))) {
+			vector = nullable2;
+		}
+		if (nullable3.HasValue && (!vector.HasValue || pos.SquareDistanceTo(nullable3.Value) < pos.SquareDistanceTo(vector.Value))) {
+			vector = nullable3;
+		}
+		if (nullable4.HasValue && (!vector.HasValue || pos.SquareDistanceTo(nullable4.Value) < pos.SquareDistanceTo(vector.Value))) {
+			vector = nullable4;
+		}
+		if (nullable5.HasValue && (!vector.HasValue || pos.SquareDistanceTo(nullable5.Value) < pos.SquareDistanceTo(vector.Value))) {
+			vector = nullable5;
+		}
+		if (nullable6.HasValue && (!vector.HasValue || pos.SquareDistanceTo(nullable6.Value) < pos.SquareDistanceTo(vector.Value))) {
+			vector = nullable6;
+		}
+		if (!vector.HasValue) {
+			return null;
+		}
+		// Face codes are min X 4, max X 5, min Y 0, max Y 1, min Z 2, max Z 3. The checks compare
+		// values in this order, so a point that two candidates share, such as an edge hit, gets
+		// the later code.
+		var value = -1;
+		if (vector == nullable) {
+			value = 4;
+		}
+		if (vector == nullable2) {
+			value = 5;
+		}
+		if (vector == nullable3) {
+			value = 0;
+		}
+		if (vector == nullable4) {
+			value = 1;
+		}
+		if (vector == nullable5) {
+			value = 2;
+		}
+		if (vector == nullable6) {
+			value = 3;
+		}
+		return new MovingObjectPosition(0, 0, 0, value, vector.Value);
+    }
+
+    /// <summary>
+    /// A null candidate is rejected. The bounds are inclusive, so a point on an edge of the face
+    /// still counts.
+    /// </summary>
+    bool IsVecInYZ(Vector3? vec) {
+		return vec != null && vec.Value.y >= MinY && vec.Value.y <= MaxY && vec.Value.z >= MinZ && vec.Value.z <= MaxZ;
+	}
+
+	bool IsVecInXZ(Vector3? vec){
+		return vec != null && vec.Value.x >= MinX && vec.Value.x <= MaxX && vec.Value.z >= MinZ && vec.Value.z <= MaxZ;
+	}
+
+	bool IsVecInXY(Vector3? vec) {
+		return vec != null && vec.Value.x >= MinX && vec.Value.x <= MaxX && vec.Value.y >= MinY && vec.Value.y <= MaxY;
+	}
+
+    public override string ToString() {
+        return $"box[{MinX}, {MinY}, {MinZ} -> {MaxX}, {MaxY}, {MaxZ}]";
+	}
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+internal class CactusBlock : Block {
+	public CactusBlock (byte id) : base (id, BlockMaterial.Cactus) {
+	}
+}

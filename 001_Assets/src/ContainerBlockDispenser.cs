@@ -1,0 +1,7 @@
+public class ContainerBlockDispenser : DirectionalBlock
+{
+	public ContainerBlockDispenser( byte id )
+		: base( id, BlockMaterial.Rock )
+	{
+	}
+}

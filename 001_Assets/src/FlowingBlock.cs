@@ -1,0 +1,10 @@
+public class FlowingBlock : FluidBlock
+{
+    #region Constructor
+
+    public FlowingBlock(byte id, BlockMaterial blockMaterial) : base(id, blockMaterial)
+    {
+    }
+
+    #endregion
+}

@@ -1,0 +1,4 @@
+public class GlassBlock : BreakableBlock {
+	public GlassBlock (byte id, BlockMaterial material) : base (id, material) {
+	}
+}

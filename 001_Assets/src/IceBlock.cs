@@ -1,0 +1,5 @@
+using Assets.Scripts.Enums;
+
+public class IceBlock : BreakableBlock {
+	public IceBlock (byte id) : base (id, BlockMaterial.Ice) { }
+}

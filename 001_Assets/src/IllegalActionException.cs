@@ -1,0 +1,6 @@
+using System;
+
+public class IllegalActionException : ApplicationException
+{
+    public IllegalActionException(string s): base(s) { }
+}

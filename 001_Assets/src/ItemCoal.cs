@@ -1,0 +1,10 @@
+/// <summary>
+///   Class for coal <see cref="Item" />
+/// </summary>
+public class ItemCoal : ItemRawMaterial
+{
+    public ItemCoal(byte id)
+        : base(id)
+    {
+    }
+}

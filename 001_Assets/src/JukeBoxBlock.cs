@@ -1,0 +1,6 @@
+public class JukeBoxBlock : ContainerBlock
+{
+    public JukeBoxBlock(byte id) : base(id, BlockMaterial.Wood)
+    {
+    }
+}

@@ -1,0 +1,31 @@
+using Assets.Scripts.Enums;
+using UnityEngine;
+
+internal class OreBlock : Block
+{
+    public OreBlock(byte id) : base(id, BlockMaterial.Rock)
+    {
+    }
+
+    public override byte IdDropped(byte blockMetaData)
+    {
+        switch (Id)
+        {
+            case 16:
+                return 153;
+            case 15:
+                return 15;
+            case (byte)EnumBlockIDs.DiamondOre:
+                return 154;
+            case (byte)EnumBlockIDs.GoldOre:
+                return (byte)EnumBlockIDs.GoldOre;
+            default:
+                return Id;
+        }
+    }
+
+    public override int QuantityDropped()
+    {
+        return Id == (byte)EnumBlockIDs.LapisLazuliOre ? 4 + Random.Range(0, 5) : 1;
+    }
+}

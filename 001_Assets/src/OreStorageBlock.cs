@@ -1,0 +1,6 @@
+public class OreStorageBlock : Block
+{
+    public OreStorageBlock(byte id) : base(id, BlockMaterial.Iron)
+    {
+    }
+}

@@ -1,0 +1,12 @@
+using Assets.Scripts.UI._2D.HUD.SystemChat;
+
+public class PlayerInfo
+{
+    public int Id;
+    public string Name;
+    public int SkinId;
+    public MultiplayerPosition MpPosition;
+    public int WeaponId;
+
+    public Skin Skin { get { return (Skin) (byte) SkinId; } }
+}

@@ -1,0 +1,7 @@
+internal class SandBlock : Block
+{
+	public SandBlock(byte id)
+		: base(id, BlockMaterial.Sand)
+	{
+	}
+}

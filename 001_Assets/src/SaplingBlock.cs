@@ -1,0 +1,7 @@
+internal class SaplingBlock : FlowerBlock
+{
+	protected SaplingBlock(byte id)
+		: base(id)
+	{
+	}
+}

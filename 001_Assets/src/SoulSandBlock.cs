@@ -1,0 +1,7 @@
+public class SoulSandBlock : Block
+{
+	public SoulSandBlock(byte id)
+		: base(id, BlockMaterial.Sand)
+	{
+	}
+}

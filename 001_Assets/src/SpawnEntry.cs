@@ -1,0 +1,8 @@
+/// <summary>
+/// Spawnable animal kinds: Sheep at 0 and Cow at 1.
+/// </summary>
+public enum SpawnEntry
+{
+	Sheep,
+	Cow
+}

@@ -1,0 +1,7 @@
+public class SpongeBlock : Block
+{
+	public SpongeBlock(byte id)
+		: base(id, BlockMaterial.Sponge)
+	{
+	}
+}

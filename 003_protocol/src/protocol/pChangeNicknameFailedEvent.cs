@@ -1,0 +1,10 @@
+using ProtoBuf;
+using WorldReleaseModels;
+
+namespace protocol{
+    [ProtoContract]
+    public partial class pChangeNicknameFailedEvent : BaseNetworkEvent {
+        [ProtoMember(1)]
+         public ActionError error_code;
+    }
+}
