@@ -11,166 +11,166 @@ public sealed partial class LorleTix : TypeModel
     ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
     switch (actionError)
     {
-      case ActionError.RESULT_READ_SIZE_INCORRECT:
+      case ActionError.USER_NOT_LOGGED_IN:
         ProtoWriter.WriteInt32(1, writer);
         break;
-      case ActionError.RESULT_PACK_SIZE_INCORRECT:
+      case ActionError.ACTION_UNSUPPORTED:
         ProtoWriter.WriteInt32(2, writer);
         break;
-      case ActionError.RESULT_MESSAGE_EMPTY:
+      case ActionError.INVALID_NICKNAME:
         ProtoWriter.WriteInt32(3, writer);
         break;
-      case ActionError.RESULT_CONTRACT_VERSION_INCORRECT:
+      case ActionError.INVALID_DEVICE_ID:
         ProtoWriter.WriteInt32(4, writer);
         break;
-      case ActionError.RESULT_MESSAGE_NOT_REQUEST_TYPE:
+      case ActionError.DOUBLE_LOGIN:
         ProtoWriter.WriteInt32(5, writer);
         break;
-      case ActionError.RESULT_INTERNAL_SERVER_ERROR:
+      case ActionError.NICKNAME_EXISTS:
         ProtoWriter.WriteInt32(6, writer);
         break;
-      case ActionError.RESULT_AUTHENTIFICATION_FAILED:
+      case ActionError.BAD_CREDENTIALS:
         ProtoWriter.WriteInt32(7, writer);
         break;
-      case ActionError.RESULT_AUTHENTIFICATION_WRONG_CHARACTERS:
+      case ActionError.MAP_NOT_JOINED:
         ProtoWriter.WriteInt32(8, writer);
         break;
-      case ActionError.RESULT_IP_BANNED:
+      case ActionError.DOUBLE_JOIN_MAP:
         ProtoWriter.WriteInt32(9, writer);
         break;
-      case ActionError.RESULT_CHAT_WRONG_CHARACTERS:
+      case ActionError.PLAYER_LIMIT_EXCEEDED:
         ProtoWriter.WriteInt32(10, writer);
         break;
-      case ActionError.RESULT_CHAT_MESSAGE_TOO_LONG:
+      case ActionError.PLAYER_MOVE_FAILED:
         ProtoWriter.WriteInt32(11, writer);
         break;
-      case ActionError.RESULT_SUBSCRIBE_CHUNKS_WRONG_LIST_LENGTH:
+      case ActionError.NONSUBSCRIBED_CHUNK:
         ProtoWriter.WriteInt32(12, writer);
         break;
-      case ActionError.RESULT_SUBSCRIBE_CHUNKS_WRONG_CENTER_RADIUS:
+      case ActionError.PUT_BLOCK_FAILED:
         ProtoWriter.WriteInt32(13, writer);
         break;
-      case ActionError.RESULT_SUBSCRIBE_CHUNKS_MAX_CHUNKS_EXCEEDED:
+      case ActionError.INTERNAL_SERVER:
         ProtoWriter.WriteInt32(14, writer);
         break;
-      case ActionError.RESULT_CHUNK_NOT_SUBSCRIBED:
+      case ActionError.INVALID_CHAT_MESSAGE:
         ProtoWriter.WriteInt32(15, writer);
         break;
-      case ActionError.RESULT_CHUNK_ALREADY_OWNED:
+      case ActionError.SUBSCRIBED_CHUNKS_LIMIT_REACHED:
         ProtoWriter.WriteInt32(16, writer);
         break;
-      case ActionError.RESULT_PLAYER_DIDNT_MOVE:
+      case ActionError.CHANGE_WEAPON_WITHOUT_WEAPON:
         ProtoWriter.WriteInt32(17, writer);
         break;
-      case ActionError.RESULT_PLAYER_MOVES_TOO_FAST:
+      case ActionError.NON_WEAPON_HAND_ACTION_WITH_WEAPON:
         ProtoWriter.WriteInt32(18, writer);
         break;
-      case ActionError.RESULT_PLAYER_CANNOT_POSITION_BOT:
+      case ActionError.UNSUBSCRIBE_FROM_CURRENT_CHUNK:
         ProtoWriter.WriteInt32(19, writer);
         break;
-      case ActionError.RESULT_PLAYER_INVALID_POSITION:
+      case ActionError.MOVE_STEP_EXCEEDED:
         ProtoWriter.WriteInt32(20, writer);
         break;
-      case ActionError.RESULT_INVALID_PUT_BLOCK_ID:
+      case ActionError.INVALID_MOVE_TIME:
         ProtoWriter.WriteInt32(21, writer);
         break;
-      case ActionError.RESULT_OUT_OF_BOUNDS:
+      case ActionError.INVALID_PLAYER_POSITION:
         ProtoWriter.WriteInt32(22, writer);
         break;
-      case ActionError.RESULT_CHUNK_ALREADY_TAKEN:
+      case ActionError.MOVE_SPEED_EXCEEDED:
         ProtoWriter.WriteInt32(23, writer);
         break;
-      case ActionError.RESULT_CHUNK_BUY_INSUFFICIENT_FUNDS:
+      case ActionError.RESTORE_USER_SESSION_FAILED:
         ProtoWriter.WriteInt32(24, writer);
         break;
-      case ActionError.RESULT_CHUNK_ALREADY_BOUGHT:
+      case ActionError.BANNED_USER:
         ProtoWriter.WriteInt32(25, writer);
         break;
-      case ActionError.RESULT_CHUNK_NOT_BOUGHT:
+      case ActionError.PERMANENTLY_BANNED_USER:
         ProtoWriter.WriteInt32(26, writer);
         break;
-      case ActionError.RESULT_CHUNK_HAS_WRONG_OWNER:
+      case ActionError.BAD_WORD:
         ProtoWriter.WriteInt32(27, writer);
         break;
-      case ActionError.RESULT_CHUNK_HAS_BOUGHT:
+      case ActionError.SPAWN_ZONE_RESTRICTION:
         ProtoWriter.WriteInt32(28, writer);
         break;
-      case ActionError.RESULT_CHUNK_NOT_OWNER:
+      case ActionError.INVALID_BLOCK_INDEX:
         ProtoWriter.WriteInt32(29, writer);
         break;
-      case ActionError.RESULT_CHUNKS_MAX_OWNED_CHUNKS_EXCEEDED:
+      case ActionError.INVALID_BLOCK_TYPE:
         ProtoWriter.WriteInt32(30, writer);
         break;
-      case ActionError.RESULT_CHUNKS_WRONG_LIST_LENGTH:
+      case ActionError.INVALID_BLOCK_DATA:
         ProtoWriter.WriteInt32(31, writer);
         break;
-      case ActionError.RESULT_CHUNKS_WRONG_CENTER_RADIUS:
+      case ActionError.PUT_BLOCK_DISTANCE_EXCEEDED:
         ProtoWriter.WriteInt32(32, writer);
         break;
-      case ActionError.RESULT_CHUNKS_NOT_NEIGHBOURING:
+      case ActionError.BASEMENT_NOT_SPECIFIED:
         ProtoWriter.WriteInt32(33, writer);
         break;
-      case ActionError.RESULT_CHUNKS_ONLY_BOUGHT_CHUNKS_CAN_BE_TAKEN:
+      case ActionError.ILLEGAL_BLOCK_POSITION:
         ProtoWriter.WriteInt32(34, writer);
         break;
-      case ActionError.RESULT_CHUNKS_INSUFFICIENT_FUNDS:
+      case ActionError.ILLEGAL_BASEMENT:
         ProtoWriter.WriteInt32(35, writer);
         break;
-      case ActionError.RESULT_CHUNKS_INVALID_QUERY:
+      case ActionError.BLOCK_REPLACEMENT:
         ProtoWriter.WriteInt32(36, writer);
         break;
-      case ActionError.RESULT_CHUNKS_EMPTY_RESULT:
+      case ActionError.IMMUTABLE_BLOCK:
         ProtoWriter.WriteInt32(37, writer);
         break;
-      case ActionError.RESULT_CHUNKS_TOO_MANY_CHUNKS:
+      case ActionError.IMMUTABLE_BLOCK_POSITION:
         ProtoWriter.WriteInt32(38, writer);
         break;
-      case ActionError.RESULT_USER_NOT_ONLINE:
+      case ActionError.INSUFFICIENT_FUNDS:
         ProtoWriter.WriteInt32(39, writer);
         break;
-      case ActionError.RESULT_USER_CANNOT_SELL_OWN_CHUNK:
+      case ActionError.PRIVATE_CHUNK_RESTRICTION:
         ProtoWriter.WriteInt32(40, writer);
         break;
-      case ActionError.RESULT_USER_CANNOT_SELL_MORE_THEN_ONE:
+      case ActionError.NO_CORPULENT_BASEMENT:
         ProtoWriter.WriteInt32(41, writer);
         break;
-      case ActionError.RESULT_USER_INVALID_ID:
+      case ActionError.DUPLICATE_TRANSACTION:
         ProtoWriter.WriteInt32(42, writer);
         break;
-      case ActionError.RESULT_TERRITORY_MAX_PLAYERS_IN_REGION:
+      case ActionError.USER_NOT_FOUND:
         ProtoWriter.WriteInt32(43, writer);
         break;
-      case ActionError.RESULT_INVENTORY_ITEM_NOT_FOUND:
+      case ActionError.DB_TRANSACTION_FAILED:
         ProtoWriter.WriteInt32(44, writer);
         break;
-      case ActionError.RESULT_INVENTORY_UNSUPPORTED_SLOT_ID:
+      case ActionError.ILLEGAL_COINS_VALUE:
         ProtoWriter.WriteInt32(45, writer);
         break;
-      case ActionError.RESULT_INVALID_TELEPORT_TO_ENTITY:
+      case ActionError.INVALID_TRANSACTION_ID:
         ProtoWriter.WriteInt32(46, writer);
         break;
-      case ActionError.RESULT_INVALID_TELEPORT_TO_CHUNK:
+      case ActionError.FORBIDDEN_RENT_ZONE:
         ProtoWriter.WriteInt32(47, writer);
         break;
-      case ActionError.RESULT_TIMEOUT_EXCEEDED_180S:
+      case ActionError.INVALID_IAP_REQUEST:
         ProtoWriter.WriteInt32(48, writer);
         break;
-      case ActionError.RESULT_DB_GENERIC:
+      case ActionError.IAP_REQUEST_FAILED:
         ProtoWriter.WriteInt32(49, writer);
         break;
-      case ActionError.RESULT_DB_NO_GOLD_REMAINING:
+      case ActionError.IAP_SERVICE_UNAVAILABLE:
         ProtoWriter.WriteInt32(50, writer);
         break;
-      case ActionError.RESULT_DB_CANNOT_APPLY_THIS_CODE:
+      case ActionError.INVALID_REQUEST:
         ProtoWriter.WriteInt32(51, writer);
         break;
-      case ActionError.RESULT_DB_COUPON_ALREADY_USED_ONCE:
+      case ActionError.CONNECTION_ERROR:
         ProtoWriter.WriteInt32(52, writer);
         break;
-      case ActionError.RESULT_DB_COUPON_ALREADY_CLAIMED_YOUR_REWARD:
+      case ActionError.UNKNOWN_USER:
         ProtoWriter.WriteInt32(53, writer);
         break;
-      case ActionError.RESULT_DB_COUPON_INVALID:
+      case ActionError.UNUSABLE_BLOCK_USED:
         ProtoWriter.WriteInt32(54, writer);
         break;
       default:
@@ -208,166 +208,166 @@ public sealed partial class LorleTix : TypeModel
         switch (num)
         {
           case 1:
-            actionError = ActionError.RESULT_READ_SIZE_INCORRECT;
+            actionError = ActionError.USER_NOT_LOGGED_IN;
             break;
           case 2:
-            actionError = ActionError.RESULT_PACK_SIZE_INCORRECT;
+            actionError = ActionError.ACTION_UNSUPPORTED;
             break;
           case 3:
-            actionError = ActionError.RESULT_MESSAGE_EMPTY;
+            actionError = ActionError.INVALID_NICKNAME;
             break;
           case 4:
-            actionError = ActionError.RESULT_CONTRACT_VERSION_INCORRECT;
+            actionError = ActionError.INVALID_DEVICE_ID;
             break;
           case 5:
-            actionError = ActionError.RESULT_MESSAGE_NOT_REQUEST_TYPE;
+            actionError = ActionError.DOUBLE_LOGIN;
             break;
           case 6:
-            actionError = ActionError.RESULT_INTERNAL_SERVER_ERROR;
+            actionError = ActionError.NICKNAME_EXISTS;
             break;
           case 7:
-            actionError = ActionError.RESULT_AUTHENTIFICATION_FAILED;
+            actionError = ActionError.BAD_CREDENTIALS;
             break;
           case 8:
-            actionError = ActionError.RESULT_AUTHENTIFICATION_WRONG_CHARACTERS;
+            actionError = ActionError.MAP_NOT_JOINED;
             break;
           case 9:
-            actionError = ActionError.RESULT_IP_BANNED;
+            actionError = ActionError.DOUBLE_JOIN_MAP;
             break;
           case 10:
-            actionError = ActionError.RESULT_CHAT_WRONG_CHARACTERS;
+            actionError = ActionError.PLAYER_LIMIT_EXCEEDED;
             break;
           case 11:
-            actionError = ActionError.RESULT_CHAT_MESSAGE_TOO_LONG;
+            actionError = ActionError.PLAYER_MOVE_FAILED;
             break;
           case 12:
-            actionError = ActionError.RESULT_SUBSCRIBE_CHUNKS_WRONG_LIST_LENGTH;
+            actionError = ActionError.NONSUBSCRIBED_CHUNK;
             break;
           case 13:
-            actionError = ActionError.RESULT_SUBSCRIBE_CHUNKS_WRONG_CENTER_RADIUS;
+            actionError = ActionError.PUT_BLOCK_FAILED;
             break;
           case 14:
-            actionError = ActionError.RESULT_SUBSCRIBE_CHUNKS_MAX_CHUNKS_EXCEEDED;
+            actionError = ActionError.INTERNAL_SERVER;
             break;
           case 15:
-            actionError = ActionError.RESULT_CHUNK_NOT_SUBSCRIBED;
+            actionError = ActionError.INVALID_CHAT_MESSAGE;
             break;
           case 16:
-            actionError = ActionError.RESULT_CHUNK_ALREADY_OWNED;
+            actionError = ActionError.SUBSCRIBED_CHUNKS_LIMIT_REACHED;
             break;
           case 17:
-            actionError = ActionError.RESULT_PLAYER_DIDNT_MOVE;
+            actionError = ActionError.CHANGE_WEAPON_WITHOUT_WEAPON;
             break;
           case 18:
-            actionError = ActionError.RESULT_PLAYER_MOVES_TOO_FAST;
+            actionError = ActionError.NON_WEAPON_HAND_ACTION_WITH_WEAPON;
             break;
           case 19:
-            actionError = ActionError.RESULT_PLAYER_CANNOT_POSITION_BOT;
+            actionError = ActionError.UNSUBSCRIBE_FROM_CURRENT_CHUNK;
             break;
           case 20:
-            actionError = ActionError.RESULT_PLAYER_INVALID_POSITION;
+            actionError = ActionError.MOVE_STEP_EXCEEDED;
             break;
           case 21:
-            actionError = ActionError.RESULT_INVALID_PUT_BLOCK_ID;
+            actionError = ActionError.INVALID_MOVE_TIME;
             break;
           case 22:
-            actionError = ActionError.RESULT_OUT_OF_BOUNDS;
+            actionError = ActionError.INVALID_PLAYER_POSITION;
             break;
           case 23:
-            actionError = ActionError.RESULT_CHUNK_ALREADY_TAKEN;
+            actionError = ActionError.MOVE_SPEED_EXCEEDED;
             break;
           case 24:
-            actionError = ActionError.RESULT_CHUNK_BUY_INSUFFICIENT_FUNDS;
+            actionError = ActionError.RESTORE_USER_SESSION_FAILED;
             break;
           case 25:
-            actionError = ActionError.RESULT_CHUNK_ALREADY_BOUGHT;
+            actionError = ActionError.BANNED_USER;
             break;
           case 26:
-            actionError = ActionError.RESULT_CHUNK_NOT_BOUGHT;
+            actionError = ActionError.PERMANENTLY_BANNED_USER;
             break;
           case 27:
-            actionError = ActionError.RESULT_CHUNK_HAS_WRONG_OWNER;
+            actionError = ActionError.BAD_WORD;
             break;
           case 28:
-            actionError = ActionError.RESULT_CHUNK_HAS_BOUGHT;
+            actionError = ActionError.SPAWN_ZONE_RESTRICTION;
             break;
           case 29:
-            actionError = ActionError.RESULT_CHUNK_NOT_OWNER;
+            actionError = ActionError.INVALID_BLOCK_INDEX;
             break;
           case 30:
-            actionError = ActionError.RESULT_CHUNKS_MAX_OWNED_CHUNKS_EXCEEDED;
+            actionError = ActionError.INVALID_BLOCK_TYPE;
             break;
           case 31:
-            actionError = ActionError.RESULT_CHUNKS_WRONG_LIST_LENGTH;
+            actionError = ActionError.INVALID_BLOCK_DATA;
             break;
           case 32:
-            actionError = ActionError.RESULT_CHUNKS_WRONG_CENTER_RADIUS;
+            actionError = ActionError.PUT_BLOCK_DISTANCE_EXCEEDED;
             break;
           case 33:
-            actionError = ActionError.RESULT_CHUNKS_NOT_NEIGHBOURING;
+            actionError = ActionError.BASEMENT_NOT_SPECIFIED;
             break;
           case 34:
-            actionError = ActionError.RESULT_CHUNKS_ONLY_BOUGHT_CHUNKS_CAN_BE_TAKEN;
+            actionError = ActionError.ILLEGAL_BLOCK_POSITION;
             break;
           case 35:
-            actionError = ActionError.RESULT_CHUNKS_INSUFFICIENT_FUNDS;
+            actionError = ActionError.ILLEGAL_BASEMENT;
             break;
           case 36:
-            actionError = ActionError.RESULT_CHUNKS_INVALID_QUERY;
+            actionError = ActionError.BLOCK_REPLACEMENT;
             break;
           case 37:
-            actionError = ActionError.RESULT_CHUNKS_EMPTY_RESULT;
+            actionError = ActionError.IMMUTABLE_BLOCK;
             break;
           case 38:
-            actionError = ActionError.RESULT_CHUNKS_TOO_MANY_CHUNKS;
+            actionError = ActionError.IMMUTABLE_BLOCK_POSITION;
             break;
           case 39:
-            actionError = ActionError.RESULT_USER_NOT_ONLINE;
+            actionError = ActionError.INSUFFICIENT_FUNDS;
             break;
           case 40:
-            actionError = ActionError.RESULT_USER_CANNOT_SELL_OWN_CHUNK;
+            actionError = ActionError.PRIVATE_CHUNK_RESTRICTION;
             break;
           case 41:
-            actionError = ActionError.RESULT_USER_CANNOT_SELL_MORE_THEN_ONE;
+            actionError = ActionError.NO_CORPULENT_BASEMENT;
             break;
           case 42:
-            actionError = ActionError.RESULT_USER_INVALID_ID;
+            actionError = ActionError.DUPLICATE_TRANSACTION;
             break;
           case 43:
-            actionError = ActionError.RESULT_TERRITORY_MAX_PLAYERS_IN_REGION;
+            actionError = ActionError.USER_NOT_FOUND;
             break;
           case 44:
-            actionError = ActionError.RESULT_INVENTORY_ITEM_NOT_FOUND;
+            actionError = ActionError.DB_TRANSACTION_FAILED;
             break;
           case 45:
-            actionError = ActionError.RESULT_INVENTORY_UNSUPPORTED_SLOT_ID;
+            actionError = ActionError.ILLEGAL_COINS_VALUE;
             break;
           case 46:
-            actionError = ActionError.RESULT_INVALID_TELEPORT_TO_ENTITY;
+            actionError = ActionError.INVALID_TRANSACTION_ID;
             break;
           case 47:
-            actionError = ActionError.RESULT_INVALID_TELEPORT_TO_CHUNK;
+            actionError = ActionError.FORBIDDEN_RENT_ZONE;
             break;
           case 48:
-            actionError = ActionError.RESULT_TIMEOUT_EXCEEDED_180S;
+            actionError = ActionError.INVALID_IAP_REQUEST;
             break;
           case 49:
-            actionError = ActionError.RESULT_DB_GENERIC;
+            actionError = ActionError.IAP_REQUEST_FAILED;
             break;
           case 50:
-            actionError = ActionError.RESULT_DB_NO_GOLD_REMAINING;
+            actionError = ActionError.IAP_SERVICE_UNAVAILABLE;
             break;
           case 51:
-            actionError = ActionError.RESULT_DB_CANNOT_APPLY_THIS_CODE;
+            actionError = ActionError.INVALID_REQUEST;
             break;
           case 52:
-            actionError = ActionError.RESULT_DB_COUPON_ALREADY_USED_ONCE;
+            actionError = ActionError.CONNECTION_ERROR;
             break;
           case 53:
-            actionError = ActionError.RESULT_DB_COUPON_ALREADY_CLAIMED_YOUR_REWARD;
+            actionError = ActionError.UNKNOWN_USER;
             break;
           case 54:
-            actionError = ActionError.RESULT_DB_COUPON_INVALID;
+            actionError = ActionError.UNUSABLE_BLOCK_USED;
             break;
           default:
             reader.ThrowEnumException(typeof (ActionError), num);

@@ -16,166 +16,166 @@ public sealed partial class LorleTix : TypeModel
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		switch (errorCode)
 		{
-		case ActionError.USER_NOT_FOUND:
+		case ActionError.USER_NOT_LOGGED_IN:
 			ProtoWriter.WriteInt32(1, writer);
 			break;
-		case ActionError.User_Already_Exist:
+		case ActionError.ACTION_UNSUPPORTED:
 			ProtoWriter.WriteInt32(2, writer);
 			break;
-		case ActionError.User_Not_Exist:
+		case ActionError.INVALID_NICKNAME:
 			ProtoWriter.WriteInt32(3, writer);
 			break;
-		case ActionError.Wrong_Password:
+		case ActionError.INVALID_DEVICE_ID:
 			ProtoWriter.WriteInt32(4, writer);
 			break;
-		case ActionError.UPDATE_USER_NOT_EXIST:
+		case ActionError.DOUBLE_LOGIN:
 			ProtoWriter.WriteInt32(5, writer);
 			break;
-		case ActionError.BAD_REQUEST:
+		case ActionError.NICKNAME_EXISTS:
 			ProtoWriter.WriteInt32(6, writer);
 			break;
-		case ActionError.SESSION_NOT_EXIST:
+		case ActionError.BAD_CREDENTIALS:
 			ProtoWriter.WriteInt32(7, writer);
 			break;
-		case ActionError.USER_OFFLINE:
+		case ActionError.MAP_NOT_JOINED:
 			ProtoWriter.WriteInt32(8, writer);
 			break;
-		case ActionError.SESSION_EXPIRED:
+		case ActionError.DOUBLE_JOIN_MAP:
 			ProtoWriter.WriteInt32(9, writer);
 			break;
-		case ActionError.USERS_RENTALS_LIMIT:
+		case ActionError.PLAYER_LIMIT_EXCEEDED:
 			ProtoWriter.WriteInt32(10, writer);
 			break;
-		case ActionError.DIGIT_BALANCE_LIMIT_EXCEEDED:
+		case ActionError.PLAYER_MOVE_FAILED:
 			ProtoWriter.WriteInt32(11, writer);
 			break;
-		case ActionError.USER_DOESNT_HAVE_MONEY:
+		case ActionError.NONSUBSCRIBED_CHUNK:
 			ProtoWriter.WriteInt32(12, writer);
 			break;
-		case ActionError.ZERO_BALANCE:
+		case ActionError.PUT_BLOCK_FAILED:
 			ProtoWriter.WriteInt32(13, writer);
 			break;
-		case ActionError.NEGATIVE_BALANCE:
+		case ActionError.INTERNAL_SERVER:
 			ProtoWriter.WriteInt32(14, writer);
 			break;
-		case ActionError.NO_ROOM_RECORD:
+		case ActionError.INVALID_CHAT_MESSAGE:
 			ProtoWriter.WriteInt32(15, writer);
 			break;
-		case ActionError.ROOM_IS_RENTED:
+		case ActionError.SUBSCRIBED_CHUNKS_LIMIT_REACHED:
 			ProtoWriter.WriteInt32(16, writer);
 			break;
-		case ActionError.ROOM_IS_BOOST:
+		case ActionError.CHANGE_WEAPON_WITHOUT_WEAPON:
 			ProtoWriter.WriteInt32(17, writer);
 			break;
-		case ActionError.ITEM_DOESNT_EXIST:
+		case ActionError.NON_WEAPON_HAND_ACTION_WITH_WEAPON:
 			ProtoWriter.WriteInt32(18, writer);
 			break;
-		case ActionError.ITEM_ALREADY_EXIST:
+		case ActionError.UNSUBSCRIBE_FROM_CURRENT_CHUNK:
 			ProtoWriter.WriteInt32(19, writer);
 			break;
-		case ActionError.ITEMS_QUANT_LIMIT_EXCEEDED:
+		case ActionError.MOVE_STEP_EXCEEDED:
 			ProtoWriter.WriteInt32(20, writer);
 			break;
-		case ActionError.EMAIL_ALREADY_EXIST:
+		case ActionError.INVALID_MOVE_TIME:
 			ProtoWriter.WriteInt32(21, writer);
 			break;
-		case ActionError.USER_DOESNT_HAVE_ROOM:
+		case ActionError.INVALID_PLAYER_POSITION:
 			ProtoWriter.WriteInt32(22, writer);
 			break;
-		case ActionError.USER_HAS_ROOM:
+		case ActionError.MOVE_SPEED_EXCEEDED:
 			ProtoWriter.WriteInt32(23, writer);
 			break;
-		case ActionError.EMAIL_DOESNT_EXIST:
+		case ActionError.RESTORE_USER_SESSION_FAILED:
 			ProtoWriter.WriteInt32(24, writer);
 			break;
-		case ActionError.UNAUTHORIZED:
+		case ActionError.BANNED_USER:
 			ProtoWriter.WriteInt32(25, writer);
 			break;
-		case ActionError.INVALID_TOKEN:
+		case ActionError.PERMANENTLY_BANNED_USER:
 			ProtoWriter.WriteInt32(26, writer);
 			break;
-		case ActionError.INVALID_REGISTER_TOKEN:
+		case ActionError.BAD_WORD:
 			ProtoWriter.WriteInt32(27, writer);
 			break;
-		case ActionError.FORBIDDEN:
+		case ActionError.SPAWN_ZONE_RESTRICTION:
 			ProtoWriter.WriteInt32(28, writer);
 			break;
-		case ActionError.USER_IS_BANNED:
+		case ActionError.INVALID_BLOCK_INDEX:
 			ProtoWriter.WriteInt32(29, writer);
 			break;
-		case ActionError.ROOM_TAKEN:
+		case ActionError.INVALID_BLOCK_TYPE:
 			ProtoWriter.WriteInt32(30, writer);
 			break;
-		case ActionError.MARKET_ITEM_ALREADY_EXIST:
+		case ActionError.INVALID_BLOCK_DATA:
 			ProtoWriter.WriteInt32(31, writer);
 			break;
-		case ActionError.NO_RECORD_FOUND:
+		case ActionError.PUT_BLOCK_DISTANCE_EXCEEDED:
 			ProtoWriter.WriteInt32(32, writer);
 			break;
-		case ActionError.USER_ALREADY_ROOM_OWNER:
+		case ActionError.BASEMENT_NOT_SPECIFIED:
 			ProtoWriter.WriteInt32(33, writer);
 			break;
-		case ActionError.ALREADY_FRIEND:
+		case ActionError.ILLEGAL_BLOCK_POSITION:
 			ProtoWriter.WriteInt32(34, writer);
 			break;
-		case ActionError.SOMEONE_OFFLINE:
+		case ActionError.ILLEGAL_BASEMENT:
 			ProtoWriter.WriteInt32(35, writer);
 			break;
-		case ActionError.INVALID_ROOM_CENTER_COORDINATES:
+		case ActionError.BLOCK_REPLACEMENT:
 			ProtoWriter.WriteInt32(36, writer);
 			break;
-		case ActionError.NO_ONE_ONLINE:
+		case ActionError.IMMUTABLE_BLOCK:
 			ProtoWriter.WriteInt32(37, writer);
 			break;
-		case ActionError.PASSWORD_TOO_WEAK:
+		case ActionError.IMMUTABLE_BLOCK_POSITION:
 			ProtoWriter.WriteInt32(38, writer);
 			break;
-		case ActionError.FAILED_LOCATION_VERIFICATION:
+		case ActionError.INSUFFICIENT_FUNDS:
 			ProtoWriter.WriteInt32(39, writer);
 			break;
-		case ActionError.EMAIL_NOT_VERIFIED:
+		case ActionError.PRIVATE_CHUNK_RESTRICTION:
 			ProtoWriter.WriteInt32(40, writer);
 			break;
-		case ActionError.NOT_IMPLEMENTED:
+		case ActionError.NO_CORPULENT_BASEMENT:
 			ProtoWriter.WriteInt32(41, writer);
 			break;
-		case ActionError.ACCOUNT_NOT_VERIFIED:
+		case ActionError.DUPLICATE_TRANSACTION:
 			ProtoWriter.WriteInt32(42, writer);
 			break;
-		case ActionError.FACEBOOK_ID_ALREADY_EXIST:
+		case ActionError.USER_NOT_FOUND:
 			ProtoWriter.WriteInt32(43, writer);
 			break;
-		case ActionError.COOLDOWN:
+		case ActionError.DB_TRANSACTION_FAILED:
 			ProtoWriter.WriteInt32(44, writer);
 			break;
-		case ActionError.EMAIL_VERIFICATION_COOLDOWN:
+		case ActionError.ILLEGAL_COINS_VALUE:
 			ProtoWriter.WriteInt32(45, writer);
 			break;
-		case ActionError.VOICE_INFO_NOT_FOUND:
+		case ActionError.INVALID_TRANSACTION_ID:
 			ProtoWriter.WriteInt32(46, writer);
 			break;
-		case ActionError.DEVICE_ID_ALREADY_EXIST:
+		case ActionError.FORBIDDEN_RENT_ZONE:
 			ProtoWriter.WriteInt32(47, writer);
 			break;
-		case ActionError.EMPTY_NICKNAME:
+		case ActionError.INVALID_IAP_REQUEST:
 			ProtoWriter.WriteInt32(48, writer);
 			break;
-		case ActionError.AGE_REQUIRED:
+		case ActionError.IAP_REQUEST_FAILED:
 			ProtoWriter.WriteInt32(49, writer);
 			break;
-		case ActionError.ATTENDANCE_NOT_FOUND:
+		case ActionError.IAP_SERVICE_UNAVAILABLE:
 			ProtoWriter.WriteInt32(50, writer);
 			break;
-		case ActionError.REPORT_LIMIT_EXCEEDED:
+		case ActionError.INVALID_REQUEST:
 			ProtoWriter.WriteInt32(51, writer);
 			break;
-		case ActionError.GREETING_LIMIT_EXCEEDED:
+		case ActionError.CONNECTION_ERROR:
 			ProtoWriter.WriteInt32(52, writer);
 			break;
-		case ActionError.H:
+		case ActionError.UNKNOWN_USER:
 			ProtoWriter.WriteInt32(53, writer);
 			break;
-		case ActionError.AGE_NOT_VERIFIED:
+		case ActionError.UNUSABLE_BLOCK_USED:
 			ProtoWriter.WriteInt32(54, writer);
 			break;
 		default:
@@ -203,166 +203,166 @@ public sealed partial class LorleTix : TypeModel
 				switch (value)
 				{
 				case 1:
-					errorCode = ActionError.USER_NOT_FOUND;
+					errorCode = ActionError.USER_NOT_LOGGED_IN;
 					break;
 				case 2:
-					errorCode = ActionError.User_Already_Exist;
+					errorCode = ActionError.ACTION_UNSUPPORTED;
 					break;
 				case 3:
-					errorCode = ActionError.User_Not_Exist;
+					errorCode = ActionError.INVALID_NICKNAME;
 					break;
 				case 4:
-					errorCode = ActionError.Wrong_Password;
+					errorCode = ActionError.INVALID_DEVICE_ID;
 					break;
 				case 5:
-					errorCode = ActionError.UPDATE_USER_NOT_EXIST;
+					errorCode = ActionError.DOUBLE_LOGIN;
 					break;
 				case 6:
-					errorCode = ActionError.BAD_REQUEST;
+					errorCode = ActionError.NICKNAME_EXISTS;
 					break;
 				case 7:
-					errorCode = ActionError.SESSION_NOT_EXIST;
+					errorCode = ActionError.BAD_CREDENTIALS;
 					break;
 				case 8:
-					errorCode = ActionError.USER_OFFLINE;
+					errorCode = ActionError.MAP_NOT_JOINED;
 					break;
 				case 9:
-					errorCode = ActionError.SESSION_EXPIRED;
+					errorCode = ActionError.DOUBLE_JOIN_MAP;
 					break;
 				case 10:
-					errorCode = ActionError.USERS_RENTALS_LIMIT;
+					errorCode = ActionError.PLAYER_LIMIT_EXCEEDED;
 					break;
 				case 11:
-					errorCode = ActionError.DIGIT_BALANCE_LIMIT_EXCEEDED;
+					errorCode = ActionError.PLAYER_MOVE_FAILED;
 					break;
 				case 12:
-					errorCode = ActionError.USER_DOESNT_HAVE_MONEY;
+					errorCode = ActionError.NONSUBSCRIBED_CHUNK;
 					break;
 				case 13:
-					errorCode = ActionError.ZERO_BALANCE;
+					errorCode = ActionError.PUT_BLOCK_FAILED;
 					break;
 				case 14:
-					errorCode = ActionError.NEGATIVE_BALANCE;
+					errorCode = ActionError.INTERNAL_SERVER;
 					break;
 				case 15:
-					errorCode = ActionError.NO_ROOM_RECORD;
+					errorCode = ActionError.INVALID_CHAT_MESSAGE;
 					break;
 				case 16:
-					errorCode = ActionError.ROOM_IS_RENTED;
+					errorCode = ActionError.SUBSCRIBED_CHUNKS_LIMIT_REACHED;
 					break;
 				case 17:
-					errorCode = ActionError.ROOM_IS_BOOST;
+					errorCode = ActionError.CHANGE_WEAPON_WITHOUT_WEAPON;
 					break;
 				case 18:
-					errorCode = ActionError.ITEM_DOESNT_EXIST;
+					errorCode = ActionError.NON_WEAPON_HAND_ACTION_WITH_WEAPON;
 					break;
 				case 19:
-					errorCode = ActionError.ITEM_ALREADY_EXIST;
+					errorCode = ActionError.UNSUBSCRIBE_FROM_CURRENT_CHUNK;
 					break;
 				case 20:
-					errorCode = ActionError.ITEMS_QUANT_LIMIT_EXCEEDED;
+					errorCode = ActionError.MOVE_STEP_EXCEEDED;
 					break;
 				case 21:
-					errorCode = ActionError.EMAIL_ALREADY_EXIST;
+					errorCode = ActionError.INVALID_MOVE_TIME;
 					break;
 				case 22:
-					errorCode = ActionError.USER_DOESNT_HAVE_ROOM;
+					errorCode = ActionError.INVALID_PLAYER_POSITION;
 					break;
 				case 23:
-					errorCode = ActionError.USER_HAS_ROOM;
+					errorCode = ActionError.MOVE_SPEED_EXCEEDED;
 					break;
 				case 24:
-					errorCode = ActionError.EMAIL_DOESNT_EXIST;
+					errorCode = ActionError.RESTORE_USER_SESSION_FAILED;
 					break;
 				case 25:
-					errorCode = ActionError.UNAUTHORIZED;
+					errorCode = ActionError.BANNED_USER;
 					break;
 				case 26:
-					errorCode = ActionError.INVALID_TOKEN;
+					errorCode = ActionError.PERMANENTLY_BANNED_USER;
 					break;
 				case 27:
-					errorCode = ActionError.INVALID_REGISTER_TOKEN;
+					errorCode = ActionError.BAD_WORD;
 					break;
 				case 28:
-					errorCode = ActionError.FORBIDDEN;
+					errorCode = ActionError.SPAWN_ZONE_RESTRICTION;
 					break;
 				case 29:
-					errorCode = ActionError.USER_IS_BANNED;
+					errorCode = ActionError.INVALID_BLOCK_INDEX;
 					break;
 				case 30:
-					errorCode = ActionError.ROOM_TAKEN;
+					errorCode = ActionError.INVALID_BLOCK_TYPE;
 					break;
 				case 31:
-					errorCode = ActionError.MARKET_ITEM_ALREADY_EXIST;
+					errorCode = ActionError.INVALID_BLOCK_DATA;
 					break;
 				case 32:
-					errorCode = ActionError.NO_RECORD_FOUND;
+					errorCode = ActionError.PUT_BLOCK_DISTANCE_EXCEEDED;
 					break;
 				case 33:
-					errorCode = ActionError.USER_ALREADY_ROOM_OWNER;
+					errorCode = ActionError.BASEMENT_NOT_SPECIFIED;
 					break;
 				case 34:
-					errorCode = ActionError.ALREADY_FRIEND;
+					errorCode = ActionError.ILLEGAL_BLOCK_POSITION;
 					break;
 				case 35:
-					errorCode = ActionError.SOMEONE_OFFLINE;
+					errorCode = ActionError.ILLEGAL_BASEMENT;
 					break;
 				case 36:
-					errorCode = ActionError.INVALID_ROOM_CENTER_COORDINATES;
+					errorCode = ActionError.BLOCK_REPLACEMENT;
 					break;
 				case 37:
-					errorCode = ActionError.NO_ONE_ONLINE;
+					errorCode = ActionError.IMMUTABLE_BLOCK;
 					break;
 				case 38:
-					errorCode = ActionError.PASSWORD_TOO_WEAK;
+					errorCode = ActionError.IMMUTABLE_BLOCK_POSITION;
 					break;
 				case 39:
-					errorCode = ActionError.FAILED_LOCATION_VERIFICATION;
+					errorCode = ActionError.INSUFFICIENT_FUNDS;
 					break;
 				case 40:
-					errorCode = ActionError.EMAIL_NOT_VERIFIED;
+					errorCode = ActionError.PRIVATE_CHUNK_RESTRICTION;
 					break;
 				case 41:
-					errorCode = ActionError.NOT_IMPLEMENTED;
+					errorCode = ActionError.NO_CORPULENT_BASEMENT;
 					break;
 				case 42:
-					errorCode = ActionError.ACCOUNT_NOT_VERIFIED;
+					errorCode = ActionError.DUPLICATE_TRANSACTION;
 					break;
 				case 43:
-					errorCode = ActionError.FACEBOOK_ID_ALREADY_EXIST;
+					errorCode = ActionError.USER_NOT_FOUND;
 					break;
 				case 44:
-					errorCode = ActionError.COOLDOWN;
+					errorCode = ActionError.DB_TRANSACTION_FAILED;
 					break;
 				case 45:
-					errorCode = ActionError.EMAIL_VERIFICATION_COOLDOWN;
+					errorCode = ActionError.ILLEGAL_COINS_VALUE;
 					break;
 				case 46:
-					errorCode = ActionError.VOICE_INFO_NOT_FOUND;
+					errorCode = ActionError.INVALID_TRANSACTION_ID;
 					break;
 				case 47:
-					errorCode = ActionError.DEVICE_ID_ALREADY_EXIST;
+					errorCode = ActionError.FORBIDDEN_RENT_ZONE;
 					break;
 				case 48:
-					errorCode = ActionError.EMPTY_NICKNAME;
+					errorCode = ActionError.INVALID_IAP_REQUEST;
 					break;
 				case 49:
-					errorCode = ActionError.AGE_REQUIRED;
+					errorCode = ActionError.IAP_REQUEST_FAILED;
 					break;
 				case 50:
-					errorCode = ActionError.ATTENDANCE_NOT_FOUND;
+					errorCode = ActionError.IAP_SERVICE_UNAVAILABLE;
 					break;
 				case 51:
-					errorCode = ActionError.REPORT_LIMIT_EXCEEDED;
+					errorCode = ActionError.INVALID_REQUEST;
 					break;
 				case 52:
-					errorCode = ActionError.GREETING_LIMIT_EXCEEDED;
+					errorCode = ActionError.CONNECTION_ERROR;
 					break;
 				case 53:
-					errorCode = ActionError.H;
+					errorCode = ActionError.UNKNOWN_USER;
 					break;
 				case 54:
-					errorCode = ActionError.AGE_NOT_VERIFIED;
+					errorCode = ActionError.UNUSABLE_BLOCK_USED;
 					break;
 				default:
 					reader.ThrowEnumException(typeof(ActionError), value);
@@ -651,9 +651,9 @@ public sealed partial class LorleTix : TypeModel
 	private static void Write(pCredentialsType pCredentialsType, ProtoWriter writer)
 	{
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
-		if (pCredentialsType != pCredentialsType.Login)
+		if (pCredentialsType != pCredentialsType.GUEST)
 		{
-			if (pCredentialsType == pCredentialsType.Register)
+			if (pCredentialsType == pCredentialsType.FACEBOOK)
 			{
 				ProtoWriter.WriteInt32(2, writer);
 				return;
@@ -680,12 +680,12 @@ public sealed partial class LorleTix : TypeModel
 			}
 			else
 			{
-				result = pCredentialsType.Register;
+				result = pCredentialsType.FACEBOOK;
 			}
 		}
 		else
 		{
-			result = pCredentialsType.Login;
+			result = pCredentialsType.GUEST;
 		}
 		return result;
 	}

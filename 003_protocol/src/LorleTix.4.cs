@@ -113,7 +113,7 @@ public sealed partial class LorleTix : ProtoBuf.Meta.TypeModel
 		if ((object)instance.GetType() != (object)typeof(global::protocol.pGuestLoginCredentials)) ThrowUnexpectedSubtype(typeof(global::protocol.pGuestLoginCredentials), instance.GetType());
 		long val = default(long);
 		val = instance.id;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
 		global::ProtoBuf.ProtoWriter.WriteInt64(val, dest);
 		string val2 = default(string);
 		val2 = instance.auth_key;
@@ -300,19 +300,19 @@ public sealed partial class LorleTix : ProtoBuf.Meta.TypeModel
 		if ((object)instance.GetType() != (object)typeof(global::protocol.pHandAction)) ThrowUnexpectedSubtype(typeof(global::protocol.pHandAction), instance.GetType());
 		global::protocol.HandGesture val = default(global::protocol.HandGesture);
 		val = instance.gesture;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
 		switch (val)
 		{
-			case global::protocol.HandGesture.Undefined:
+			case global::protocol.HandGesture.STARTED_DIGGING:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)0, dest);
 				break;
-			case global::protocol.HandGesture.Rock:
+			case global::protocol.HandGesture.FINISHED_DIGGING:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)1, dest);
 				break;
-			case global::protocol.HandGesture.Paper:
+			case global::protocol.HandGesture.ONE_TIME_SHAKE:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)2, dest);
 				break;
-			case global::protocol.HandGesture.Scissors:
+			case global::protocol.HandGesture.CHANGE_WEAPON:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)3, dest);
 				break;
 			default:
@@ -323,7 +323,7 @@ public sealed partial class LorleTix : ProtoBuf.Meta.TypeModel
 		val2 = instance.weapon;
 		if (val2 != (int)0)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
 			global::ProtoBuf.ProtoWriter.WriteInt32(val2, dest);
 		}
 		global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
@@ -350,16 +350,16 @@ public sealed partial class LorleTix : ProtoBuf.Meta.TypeModel
 						switch (temp2)
 						{
 							case (int)0:
-								val3 = global::protocol.HandGesture.Undefined;
+								val3 = global::protocol.HandGesture.STARTED_DIGGING;
 								break;
 							case (int)1:
-								val3 = global::protocol.HandGesture.Rock;
+								val3 = global::protocol.HandGesture.FINISHED_DIGGING;
 								break;
 							case (int)2:
-								val3 = global::protocol.HandGesture.Paper;
+								val3 = global::protocol.HandGesture.ONE_TIME_SHAKE;
 								break;
 							case (int)3:
-								val3 = global::protocol.HandGesture.Scissors;
+								val3 = global::protocol.HandGesture.CHANGE_WEAPON;
 								break;
 							default:
 								source.ThrowEnumException(typeof(global::protocol.HandGesture), temp2);
@@ -410,169 +410,169 @@ public sealed partial class LorleTix : ProtoBuf.Meta.TypeModel
 		if ((object)instance.GetType() != (object)typeof(global::protocol.pHandActionFailedEvent)) ThrowUnexpectedSubtype(typeof(global::protocol.pHandActionFailedEvent), instance.GetType());
 		global::protocol.ActionError val = default(global::protocol.ActionError);
 		val = instance.error_code;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
 		switch (val)
 		{
-			case global::protocol.ActionError.TOO_EARLY:
+			case global::protocol.ActionError.USER_NOT_LOGGED_IN:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)1, dest);
 				break;
-			case global::protocol.ActionError.TOO_LATE:
+			case global::protocol.ActionError.ACTION_UNSUPPORTED:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)2, dest);
 				break;
-			case global::protocol.ActionError.SESSION_CLOSE_VALUE:
+			case global::protocol.ActionError.INVALID_NICKNAME:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)3, dest);
 				break;
-			case global::protocol.ActionError.INVALID_GESTURE:
+			case global::protocol.ActionError.INVALID_DEVICE_ID:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)4, dest);
 				break;
-			case global::protocol.ActionError.PLAYER_COUNT_CHANGED:
+			case global::protocol.ActionError.DOUBLE_LOGIN:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)5, dest);
 				break;
-			case global::protocol.ActionError.LANE_MISSING:
+			case global::protocol.ActionError.NICKNAME_EXISTS:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)6, dest);
 				break;
-			case global::protocol.ActionError.LANE_STILL_FREE:
+			case global::protocol.ActionError.BAD_CREDENTIALS:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)7, dest);
 				break;
-			case global::protocol.ActionError.REQUIREMET_NOT_MET:
+			case global::protocol.ActionError.MAP_NOT_JOINED:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)8, dest);
 				break;
-			case global::protocol.ActionError.USER_STILL_FREE:
+			case global::protocol.ActionError.DOUBLE_JOIN_MAP:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)9, dest);
 				break;
-			case global::protocol.ActionError.MAX_ID_GENERATED:
+			case global::protocol.ActionError.PLAYER_LIMIT_EXCEEDED:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)10, dest);
 				break;
-			case global::protocol.ActionError.SESSION_CREATION_FAILED:
+			case global::protocol.ActionError.PLAYER_MOVE_FAILED:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)11, dest);
 				break;
-			case global::protocol.ActionError.SESSION_NO_LONGER_EXISTS:
+			case global::protocol.ActionError.NONSUBSCRIBED_CHUNK:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)12, dest);
 				break;
-			case global::protocol.ActionError.SESSION_ALREADY_STARTED:
+			case global::protocol.ActionError.PUT_BLOCK_FAILED:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)13, dest);
 				break;
-			case global::protocol.ActionError.USERNAME_ALREADY_EXISTS:
+			case global::protocol.ActionError.INTERNAL_SERVER:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)14, dest);
 				break;
-			case global::protocol.ActionError.ACCOUNT_ALREADY_REGISTERED:
+			case global::protocol.ActionError.INVALID_CHAT_MESSAGE:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)15, dest);
 				break;
-			case global::protocol.ActionError.ACCOUNT_STILL_FREE:
+			case global::protocol.ActionError.SUBSCRIBED_CHUNKS_LIMIT_REACHED:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)16, dest);
 				break;
-			case global::protocol.ActionError.ACCOUNT_WRONG_AUTH_KEY:
+			case global::protocol.ActionError.CHANGE_WEAPON_WITHOUT_WEAPON:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)17, dest);
 				break;
-			case global::protocol.ActionError.ACCOUNT_DOES_NOT_EXIST:
+			case global::protocol.ActionError.NON_WEAPON_HAND_ACTION_WITH_WEAPON:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)18, dest);
 				break;
-			case global::protocol.ActionError.FRIEND_ALREADY_ADDED:
+			case global::protocol.ActionError.UNSUBSCRIBE_FROM_CURRENT_CHUNK:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)19, dest);
 				break;
-			case global::protocol.ActionError.FRIEND_ALREADY_INVITED:
+			case global::protocol.ActionError.MOVE_STEP_EXCEEDED:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)20, dest);
 				break;
-			case global::protocol.ActionError.SERVER_INTERNAL_ERROR:
+			case global::protocol.ActionError.INVALID_MOVE_TIME:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)21, dest);
 				break;
-			case global::protocol.ActionError.SEND_MSG_REQ_FAILED:
+			case global::protocol.ActionError.INVALID_PLAYER_POSITION:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)22, dest);
 				break;
-			case global::protocol.ActionError.SEND_MSG_WEBSOCKET_FAILED:
+			case global::protocol.ActionError.MOVE_SPEED_EXCEEDED:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)23, dest);
 				break;
-			case global::protocol.ActionError.INTERNAL_SERVER_ERROR:
+			case global::protocol.ActionError.RESTORE_USER_SESSION_FAILED:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)24, dest);
 				break;
-			case global::protocol.ActionError.BAD_REQUEST_ERROR:
+			case global::protocol.ActionError.BANNED_USER:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)25, dest);
 				break;
-			case global::protocol.ActionError.HTTPS_POST_NULL:
+			case global::protocol.ActionError.PERMANENTLY_BANNED_USER:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)26, dest);
 				break;
-			case global::protocol.ActionError.DB_UPDATE_FAILED:
+			case global::protocol.ActionError.BAD_WORD:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)27, dest);
 				break;
-			case global::protocol.ActionError.DB_INSERT_FAILED:
+			case global::protocol.ActionError.SPAWN_ZONE_RESTRICTION:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)28, dest);
 				break;
-			case global::protocol.ActionError.DB_QUERY_FAILED:
+			case global::protocol.ActionError.INVALID_BLOCK_INDEX:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)29, dest);
 				break;
-			case global::protocol.ActionError.DB_ACCOUNT_COUNTER_FAILED:
+			case global::protocol.ActionError.INVALID_BLOCK_TYPE:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)30, dest);
 				break;
-			case global::protocol.ActionError.DB_SOCIAL_ACC_CREATE_FAILED:
+			case global::protocol.ActionError.INVALID_BLOCK_DATA:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)31, dest);
 				break;
-			case global::protocol.ActionError.DB_SOCIAL_ACC_LINK_FAILED:
+			case global::protocol.ActionError.PUT_BLOCK_DISTANCE_EXCEEDED:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)32, dest);
 				break;
-			case global::protocol.ActionError.DB_INVALID_RESULT_SET:
+			case global::protocol.ActionError.BASEMENT_NOT_SPECIFIED:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)33, dest);
 				break;
-			case global::protocol.ActionError.DB_QUERY_FAILED_BY_KEY:
+			case global::protocol.ActionError.ILLEGAL_BLOCK_POSITION:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)34, dest);
 				break;
-			case global::protocol.ActionError.FRIEND_INVITE_FAILED:
+			case global::protocol.ActionError.ILLEGAL_BASEMENT:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)35, dest);
 				break;
-			case global::protocol.ActionError.FRIEND_INCOMING_INVITE_QUERY_FAILED:
+			case global::protocol.ActionError.BLOCK_REPLACEMENT:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)36, dest);
 				break;
-			case global::protocol.ActionError.FRIEND_OUTGOING_INVITE_QUERY_FAILED:
+			case global::protocol.ActionError.IMMUTABLE_BLOCK:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)37, dest);
 				break;
-			case global::protocol.ActionError.FRIEND_ID_QUERY_FAILED:
+			case global::protocol.ActionError.IMMUTABLE_BLOCK_POSITION:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)38, dest);
 				break;
-			case global::protocol.ActionError.FRIEND_INVITE_DATA_QUERY_FAILED:
+			case global::protocol.ActionError.INSUFFICIENT_FUNDS:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)39, dest);
 				break;
-			case global::protocol.ActionError.ACCOUNT_AUTH_KEY_QUERY_FAILED:
+			case global::protocol.ActionError.PRIVATE_CHUNK_RESTRICTION:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)40, dest);
 				break;
-			case global::protocol.ActionError.EVENT_QUERY_INSERT_FAILED:
+			case global::protocol.ActionError.NO_CORPULENT_BASEMENT:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)41, dest);
 				break;
-			case global::protocol.ActionError.LEADERBOARDS_QUERY_FAILED:
+			case global::protocol.ActionError.DUPLICATE_TRANSACTION:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)42, dest);
 				break;
-			case global::protocol.ActionError.FRIEND_LIST_QUERY_FAILED:
+			case global::protocol.ActionError.USER_NOT_FOUND:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)43, dest);
 				break;
-			case global::protocol.ActionError.FRIEND_DATA_QUERY_FAILED:
+			case global::protocol.ActionError.DB_TRANSACTION_FAILED:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)44, dest);
 				break;
-			case global::protocol.ActionError.STAT_QUERY_INCREMENT_FAILED:
+			case global::protocol.ActionError.ILLEGAL_COINS_VALUE:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)45, dest);
 				break;
-			case global::protocol.ActionError.STAT_QUERY_FAILED:
+			case global::protocol.ActionError.INVALID_TRANSACTION_ID:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)46, dest);
 				break;
-			case global::protocol.ActionError.STAT_QUERY_INSERT_FAILED:
+			case global::protocol.ActionError.FORBIDDEN_RENT_ZONE:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)47, dest);
 				break;
-			case global::protocol.ActionError.STAT_QUERY_UPDATE_FAILED:
+			case global::protocol.ActionError.INVALID_IAP_REQUEST:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)48, dest);
 				break;
-			case global::protocol.ActionError.NULL_MEMBER_FUNCTION:
+			case global::protocol.ActionError.IAP_REQUEST_FAILED:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)49, dest);
 				break;
-			case global::protocol.ActionError.HP_EXISTS_ON_USER:
+			case global::protocol.ActionError.IAP_SERVICE_UNAVAILABLE:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)50, dest);
 				break;
-			case global::protocol.ActionError.HP_EXISTS_ON_SESSION:
+			case global::protocol.ActionError.INVALID_REQUEST:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)51, dest);
 				break;
-			case global::protocol.ActionError.HP_CHOOSEN_WRONG_TOO_EARLY:
+			case global::protocol.ActionError.CONNECTION_ERROR:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)52, dest);
 				break;
-			case global::protocol.ActionError.SESSION_HP_ENTRY_DOES_NOT_EXIST:
+			case global::protocol.ActionError.UNKNOWN_USER:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)53, dest);
 				break;
-			case global::protocol.ActionError.MIXED_USERS_IN_SESSION_EVENT:
+			case global::protocol.ActionError.UNUSABLE_BLOCK_USED:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)54, dest);
 				break;
 			default:
@@ -603,166 +603,166 @@ public sealed partial class LorleTix : ProtoBuf.Meta.TypeModel
 						switch (temp2)
 						{
 							case (int)1:
-								val30 = global::protocol.ActionError.TOO_EARLY;
+								val30 = global::protocol.ActionError.USER_NOT_LOGGED_IN;
 								break;
 							case (int)2:
-								val30 = global::protocol.ActionError.TOO_LATE;
+								val30 = global::protocol.ActionError.ACTION_UNSUPPORTED;
 								break;
 							case (int)3:
-								val30 = global::protocol.ActionError.SESSION_CLOSE_VALUE;
+								val30 = global::protocol.ActionError.INVALID_NICKNAME;
 								break;
 							case (int)4:
-								val30 = global::protocol.ActionError.INVALID_GESTURE;
+								val30 = global::protocol.ActionError.INVALID_DEVICE_ID;
 								break;
 							case (int)5:
-								val30 = global::protocol.ActionError.PLAYER_COUNT_CHANGED;
+								val30 = global::protocol.ActionError.DOUBLE_LOGIN;
 								break;
 							case (int)6:
-								val30 = global::protocol.ActionError.LANE_MISSING;
+								val30 = global::protocol.ActionError.NICKNAME_EXISTS;
 								break;
 							case (int)7:
-								val30 = global::protocol.ActionError.LANE_STILL_FREE;
+								val30 = global::protocol.ActionError.BAD_CREDENTIALS;
 								break;
 							case (int)8:
-								val30 = global::protocol.ActionError.REQUIREMET_NOT_MET;
+								val30 = global::protocol.ActionError.MAP_NOT_JOINED;
 								break;
 							case (int)9:
-								val30 = global::protocol.ActionError.USER_STILL_FREE;
+								val30 = global::protocol.ActionError.DOUBLE_JOIN_MAP;
 								break;
 							case (int)10:
-								val30 = global::protocol.ActionError.MAX_ID_GENERATED;
+								val30 = global::protocol.ActionError.PLAYER_LIMIT_EXCEEDED;
 								break;
 							case (int)11:
-								val30 = global::protocol.ActionError.SESSION_CREATION_FAILED;
+								val30 = global::protocol.ActionError.PLAYER_MOVE_FAILED;
 								break;
 							case (int)12:
-								val30 = global::protocol.ActionError.SESSION_NO_LONGER_EXISTS;
+								val30 = global::protocol.ActionError.NONSUBSCRIBED_CHUNK;
 								break;
 							case (int)13:
-								val30 = global::protocol.ActionError.SESSION_ALREADY_STARTED;
+								val30 = global::protocol.ActionError.PUT_BLOCK_FAILED;
 								break;
 							case (int)14:
-								val30 = global::protocol.ActionError.USERNAME_ALREADY_EXISTS;
+								val30 = global::protocol.ActionError.INTERNAL_SERVER;
 								break;
 							case (int)15:
-								val30 = global::protocol.ActionError.ACCOUNT_ALREADY_REGISTERED;
+								val30 = global::protocol.ActionError.INVALID_CHAT_MESSAGE;
 								break;
 							case (int)16:
-								val30 = global::protocol.ActionError.ACCOUNT_STILL_FREE;
+								val30 = global::protocol.ActionError.SUBSCRIBED_CHUNKS_LIMIT_REACHED;
 								break;
 							case (int)17:
-								val30 = global::protocol.ActionError.ACCOUNT_WRONG_AUTH_KEY;
+								val30 = global::protocol.ActionError.CHANGE_WEAPON_WITHOUT_WEAPON;
 								break;
 							case (int)18:
-								val30 = global::protocol.ActionError.ACCOUNT_DOES_NOT_EXIST;
+								val30 = global::protocol.ActionError.NON_WEAPON_HAND_ACTION_WITH_WEAPON;
 								break;
 							case (int)19:
-								val30 = global::protocol.ActionError.FRIEND_ALREADY_ADDED;
+								val30 = global::protocol.ActionError.UNSUBSCRIBE_FROM_CURRENT_CHUNK;
 								break;
 							case (int)20:
-								val30 = global::protocol.ActionError.FRIEND_ALREADY_INVITED;
+								val30 = global::protocol.ActionError.MOVE_STEP_EXCEEDED;
 								break;
 							case (int)21:
-								val30 = global::protocol.ActionError.SERVER_INTERNAL_ERROR;
+								val30 = global::protocol.ActionError.INVALID_MOVE_TIME;
 								break;
 							case (int)22:
-								val30 = global::protocol.ActionError.SEND_MSG_REQ_FAILED;
+								val30 = global::protocol.ActionError.INVALID_PLAYER_POSITION;
 								break;
 							case (int)23:
-								val30 = global::protocol.ActionError.SEND_MSG_WEBSOCKET_FAILED;
+								val30 = global::protocol.ActionError.MOVE_SPEED_EXCEEDED;
 								break;
 							case (int)24:
-								val30 = global::protocol.ActionError.INTERNAL_SERVER_ERROR;
+								val30 = global::protocol.ActionError.RESTORE_USER_SESSION_FAILED;
 								break;
 							case (int)25:
-								val30 = global::protocol.ActionError.BAD_REQUEST_ERROR;
+								val30 = global::protocol.ActionError.BANNED_USER;
 								break;
 							case (int)26:
-								val30 = global::protocol.ActionError.HTTPS_POST_NULL;
+								val30 = global::protocol.ActionError.PERMANENTLY_BANNED_USER;
 								break;
 							case (int)27:
-								val30 = global::protocol.ActionError.DB_UPDATE_FAILED;
+								val30 = global::protocol.ActionError.BAD_WORD;
 								break;
 							case (int)28:
-								val30 = global::protocol.ActionError.DB_INSERT_FAILED;
+								val30 = global::protocol.ActionError.SPAWN_ZONE_RESTRICTION;
 								break;
 							case (int)29:
-								val30 = global::protocol.ActionError.DB_QUERY_FAILED;
+								val30 = global::protocol.ActionError.INVALID_BLOCK_INDEX;
 								break;
 							case (int)30:
-								val30 = global::protocol.ActionError.DB_ACCOUNT_COUNTER_FAILED;
+								val30 = global::protocol.ActionError.INVALID_BLOCK_TYPE;
 								break;
 							case (int)31:
-								val30 = global::protocol.ActionError.DB_SOCIAL_ACC_CREATE_FAILED;
+								val30 = global::protocol.ActionError.INVALID_BLOCK_DATA;
 								break;
 							case (int)32:
-								val30 = global::protocol.ActionError.DB_SOCIAL_ACC_LINK_FAILED;
+								val30 = global::protocol.ActionError.PUT_BLOCK_DISTANCE_EXCEEDED;
 								break;
 							case (int)33:
-								val30 = global::protocol.ActionError.DB_INVALID_RESULT_SET;
+								val30 = global::protocol.ActionError.BASEMENT_NOT_SPECIFIED;
 								break;
 							case (int)34:
-								val30 = global::protocol.ActionError.DB_QUERY_FAILED_BY_KEY;
+								val30 = global::protocol.ActionError.ILLEGAL_BLOCK_POSITION;
 								break;
 							case (int)35:
-								val30 = global::protocol.ActionError.FRIEND_INVITE_FAILED;
+								val30 = global::protocol.ActionError.ILLEGAL_BASEMENT;
 								break;
 							case (int)36:
-								val30 = global::protocol.ActionError.FRIEND_INCOMING_INVITE_QUERY_FAILED;
+								val30 = global::protocol.ActionError.BLOCK_REPLACEMENT;
 								break;
 							case (int)37:
-								val30 = global::protocol.ActionError.FRIEND_OUTGOING_INVITE_QUERY_FAILED;
+								val30 = global::protocol.ActionError.IMMUTABLE_BLOCK;
 								break;
 							case (int)38:
-								val30 = global::protocol.ActionError.FRIEND_ID_QUERY_FAILED;
+								val30 = global::protocol.ActionError.IMMUTABLE_BLOCK_POSITION;
 								break;
 							case (int)39:
-								val30 = global::protocol.ActionError.FRIEND_INVITE_DATA_QUERY_FAILED;
+								val30 = global::protocol.ActionError.INSUFFICIENT_FUNDS;
 								break;
 							case (int)40:
-								val30 = global::protocol.ActionError.ACCOUNT_AUTH_KEY_QUERY_FAILED;
+								val30 = global::protocol.ActionError.PRIVATE_CHUNK_RESTRICTION;
 								break;
 							case (int)41:
-								val30 = global::protocol.ActionError.EVENT_QUERY_INSERT_FAILED;
+								val30 = global::protocol.ActionError.NO_CORPULENT_BASEMENT;
 								break;
 							case (int)42:
-								val30 = global::protocol.ActionError.LEADERBOARDS_QUERY_FAILED;
+								val30 = global::protocol.ActionError.DUPLICATE_TRANSACTION;
 								break;
 							case (int)43:
-								val30 = global::protocol.ActionError.FRIEND_LIST_QUERY_FAILED;
+								val30 = global::protocol.ActionError.USER_NOT_FOUND;
 								break;
 							case (int)44:
-								val30 = global::protocol.ActionError.FRIEND_DATA_QUERY_FAILED;
+								val30 = global::protocol.ActionError.DB_TRANSACTION_FAILED;
 								break;
 							case (int)45:
-								val30 = global::protocol.ActionError.STAT_QUERY_INCREMENT_FAILED;
+								val30 = global::protocol.ActionError.ILLEGAL_COINS_VALUE;
 								break;
 							case (int)46:
-								val30 = global::protocol.ActionError.STAT_QUERY_FAILED;
+								val30 = global::protocol.ActionError.INVALID_TRANSACTION_ID;
 								break;
 							case (int)47:
-								val30 = global::protocol.ActionError.STAT_QUERY_INSERT_FAILED;
+								val30 = global::protocol.ActionError.FORBIDDEN_RENT_ZONE;
 								break;
 							case (int)48:
-								val30 = global::protocol.ActionError.STAT_QUERY_UPDATE_FAILED;
+								val30 = global::protocol.ActionError.INVALID_IAP_REQUEST;
 								break;
 							case (int)49:
-								val30 = global::protocol.ActionError.NULL_MEMBER_FUNCTION;
+								val30 = global::protocol.ActionError.IAP_REQUEST_FAILED;
 								break;
 							case (int)50:
-								val30 = global::protocol.ActionError.HP_EXISTS_ON_USER;
+								val30 = global::protocol.ActionError.IAP_SERVICE_UNAVAILABLE;
 								break;
 							case (int)51:
-								val30 = global::protocol.ActionError.HP_EXISTS_ON_SESSION;
+								val30 = global::protocol.ActionError.INVALID_REQUEST;
 								break;
 							case (int)52:
-								val30 = global::protocol.ActionError.HP_CHOOSEN_WRONG_TOO_EARLY;
+								val30 = global::protocol.ActionError.CONNECTION_ERROR;
 								break;
 							case (int)53:
-								val30 = global::protocol.ActionError.SESSION_HP_ENTRY_DOES_NOT_EXIST;
+								val30 = global::protocol.ActionError.UNKNOWN_USER;
 								break;
 							case (int)54:
-								val30 = global::protocol.ActionError.MIXED_USERS_IN_SESSION_EVENT;
+								val30 = global::protocol.ActionError.UNUSABLE_BLOCK_USED;
 								break;
 							default:
 								source.ThrowEnumException(typeof(global::protocol.ActionError), temp2);
@@ -800,23 +800,23 @@ public sealed partial class LorleTix : ProtoBuf.Meta.TypeModel
 		if ((object)instance.GetType() != (object)typeof(global::protocol.pHandEvent)) ThrowUnexpectedSubtype(typeof(global::protocol.pHandEvent), instance.GetType());
 		long val = default(long);
 		val = instance.player_id;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
 		global::ProtoBuf.ProtoWriter.WriteInt64(val, dest);
 		global::protocol.HandGesture val2 = default(global::protocol.HandGesture);
 		val2 = instance.gesture;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
 		switch (val2)
 		{
-			case global::protocol.HandGesture.Undefined:
+			case global::protocol.HandGesture.STARTED_DIGGING:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)0, dest);
 				break;
-			case global::protocol.HandGesture.Rock:
+			case global::protocol.HandGesture.FINISHED_DIGGING:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)1, dest);
 				break;
-			case global::protocol.HandGesture.Paper:
+			case global::protocol.HandGesture.ONE_TIME_SHAKE:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)2, dest);
 				break;
-			case global::protocol.HandGesture.Scissors:
+			case global::protocol.HandGesture.CHANGE_WEAPON:
 				global::ProtoBuf.ProtoWriter.WriteInt32((int)3, dest);
 				break;
 			default:
@@ -827,7 +827,7 @@ public sealed partial class LorleTix : ProtoBuf.Meta.TypeModel
 		val3 = instance.weapon;
 		if (val3 != (int)0)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
 			global::ProtoBuf.ProtoWriter.WriteInt32(val3, dest);
 		}
 		global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
@@ -866,16 +866,16 @@ public sealed partial class LorleTix : ProtoBuf.Meta.TypeModel
 						switch (temp2)
 						{
 							case (int)0:
-								val4 = global::protocol.HandGesture.Undefined;
+								val4 = global::protocol.HandGesture.STARTED_DIGGING;
 								break;
 							case (int)1:
-								val4 = global::protocol.HandGesture.Rock;
+								val4 = global::protocol.HandGesture.FINISHED_DIGGING;
 								break;
 							case (int)2:
-								val4 = global::protocol.HandGesture.Paper;
+								val4 = global::protocol.HandGesture.ONE_TIME_SHAKE;
 								break;
 							case (int)3:
-								val4 = global::protocol.HandGesture.Scissors;
+								val4 = global::protocol.HandGesture.CHANGE_WEAPON;
 								break;
 							default:
 								source.ThrowEnumException(typeof(global::protocol.HandGesture), temp2);

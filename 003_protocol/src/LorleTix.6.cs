@@ -166,10 +166,10 @@ public sealed partial class LorleTix : TypeModel
         default:
             ProtoWriter.ThrowEnumException(dest, value.type);
             break;
-        case pCredentialsType.kGuest:
+        case pCredentialsType.GUEST:
             ProtoWriter.WriteInt32(1, dest);
             break;
-        case pCredentialsType.kFacebook:
+        case pCredentialsType.FACEBOOK:
             ProtoWriter.WriteInt32(2, dest);
             break;
         }
@@ -218,10 +218,10 @@ public sealed partial class LorleTix : TypeModel
                     source.ThrowEnumException(typeof(pCredentialsType), rawValue);
                     break;
                 case 1:
-                    result = pCredentialsType.kGuest;
+                    result = pCredentialsType.GUEST;
                     break;
                 case 2:
-                    result = pCredentialsType.kFacebook;
+                    result = pCredentialsType.FACEBOOK;
                     break;
                 }
 

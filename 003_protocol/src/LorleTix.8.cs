@@ -8,191 +8,191 @@ public sealed partial class LorleTix : global::ProtoBuf.Meta.TypeModel
 	{
 		if(((object)obj).GetType() != typeof(global::protocol.pMessage)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::protocol.pMessage), ((object)obj).GetType());
 		global::protocol.pMessage.Type val = ((global::protocol.pMessage)obj).type;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
 		switch(val)
 		{
-		case global::protocol.pMessage.Type.player_move_action:
-			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.player_move_action, dest);
+		case global::protocol.pMessage.Type.PLAYER_MOVE_ACTION:
+			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.PLAYER_MOVE_ACTION, dest);
 			break;
-		case global::protocol.pMessage.Type.put_block_action:
-			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.put_block_action, dest);
+		case global::protocol.pMessage.Type.PUT_BLOCK_ACTION:
+			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.PUT_BLOCK_ACTION, dest);
 			break;
-		case global::protocol.pMessage.Type.subscribe_chunks_action:
-			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.subscribe_chunks_action, dest);
+		case global::protocol.pMessage.Type.SUBSCRIBE_CHUNKS_ACTION:
+			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.SUBSCRIBE_CHUNKS_ACTION, dest);
 			break;
-		case global::protocol.pMessage.Type.login_action:
-			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.login_action, dest);
+		case global::protocol.pMessage.Type.LOGIN_ACTION:
+			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.LOGIN_ACTION, dest);
 			break;
-		case global::protocol.pMessage.Type.setup_protocol_action:
-			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.setup_protocol_action, dest);
+		case global::protocol.pMessage.Type.SETUP_PROTOCOL_ACTION:
+			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.SETUP_PROTOCOL_ACTION, dest);
 			break;
-		case global::protocol.pMessage.Type.join_map_action:
-			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.join_map_action, dest);
+		case global::protocol.pMessage.Type.JOIN_MAP_ACTION:
+			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.JOIN_MAP_ACTION, dest);
 			break;
-		case global::protocol.pMessage.Type.unsubscribe_chunks_action:
-			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.unsubscribe_chunks_action, dest);
+		case global::protocol.pMessage.Type.UNSUBSCRIBE_CHUNKS_ACTION:
+			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.UNSUBSCRIBE_CHUNKS_ACTION, dest);
 			break;
-		case global::protocol.pMessage.Type.leave_map_action:
-			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.leave_map_action, dest);
+		case global::protocol.pMessage.Type.LEAVE_MAP_ACTION:
+			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.LEAVE_MAP_ACTION, dest);
 			break;
-		case global::protocol.pMessage.Type.hand_action:
-			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.hand_action, dest);
+		case global::protocol.pMessage.Type.HAND_ACTION:
+			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.HAND_ACTION, dest);
 			break;
-		case global::protocol.pMessage.Type.ping_action:
-			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.ping_action, dest);
+		case global::protocol.pMessage.Type.PING_ACTION:
+			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.PING_ACTION, dest);
 			break;
-		case global::protocol.pMessage.Type.register_action:
-			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.register_action, dest);
+		case global::protocol.pMessage.Type.REGISTER_ACTION:
+			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.REGISTER_ACTION, dest);
 			break;
-		case global::protocol.pMessage.Type.chat_action:
-			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.chat_action, dest);
+		case global::protocol.pMessage.Type.CHAT_ACTION:
+			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.CHAT_ACTION, dest);
 			break;
-		case global::protocol.pMessage.Type.logout_action:
-			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.logout_action, dest);
+		case global::protocol.pMessage.Type.LOGOUT_ACTION:
+			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.LOGOUT_ACTION, dest);
 			break;
-		case global::protocol.pMessage.Type.restore_user_session_action:
-			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.restore_user_session_action, dest);
+		case global::protocol.pMessage.Type.RESTORE_USER_SESSION_ACTION:
+			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.RESTORE_USER_SESSION_ACTION, dest);
 			break;
-		case global::protocol.pMessage.Type.rent_chunks_action:
-			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.rent_chunks_action, dest);
+		case global::protocol.pMessage.Type.RENT_CHUNKS_ACTION:
+			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.RENT_CHUNKS_ACTION, dest);
 			break;
-		case global::protocol.pMessage.Type.register_coins_purchase_action:
-			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.register_coins_purchase_action, dest);
+		case global::protocol.pMessage.Type.REGISTER_COINS_PURCHASE_ACTION:
+			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.REGISTER_COINS_PURCHASE_ACTION, dest);
 			break;
-		case global::protocol.pMessage.Type.change_skin_action:
-			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.change_skin_action, dest);
+		case global::protocol.pMessage.Type.CHANGE_SKIN_ACTION:
+			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.CHANGE_SKIN_ACTION, dest);
 			break;
-		case global::protocol.pMessage.Type.change_nickname_action:
-			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.change_nickname_action, dest);
+		case global::protocol.pMessage.Type.CHANGE_NICKNAME_ACTION:
+			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.CHANGE_NICKNAME_ACTION, dest);
 			break;
-		case global::protocol.pMessage.Type.use_block_action:
-			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.use_block_action, dest);
+		case global::protocol.pMessage.Type.USE_BLOCK_ACTION:
+			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.USE_BLOCK_ACTION, dest);
 			break;
-		case global::protocol.pMessage.Type.teleport_action:
-			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.teleport_action, dest);
+		case global::protocol.pMessage.Type.TELEPORT_ACTION:
+			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.TELEPORT_ACTION, dest);
 			break;
-		case global::protocol.pMessage.Type.player_move_event:
-			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.player_move_event, dest);
+		case global::protocol.pMessage.Type.PLAYER_MOVE_EVENT:
+			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.PLAYER_MOVE_EVENT, dest);
 			break;
-		case global::protocol.pMessage.Type.put_block_event:
-			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.put_block_event, dest);
+		case global::protocol.pMessage.Type.PUT_BLOCK_EVENT:
+			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.PUT_BLOCK_EVENT, dest);
 			break;
-		case global::protocol.pMessage.Type.chunk_data_event:
-			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.chunk_data_event, dest);
+		case global::protocol.pMessage.Type.CHUNK_DATA_EVENT:
+			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.CHUNK_DATA_EVENT, dest);
 			break;
-		case global::protocol.pMessage.Type.setup_protocol_succeeded_event:
-			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.setup_protocol_succeeded_event, dest);
+		case global::protocol.pMessage.Type.SETUP_PROTOCOL_SUCCEEDED_EVENT:
+			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.SETUP_PROTOCOL_SUCCEEDED_EVENT, dest);
 			break;
-		case global::protocol.pMessage.Type.setup_protocol_failed_event:
-			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.setup_protocol_failed_event, dest);
+		case global::protocol.pMessage.Type.SETUP_PROTOCOL_FAILED_EVENT:
+			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.SETUP_PROTOCOL_FAILED_EVENT, dest);
 			break;
-		case global::protocol.pMessage.Type.login_succeeded_event:
-			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.login_succeeded_event, dest);
+		case global::protocol.pMessage.Type.LOGIN_SUCCEEDED_EVENT:
+			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.LOGIN_SUCCEEDED_EVENT, dest);
 			break;
-		case global::protocol.pMessage.Type.login_failed_event:
-			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.login_failed_event, dest);
+		case global::protocol.pMessage.Type.LOGIN_FAILED_EVENT:
+			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.LOGIN_FAILED_EVENT, dest);
 			break;
-		case global::protocol.pMessage.Type.join_map_succeeded_event:
-			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.join_map_succeeded_event, dest);
+		case global::protocol.pMessage.Type.JOIN_MAP_SUCCEEDED_EVENT:
+			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.JOIN_MAP_SUCCEEDED_EVENT, dest);
 			break;
-		case global::protocol.pMessage.Type.join_map_failed_event:
-			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.join_map_failed_event, dest);
+		case global::protocol.pMessage.Type.JOIN_MAP_FAILED_EVENT:
+			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.JOIN_MAP_FAILED_EVENT, dest);
 			break;
-		case global::protocol.pMessage.Type.illegal_action_event:
-			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.illegal_action_event, dest);
+		case global::protocol.pMessage.Type.ILLEGAL_ACTION_EVENT:
+			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.ILLEGAL_ACTION_EVENT, dest);
 			break;
-		case global::protocol.pMessage.Type.hand_event:
-			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.hand_event, dest);
+		case global::protocol.pMessage.Type.HAND_EVENT:
+			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.HAND_EVENT, dest);
 			break;
-		case global::protocol.pMessage.Type.neighbour_added_event:
-			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.neighbour_added_event, dest);
+		case global::protocol.pMessage.Type.NEIGHBOUR_ADDED_EVENT:
+			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.NEIGHBOUR_ADDED_EVENT, dest);
 			break;
-		case global::protocol.pMessage.Type.neighbour_removed_event:
-			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.neighbour_removed_event, dest);
+		case global::protocol.pMessage.Type.NEIGHBOUR_REMOVED_EVENT:
+			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.NEIGHBOUR_REMOVED_EVENT, dest);
 			break;
-		case global::protocol.pMessage.Type.ping_event:
-			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.ping_event, dest);
+		case global::protocol.pMessage.Type.PING_EVENT:
+			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.PING_EVENT, dest);
 			break;
-		case global::protocol.pMessage.Type.register_succeeded_event:
-			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.register_succeeded_event, dest);
+		case global::protocol.pMessage.Type.REGISTER_SUCCEEDED_EVENT:
+			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.REGISTER_SUCCEEDED_EVENT, dest);
 			break;
-		case global::protocol.pMessage.Type.register_failed_event:
-			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.register_failed_event, dest);
+		case global::protocol.pMessage.Type.REGISTER_FAILED_EVENT:
+			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.REGISTER_FAILED_EVENT, dest);
 			break;
-		case global::protocol.pMessage.Type.chat_event:
-			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.chat_event, dest);
+		case global::protocol.pMessage.Type.CHAT_EVENT:
+			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.CHAT_EVENT, dest);
 			break;
-		case global::protocol.pMessage.Type.chat_failed_event:
-			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.chat_failed_event, dest);
+		case global::protocol.pMessage.Type.CHAT_FAILED_EVENT:
+			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.CHAT_FAILED_EVENT, dest);
 			break;
-		case global::protocol.pMessage.Type.subscribe_chunks_failed_event:
-			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.subscribe_chunks_failed_event, dest);
+		case global::protocol.pMessage.Type.SUBSCRIBE_CHUNKS_FAILED_EVENT:
+			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.SUBSCRIBE_CHUNKS_FAILED_EVENT, dest);
 			break;
-		case global::protocol.pMessage.Type.hand_action_failed_event:
-			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.hand_action_failed_event, dest);
+		case global::protocol.pMessage.Type.HAND_ACTION_FAILED_EVENT:
+			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.HAND_ACTION_FAILED_EVENT, dest);
 			break;
-		case global::protocol.pMessage.Type.position_changed_event:
-			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.position_changed_event, dest);
+		case global::protocol.pMessage.Type.POSITION_CHANGED_EVENT:
+			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.POSITION_CHANGED_EVENT, dest);
 			break;
-		case global::protocol.pMessage.Type.put_block_failed_event:
-			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.put_block_failed_event, dest);
+		case global::protocol.pMessage.Type.PUT_BLOCK_FAILED_EVENT:
+			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.PUT_BLOCK_FAILED_EVENT, dest);
 			break;
-		case global::protocol.pMessage.Type.player_move_failed_event:
-			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.player_move_failed_event, dest);
+		case global::protocol.pMessage.Type.PLAYER_MOVE_FAILED_EVENT:
+			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.PLAYER_MOVE_FAILED_EVENT, dest);
 			break;
-		case global::protocol.pMessage.Type.logout_succeded_event:
-			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.logout_succeded_event, dest);
+		case global::protocol.pMessage.Type.LOGOUT_SUCCEDED_EVENT:
+			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.LOGOUT_SUCCEDED_EVENT, dest);
 			break;
-		case global::protocol.pMessage.Type.remote_logout_event:
-			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.remote_logout_event, dest);
+		case global::protocol.pMessage.Type.REMOTE_LOGOUT_EVENT:
+			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.REMOTE_LOGOUT_EVENT, dest);
 			break;
-		case global::protocol.pMessage.Type.restore_user_session_succeeded_event:
-			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.restore_user_session_succeeded_event, dest);
+		case global::protocol.pMessage.Type.RESTORE_USER_SESSION_SUCCEEDED_EVENT:
+			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.RESTORE_USER_SESSION_SUCCEEDED_EVENT, dest);
 			break;
-		case global::protocol.pMessage.Type.restore_user_session_failed_event:
-			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.restore_user_session_failed_event, dest);
+		case global::protocol.pMessage.Type.RESTORE_USER_SESSION_FAILED_EVENT:
+			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.RESTORE_USER_SESSION_FAILED_EVENT, dest);
 			break;
-		case global::protocol.pMessage.Type.user_account_updated_event:
-			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.user_account_updated_event, dest);
+		case global::protocol.pMessage.Type.USER_ACCOUNT_UPDATED_EVENT:
+			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.USER_ACCOUNT_UPDATED_EVENT, dest);
 			break;
-		case global::protocol.pMessage.Type.map_left_event:
-			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.map_left_event, dest);
+		case global::protocol.pMessage.Type.MAP_LEFT_EVENT:
+			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.MAP_LEFT_EVENT, dest);
 			break;
-		case global::protocol.pMessage.Type.rent_chunks_succeeded_event:
-			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.rent_chunks_succeeded_event, dest);
+		case global::protocol.pMessage.Type.RENT_CHUNKS_SUCCEEDED_EVENT:
+			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.RENT_CHUNKS_SUCCEEDED_EVENT, dest);
 			break;
-		case global::protocol.pMessage.Type.rent_chunks_failed_event:
-			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.rent_chunks_failed_event, dest);
+		case global::protocol.pMessage.Type.RENT_CHUNKS_FAILED_EVENT:
+			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.RENT_CHUNKS_FAILED_EVENT, dest);
 			break;
-		case global::protocol.pMessage.Type.notification_message_event:
-			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.notification_message_event, dest);
+		case global::protocol.pMessage.Type.NOTIFICATION_MESSAGE_EVENT:
+			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.NOTIFICATION_MESSAGE_EVENT, dest);
 			break;
-		case global::protocol.pMessage.Type.register_coins_purchase_succeeded_event:
-			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.register_coins_purchase_succeeded_event, dest);
+		case global::protocol.pMessage.Type.REGISTER_COINS_PURCHASE_SUCCEEDED_EVENT:
+			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.REGISTER_COINS_PURCHASE_SUCCEEDED_EVENT, dest);
 			break;
-		case global::protocol.pMessage.Type.register_coins_purchase_failed_event:
-			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.register_coins_purchase_failed_event, dest);
+		case global::protocol.pMessage.Type.REGISTER_COINS_PURCHASE_FAILED_EVENT:
+			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.REGISTER_COINS_PURCHASE_FAILED_EVENT, dest);
 			break;
-		case global::protocol.pMessage.Type.change_skin_succeeded_event:
-			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.change_skin_succeeded_event, dest);
+		case global::protocol.pMessage.Type.CHANGE_SKIN_SUCCEEDED_EVENT:
+			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.CHANGE_SKIN_SUCCEEDED_EVENT, dest);
 			break;
-		case global::protocol.pMessage.Type.change_skin_failed_event:
-			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.change_skin_failed_event, dest);
+		case global::protocol.pMessage.Type.CHANGE_SKIN_FAILED_EVENT:
+			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.CHANGE_SKIN_FAILED_EVENT, dest);
 			break;
-		case global::protocol.pMessage.Type.change_nickname_succeeded_event:
-			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.change_nickname_succeeded_event, dest);
+		case global::protocol.pMessage.Type.CHANGE_NICKNAME_SUCCEEDED_EVENT:
+			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.CHANGE_NICKNAME_SUCCEEDED_EVENT, dest);
 			break;
-		case global::protocol.pMessage.Type.change_nickname_failed_event:
-			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.change_nickname_failed_event, dest);
+		case global::protocol.pMessage.Type.CHANGE_NICKNAME_FAILED_EVENT:
+			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.CHANGE_NICKNAME_FAILED_EVENT, dest);
 			break;
-		case global::protocol.pMessage.Type.use_block_failed_event:
-			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.use_block_failed_event, dest);
+		case global::protocol.pMessage.Type.USE_BLOCK_FAILED_EVENT:
+			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.USE_BLOCK_FAILED_EVENT, dest);
 			break;
-		case global::protocol.pMessage.Type.teleport_succeeded_event:
-			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.teleport_succeeded_event, dest);
+		case global::protocol.pMessage.Type.TELEPORT_SUCCEEDED_EVENT:
+			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.TELEPORT_SUCCEEDED_EVENT, dest);
 			break;
-		case global::protocol.pMessage.Type.teleport_failed_event:
-			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.teleport_failed_event, dest);
+		case global::protocol.pMessage.Type.TELEPORT_FAILED_EVENT:
+			global::ProtoBuf.ProtoWriter.WriteInt32((int)global::protocol.pMessage.Type.TELEPORT_FAILED_EVENT, dest);
 			break;
 		default:
 			global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, val);

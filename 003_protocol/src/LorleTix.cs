@@ -5,10 +5,10 @@ using ProtoBuf.Meta;
 public sealed partial class LorleTix : TypeModel {
 	private static readonly Dictionary<Type, int> knownTypes;
 	private static bool IsKnown(protocol.ActionError value) {
-		return value >= protocol.ActionError.INVALID_EMAIL && value <= protocol.ActionError.STRIPE_CHARGE_PROCESSING_ERROR;
+		return value >= protocol.ActionError.USER_NOT_LOGGED_IN && value <= protocol.ActionError.UNUSABLE_BLOCK_USED;
 	}
 	private static bool IsKnown(protocol.HandGesture value) {
-		return value >= protocol.HandGesture.HOLDING_MELEE && value <= protocol.HandGesture.HOLDING_BUILDING_TOOL;
+		return value >= protocol.HandGesture.STARTED_DIGGING && value <= protocol.HandGesture.CHANGE_WEAPON;
 	}
 	private static void Write(protocol.ActionError obj, ProtoWriter dest) {
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);

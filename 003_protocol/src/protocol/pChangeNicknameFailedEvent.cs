@@ -1,5 +1,4 @@
 using ProtoBuf;
-using WorldReleaseModels;
 
 namespace protocol{
     [ProtoContract]
