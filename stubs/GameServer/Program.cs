@@ -1,0 +1,45 @@
+// Stand-in for the game's server (not the real server): listens on 127.0.0.1 (port 25565 unless
+// given) and serves each connection on its own thread.
+// Start: dotnet run --project stubs/GameServer [port]
+using System;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+
+namespace GameServer
+{
+    internal static class Program
+    {
+        private static readonly object LogLock = new object();
+
+        public static void Log(string line)
+        {
+            lock (LogLock)
+            {
+                Console.Out.WriteLine(line);
+                Console.Out.Flush();
+            }
+        }
+
+        private static int Main(string[] args)
+        {
+            int port = 25565;
+            if (args.Length > 0 && (!int.TryParse(args[0], out port) || port < 1 || port > 65535))
+            {
+                Console.Error.WriteLine("usage: GameServer [port]");
+                return 2;
+            }
+
+            var listener = new TcpListener(IPAddress.Loopback, port);
+            listener.Start();
+            Log("listening on 127.0.0.1:" + port);
+            while (true)
+            {
+                var client = listener.AcceptTcpClient();
+                client.NoDelay = true;
+                var session = new Session(client);
+                new Thread(session.Run) { IsBackground = true, Name = "session " + session.Id }.Start();
+            }
+        }
+    }
+}
