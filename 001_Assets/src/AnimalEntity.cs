@@ -86,7 +86,7 @@ public abstract class AnimalEntity : AgeableEntity
         var blockBelow = Map.GetBlockData(x, y - 1, z);
         var currentBlock = Map.GetBlockData(x, y, z);
 
-        return blockBelow.Id == (int)BlockId.Grass
+        return blockBelow.Id == (int)BlockSet.DirtWithGrassId
             ? 10.0F
             : UnityEngine.Mathf.Max(new int[3] { 0, currentBlock.SkyLight + SunLightController.CurrentLightLevelOffset,
                 currentBlock.BlockLight }) / 15f - 0.5F;

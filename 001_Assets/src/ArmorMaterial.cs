@@ -1,6 +1,5 @@
 using System;
-using Assets.Scripts.Enums.LangResources;
-using Assets.Scripts.UI.Panels;
+using static Assets.Scripts.Enums.LangResources;
 using UnityEngine;
 
 /// <summary>

@@ -775,9 +775,9 @@ public class Block
         int side = -1;
 
         if (vector == upIntermediate)
-            side = (int) CardinalDirections.Down;
+            side = (int) CardinalDirections.Bottom;
         if (vector == downIntermediate)
-            side = (int) CardinalDirections.Up;
+            side = (int) CardinalDirections.Top;
         if (vector == northIntermediate)
             side = (int) CardinalDirections.South;
         if (vector == southIntermediate)

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using DTO;
 using Random = UnityEngine.Random;
 
 public struct BlockInfo

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using Assets.Scripts.Enums;
-using Assets.Scripts.Getter;
 using UnityEngine;
 public class BlockSet : IEnumerable<Block> {
 	private readonly Block[] _blocks = new Block[256];

@@ -1,7 +1,7 @@
 /// <summary>
-/// Block shape kind, either a full cube or flat; Cube is the default value 0.
+/// Block shape kind: a full cube, flat, a custom shape or a mesh; Cube is the default value 0.
 /// </summary>
 public enum BlockType
 {
-    Cube, Flat
+    Cube, Flat, Custom, Mesh
 }

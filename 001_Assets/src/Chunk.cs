@@ -10,7 +10,6 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
-using Assets.Scripts.BlockEntity;
 using UnityEngine;
 using Assets.Scripts.Map;
 using Random = System.Random;
@@ -100,7 +99,7 @@ public class Chunk
     private readonly List<InteractableItem> _loadedParticlesBlockList = new List<InteractableItem>();
 
     private readonly bool _isStub;
-    private Map.ChunkContent _content;
+    private Assets.Scripts.Map.Map.ChunkContent _content;
 
 
     public Chunk(Vector2i pos, bool isStub = false)
@@ -133,12 +132,12 @@ public class Chunk
         }
     }
 
-    public Chunk(Vector2i pos, Map.ChunkContent content)
+    public Chunk(Vector2i pos, Assets.Scripts.Map.Map.ChunkContent content)
         : this(pos, content, GenerateChunkSeed(Map.Seed, pos))
     {
     }
 
-    public Chunk(Vector2i pos, Map.ChunkContent content, int seed)
+    public Chunk(Vector2i pos, Assets.Scripts.Map.Map.ChunkContent content, int seed)
     {
         if (content == null) throw new ArgumentNullException("content");
         if (content.Blocks == null) throw new ArgumentNullException("blocks");
@@ -542,7 +541,7 @@ public class Chunk
         }
         Chunklets = null;
         // Hands back the content arrays that the loading constructor adopted.
-        Map.ChunkContent.Dispose(_content);
+        Assets.Scripts.Map.Map.ChunkContent.Dispose(_content);
         _content = null;
     }
 

@@ -1,4 +1,3 @@
-using Assets.Chunklets;
 using Assets.Scripts.Map;
 using protocol;
 using UnityEngine;
@@ -48,7 +47,7 @@ internal class ChunkDataEvent : ProtoEvent
             return;
         }
 
-        var chunkContent = Map.ChunkContent.Create();
+        var chunkContent = Assets.Scripts.Map.Map.ChunkContent.Create();
         try
         {
             int prevSize;

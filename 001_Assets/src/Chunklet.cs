@@ -8,10 +8,7 @@
  * placeholder that reports solid and returns one fixed block for every query.
  */
 using System;
-using Assets.Scripts.Modifications.Scripts;
-using Assets.Scripts.Server.Chat.Commands.System;
 using Assets.Scripts.Tools;
-using FBRLogger;
 using UnityEngine;
 using Random = System.Random;
 

@@ -8,7 +8,7 @@
  */
 using System;
 
-using Assets.Scripts.Tools.Tools;
+using static Assets.Scripts.Tools.Tools;
 
 public class ChunkletBuilder
 {
@@ -29,11 +29,11 @@ public class ChunkletBuilder
         var chunkletWorldBottom = Chunklet.ToWorldPosition(chunklet.Position, Vector3i.Zero);
         var mesh = MeshData.Create();
 
-        for (var z = 0; z < Chunklet.ChunkletSize; ++z) // Нужна именно такая развёртка, так как порядок вершин в Chunklet.MeshTopologiesToRender (DrawTopology) не соблюдается, см. SQ-153. Скорее всего, проблема в том, что последние 3 вершины каждого квадрата повёрнуты не так, как нужно. Это, в свою очередь может быть вызвано неправильным порядком directions в Map.DefaultBlockVerticesIndices (тоже используется как DrawTopology).
+        for (var z = 0; z < Chunklet.SIZE_Z; ++z) // Нужна именно такая развёртка, так как порядок вершин в Chunklet.MeshTopologiesToRender (DrawTopology) не соблюдается, см. SQ-153. Скорее всего, проблема в том, что последние 3 вершины каждого квадрата повёрнуты не так, как нужно. Это, в свою очередь может быть вызвано неправильным порядком directions в Map.DefaultBlockVerticesIndices (тоже используется как DrawTopology).
         {
-            for (var y = 0; y < Chunklet.ChunkletSize; y++)
+            for (var y = 0; y < Chunklet.SIZE_Y; y++)
             {
-                for (var x = 0; x < Chunklet.ChunkletSize; ++x)
+                for (var x = 0; x < Chunklet.SIZE_X; ++x)
                 {
                     // Chunk lookups take local x and z but a world y, so the chunklet's bottom
                     // height is added to the loop's y.
@@ -79,27 +79,27 @@ public class ChunkletBuilder
         switch (side)
         {
             case CardinalDirections.North:
-                var x2 = Chunklet.ChunkletSize - 1;
-                for (var z = 0; z < Chunklet.ChunkletSize; z++)
-                    for (var y = 0; y < Chunklet.ChunkletSize; y++)
+                var x2 = Chunklet.SIZE_X - 1;
+                for (var z = 0; z < Chunklet.SIZE_Z; z++)
+                    for (var y = 0; y < Chunklet.SIZE_Y; y++)
                         BuildSideInternal(chunklet, chunkletMesh, side, chunk, y, chunkletWorldBottom.y, z, x2, map);
                 break;
             case CardinalDirections.South:
                 var x1 = 0;
-                for (var z = 0; z < Chunklet.ChunkletSize; z++)
-                    for (var y = 0; y < Chunklet.ChunkletSize; y++)
+                for (var z = 0; z < Chunklet.SIZE_Z; z++)
+                    for (var y = 0; y < Chunklet.SIZE_Y; y++)
                         BuildSideInternal(chunklet, chunkletMesh, side, chunk, y, chunkletWorldBottom.y, z, x1, map);
                 break;
             case CardinalDirections.West:
-                var z2 = Chunklet.ChunkletSize - 1;
-                for (var x = 0; x < Chunklet.ChunkletSize; x++)
-                    for (var y = 0; y < Chunklet.ChunkletSize; y++)
+                var z2 = Chunklet.SIZE_Z - 1;
+                for (var x = 0; x < Chunklet.SIZE_X; x++)
+                    for (var y = 0; y < Chunklet.SIZE_Y; y++)
                         BuildSideInternal(chunklet, chunkletMesh, side, chunk, z2, chunkletWorldBottom.y, x, y, map);
                 break;
             case CardinalDirections.East:
                 var z1 = 0;
-                for (var x = 0; x < Chunklet.ChunkletSize; x++)
-                    for (var y = 0; y < Chunklet.ChunkletSize; y++)
+                for (var x = 0; x < Chunklet.SIZE_X; x++)
+                    for (var y = 0; y < Chunklet.SIZE_Y; y++)
                         BuildSideInternal(chunklet, chunkletMesh, side, chunk, z1, chunkletWorldBottom.y, x, y, map);
                 break;
             // None names no border, so it is rejected together with any undefined value.

@@ -1,5 +1,5 @@
 /// <summary>
-/// Crafting category stored as a byte; None is the last value, 4, not 0.
+/// Crafting category stored as a byte; None is 4, not 0.
 /// </summary>
 public enum CraftGroup : byte
 {
@@ -7,5 +7,8 @@ public enum CraftGroup : byte
     Tool = 1, 
     Armor = 2, 
     Item = 3,
-    None = 4
+    None = 4,
+    Normal = 5,
+    Other = 6,
+    Weapon = 7
 }

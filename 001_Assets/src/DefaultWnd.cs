@@ -1,6 +1,6 @@
 using System;
 using System.Collections;
-using Assets.Scripts.Enums.LangResources;
+using static Assets.Scripts.Enums.LangResources;
 using Assets.Scripts.Multiplayer;
 using UnityEngine;
 
@@ -111,6 +111,11 @@ public class DefaultWnd : MonoBehaviour
     public void Show(string label)
     {
         Show(label, Windows.Ok, Windows.Cancel);
+    }
+
+    public void Show(string label, string leftBtn)
+    {
+        Show(label, leftBtn, Windows.Cancel);
     }
 
     public void Show(string label, string leftBtn, string rightBtn)

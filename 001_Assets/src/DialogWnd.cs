@@ -1,4 +1,4 @@
-using Assets.Scripts.Enums.LangResources;
+using static Assets.Scripts.Enums.LangResources;
 using Assets.Scripts.Multiplayer;
 
 public class DialogWnd : DefaultWnd

@@ -89,7 +89,7 @@ public class DroppableItem : Entity
         if (this.IsGrounded)
         {
             friction = 0.588f;
-            var block = this.Entity.Map.GetBlock(
+            var block = Entity.Map.GetBlock(
                 Mathf.FloorToInt(this.Position.x),
                 Mathf.FloorToInt(this.BoundingBox.MinY) - 1,
                 Mathf.FloorToInt(this.Position.z));

@@ -38,7 +38,7 @@ public class EntityList : MonoBehaviour
 
     private Dictionary<string, Entity> _entities;
 
-    private readonly Dictionary<Type, Tuple<Vector3, Bounds>> _entityBoundsCache = new Dictionary<Type, Tuple<Vector3, Bounds>>();
+    private readonly Dictionary<Type, Assets.Scripts.Tools.Tuple<Vector3, Bounds>> _entityBoundsCache = new Dictionary<Type, Assets.Scripts.Tools.Tuple<Vector3, Bounds>>();
 
 
     public static EntityList Instance { get; private set; }
@@ -59,7 +59,7 @@ public class EntityList : MonoBehaviour
 
     public Bounds GetBounds(Entity entity, Vector3 position)
     {
-        Tuple<Vector3, Bounds> originalCenterBpunds;
+        Assets.Scripts.Tools.Tuple<Vector3, Bounds> originalCenterBpunds;
         if (!_entityBoundsCache.TryGetValue(entity.GetType(), out originalCenterBpunds))
         {
             throw new ArgumentOutOfRangeException("entity", "Unknown entity prefab");

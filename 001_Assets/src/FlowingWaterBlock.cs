@@ -26,9 +26,9 @@ public class FlowingWaterBlock : FlowingBlock
             BlockData neighbor;
 
             var test = localPos + Vector3i.Directions[i];
-            if ((test.x >= 0 && test.x < Chunk.ChunkWidth) &&
-                (test.y >= 0 && test.y < Chunk.ChunkHeight) &&
-                (test.z >= 0 && test.z < Chunk.ChunkDepth))
+            if ((test.x >= 0 && test.x < Chunk.SIZE_X) &&
+                (test.y >= 0 && test.y < Chunk.SIZE_Y) &&
+                (test.z >= 0 && test.z < Chunk.SIZE_Z))
             {
                 neighbor = chunk.GetBlock(test);
             }
@@ -37,12 +37,12 @@ public class FlowingWaterBlock : FlowingBlock
                 neighbor = map.GetBlockData(worldPos + Vector3i.Directions[i]);
             }
 
-            if (neighbor.Id == (int)EnumBlockIDs.NullBlock)
+            if (neighbor.Id == (int)BlockSet.StubBlockId)
             {
                 continue;
             }
             
-            if (neighbor.Id == (int)EnumBlockIDs.Air || (neighbor.IsTransparent && neighbor.Id != blockData.Id))
+            if (neighbor.Id == (int)BlockSet.AirId || (neighbor.IsTransparent && neighbor.Id != blockData.Id))
             {
                 visibleFaces |= (byte) (1 << i);
             }

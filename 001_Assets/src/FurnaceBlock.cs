@@ -26,7 +26,7 @@ public class FurnaceBlock : DirectionalBlock, ITileEntityProvider
 
     public override byte IdDropped(byte blockMetaData)
     {
-        return BlockSet[(byte)EnumBlockIDs.Furnace].Id;
+        return BlockSet[(byte)BlockSet.FurnaceId].Id;
     }
 
     #region ITileEntityProvider
@@ -41,7 +41,7 @@ public class FurnaceBlock : DirectionalBlock, ITileEntityProvider
 
     public static void UpdateFurnaceBlockState(bool isBurning, Map map, int x, int y, int z)
     {
-        BlockData block = isBurning ? new BlockData((byte)EnumBlockIDs.BurningFurnace, 0, 1, 1) : new BlockData((byte)EnumBlockIDs.Furnace, 0, 1, 1);
+        BlockData block = isBurning ? new BlockData((byte)BlockSet.FurnaceActiveId, 0, 1, 1) : new BlockData((byte)BlockSet.FurnaceId, 0, 1, 1);
         BlockData preb = map.GetBlockData(x, y, z);
         block.SetData(preb.Data);
 
@@ -66,7 +66,7 @@ public class FurnaceBlock : DirectionalBlock, ITileEntityProvider
         }
         else
         {
-            BlockSet[(byte)EnumBlockIDs.BurningFurnace].OnBlockAdded(map, x, y, z);
+            BlockSet[(byte)BlockSet.FurnaceActiveId].OnBlockAdded(map, x, y, z);
         }
 
         map.SetBlockAndRecompute(block, new Vector3i(x, y, z), false);

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Assets.ClientApi.Inventory;
 
 // ReSharper disable once CheckNamespace
 public class FurnaceFactory

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using Assets.Scripts.Localizations;
 using Assets.Scripts.Multiplayer;
 using Assets.Scripts.Tools;
 using UnityEngine;

@@ -1,13 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Assets.Scripts.ChatWindow;
 using Assets.Scripts.Enums;
-using Assets.Scripts.Options;
+using Assets.Scripts.Localizations;
 using Assets.Scripts.Tools;
 using Holoville.HOTween;
 using UnityEngine;
-using IXTETEC.Extensions;
 using protocol;
 
 public class Game : MonoBehaviour
@@ -1049,7 +1047,7 @@ public class Game : MonoBehaviour
     {
         if (map.GetChunk(Chunk.ToChunkPosition(position)).IsSpawnChunk)
         {
-            var message = Language.Get(string.Format("ActionError.{0}", ActionError.CantDigInTutorialMode));
+            var message = Language.Get(string.Format("ActionError.{0}", ActionError.SPAWN_ZONE_RESTRICTION));
             ThreadProcessor.AddTask(() => { HUD.Instance.SystemMessagesWnd.Add(message, Color.yellow, UIWidget.Pivot.Right); },
                                     ThreadProcessor.Priority.MainThread);
         }

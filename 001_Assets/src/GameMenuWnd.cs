@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using Assets.Scripts.Localizations;
 using Assets.Scripts.Multiplayer;
 using UnityEngine;
 

@@ -1,4 +1,3 @@
-using Assets.Scripts.Chunk.Data;
 
 public class Globals
 {

@@ -8,7 +8,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System;
-using Assets.Scripts.Game;
 using Assets.Scripts.Tools;
 using UnityEngine;
 

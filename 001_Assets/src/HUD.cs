@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using Assets.Scripts.Localizations;
 using Assets.Scripts.Multiplayer;
 using Assets.Scripts.Tools;
 using UnityEngine;
@@ -247,7 +248,7 @@ public class HUD : MonoBehaviour
     private bool _isPlayerDamageShowing;
     private UIAnchor _chatAnchor;
     private float _availableLength;
-    private Tuple<UITablePositioned, UIAnchor> _bottomRightButtons;
+    private Assets.Scripts.Tools.Tuple<UITablePositioned, UIAnchor> _bottomRightButtons;
     private bool _isSneakMode;
 
     public void OnShowChatChanged()
@@ -482,7 +483,7 @@ public class HUD : MonoBehaviour
         Fading(true, 0.01f, 1f);
         _cubeCursor = (CubeCursor)Instantiate(CubeCursorPrefab);
         _cubeCursor.Enabled = false;
-        _bottomRightButtons = new Tuple<UITablePositioned, UIAnchor>(_jumpButton.transform.parent.GetComponent<UITablePositioned>(),
+        _bottomRightButtons = new Assets.Scripts.Tools.Tuple<UITablePositioned, UIAnchor>(_jumpButton.transform.parent.GetComponent<UITablePositioned>(),
                                                                      _jumpButton.transform.parent.GetComponent<UIAnchor>());
         if (ProgressBar.Instance == null)
             Instantiate(ProgressBarPrefab);

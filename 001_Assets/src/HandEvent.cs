@@ -32,11 +32,11 @@ internal class HandEvent : ProtoEvent
     {
         switch (gesture)
         {
-            case HandGesture.CLICK:
+            case HandGesture.ONE_TIME_SHAKE:
                 return ActionType.Click;
-            case HandGesture.HOLD_START:
+            case HandGesture.STARTED_DIGGING:
                 return ActionType.HoldStart;
-            case HandGesture.HOLD_FINISH:
+            case HandGesture.FINISHED_DIGGING:
                 return ActionType.HoldFinish;
             case HandGesture.CHANGE_WEAPON:
                 return ActionType.ChangeWeapon;

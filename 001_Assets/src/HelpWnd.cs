@@ -1,6 +1,4 @@
-using Assets.Scripts.Enums.LangResources;
-using Assets.Scripts.UI.Common;
-using Assets.Scripts.UI._2D.Common.Glossary;
+using static Assets.Scripts.Enums.LangResources;
 using UnityEngine;
 
 public class HelpWnd : MonoBehaviour

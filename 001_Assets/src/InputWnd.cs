@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Security;
 using Assets.Scripts.Multiplayer;
-using FBRLogger;
 using UnityEngine;
 
 public class InputWnd : DialogWnd
@@ -85,7 +84,7 @@ public class InputWnd : DialogWnd
     protected override void OnClosed(DefaultWnd.Result result)
     {
         Audio.PlayButtonClick();
-        if (result == Result.Accept && string.IsNullOrEmpty(Input.value))
+        if (result == Result.LeftButton && string.IsNullOrEmpty(Input.value))
         {
             Logger.LogWarning(Logger.LogComponents.PlayerInput, "Input is empty");
         }

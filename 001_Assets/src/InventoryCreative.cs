@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Assets.Scripts.Localizations;
 
 /// <summary>
 /// This class represents items palette.

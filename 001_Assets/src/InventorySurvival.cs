@@ -1,3 +1,5 @@
+using Assets.Scripts.Localizations;
+
 /// <summary>
 /// Keeps player's inventory.
 /// </summary>

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using Assets.Scripts.Localizations;
 using Assets.Scripts.Multiplayer;
 using Assets.Scripts.Tools;
 using UnityEngine;

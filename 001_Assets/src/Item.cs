@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using Fendalor.Ui;
 
 using UnityEngine;
 
@@ -292,12 +291,12 @@ public abstract class Item
     protected virtual int GetBlockId(Item item)
     {
         switch (item.Id) {
-            case ItemIds.Bed:
-                return BlockIds.Bed_block;
-            case ItemIds.Doors_wood:
-                return BlockIds.Door_wood;
-            case ItemIds.Doors_iron:
-                return BlockIds.Door_iron;
+            case BlockSet.BedItemId:
+                return BlockSet.BedBlockId;
+            case BlockSet.WoodDoorItemId:
+                return BlockSet.WoodDoorId;
+            case BlockSet.IronDoorItemId:
+                return BlockSet.IronDoorId;
         }
 
         return item.Id;

@@ -12,13 +12,13 @@ public class ItemAxe : ItemTool
     static ItemAxe()
     {
         var items = new HashSet<byte>();
-        items.Add(BlockIds.Wood);
-        items.Add(BlockIds.Bookshelf);
-        items.Add(BlockIds.Log);
+        items.Add(BlockSet.WoodenPlanksId);
+        items.Add(BlockSet.BookshelfId);
+        items.Add(BlockSet.WoodId);
 
-        items.Add(BlockIds.Chest);
-        items.Add(BlockIds.Doublestep);
-        items.Add(BlockIds.Slab);
+        items.Add(BlockSet.ChestId);
+        items.Add(BlockSet.DoubleSlabId);
+        items.Add(BlockSet.SlabId);
         items.Add((byte)86);
 
         BlocksEffectiveAgainst = items;

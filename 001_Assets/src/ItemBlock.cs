@@ -1,3 +1,4 @@
+using Assets.Scripts.Localizations;
 using UnityEngine;
 
 public class ItemBlock : Item
@@ -99,7 +100,7 @@ public class ItemBlock : Item
             if (spawnChunk)
             {
                 string message = Language.Get(string.Format("ActionError.{0}",
-                                                            protocol.ActionError.BlockPlacedInSpawnLocation));
+                                                            protocol.ActionError.SPAWN_ZONE_RESTRICTION));
                 ThreadProcessor.AddTask(() => HUD.Instance.SystemMessagesWnd.Add(message, Color.yellow, UIWidget.Pivot.Right), ThreadProcessor.Priority.MainThread);
             }
         }

@@ -15,7 +15,7 @@ public class ItemBucket : Item
     {
         if (entity is Cow && _containerId == 0)
         {
-            var newItem = new ItemStack(ItemIds.BucketMilk, 1);
+            var newItem = new ItemStack(BlockSet.BucketMilkId, 1);
             var item = Player.Instance.Inventory.GetInventorySlotContainItem(itemStack.ItemId);
             Player.Instance.Inventory.HotBar[Player.Instance.Inventory.CurrentItemIndex] = newItem;
             Player.Instance.Inventory.Contents[item] = newItem;

@@ -13,12 +13,12 @@ public class ItemBucketMilk : Item
     {
         playerEntity.CurePotionEffects(itemStack);
         // replace in hotbar by emptyBucket
-        var newItem = new ItemStack(ItemIds.Bucket, 1);
+        var newItem = new ItemStack(BlockSet.BucketEmptyId, 1);
         var item = Player.Instance.Inventory.GetInventorySlotContainItem(itemStack.ItemId);
         playerEntity.Inventory.HotBar[Player.Instance.Inventory.CurrentItemIndex] = newItem;
         playerEntity.Inventory.Contents[item] = newItem;
         Player.Instance.SetCurrentItem(newItem);
         playerEntity.Inventory.CheckInventoryItems();
-        return itemStack.StackSize <= 0 ? new ItemStack(ItemSet.Instance[ItemIds.Bucket]) : itemStack;
+        return itemStack.StackSize <= 0 ? new ItemStack(ItemSet.Instance[BlockSet.BucketEmptyId]) : itemStack;
     }
 }

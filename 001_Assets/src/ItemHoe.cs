@@ -32,10 +32,10 @@ internal class ItemHoe : ItemTool
 
 		if (block != null && side == CardinalDirections.Top)
 		{
-			if (block.Id == BlockIds.Dirt || block.Id == BlockIds.Grass)
+			if (block.Id == BlockSet.DirtId || block.Id == BlockSet.DirtWithGrassId)
 			{
 				itemStack.DamageItem(1);
-				if (map.SetBlockAndRecompute(new BlockData(BlockIds.Tilled, 0x01, 0x01, 0x01), lookAt))
+				if (map.SetBlockAndRecompute(new BlockData(BlockSet.FarmlandId, 0x01, 0x01, 0x01), lookAt))
 				{
 					map.NotifyBlockChange(position);
 				}

@@ -13,24 +13,24 @@ internal class ItemPickaxe : ItemTool
     static ItemPickaxe()
     {
         var list = new HashSet<byte>();
-        list.Add(BlockIds.Stone);
-        list.Add(BlockIds.Doublestep);
-        list.Add(BlockIds.Slab);
-        list.Add(BlockIds.Cobblestone);
-        list.Add(BlockIds.Mossy_cobblestone);
+        list.Add(BlockSet.StoneId);
+        list.Add(BlockSet.DoubleSlabId);
+        list.Add(BlockSet.SlabId);
+        list.Add(BlockSet.CobbleId);
+        list.Add(BlockSet.MossStoneId);
 
-        list.Add(BlockIds.Gold);
-        list.Add(BlockIds.Iron);
-        list.Add(BlockIds.Diamond);
+        list.Add(BlockSet.GoldBlockId);
+        list.Add(BlockSet.IronBlockId);
+        list.Add(BlockSet.DiamondBlockId);
 
-        list.Add(BlockIds.Gold_ore);
-        list.Add(BlockIds.Iron_ore);
-        list.Add(BlockIds.Coal_ore);
-        list.Add(BlockIds.Diamond_ore);
-        list.Add(BlockIds.Redstone_ore);
-        list.Add(BlockIds.Lapis_ore);
-        list.Add(BlockIds.Lapis);
-        list.Add(BlockIds.Ice);
+        list.Add(BlockSet.GoldOreId);
+        list.Add(BlockSet.IronOreId);
+        list.Add(BlockSet.CoalOreId);
+        list.Add(BlockSet.DiamondOreId);
+        list.Add(BlockSet.RedstoneOreId);
+        list.Add(BlockSet.LapisLazuliOreId);
+        list.Add(BlockSet.LapisLazuliBlockId);
+        list.Add(BlockSet.IceId);
         list.Add((byte)24);
         list.Add((byte)87);
         BlocksEffectiveAgainst = list;
@@ -59,22 +59,22 @@ internal class ItemPickaxe : ItemTool
     /// <param name="block">The block</param>
     public override bool CanHarvestBlock(Block block)
     {
-        if (block.Id == BlockIds.Obsidian) {
+        if (block.Id == BlockSet.ObsidianId) {
             return ToolMaterial.MiningLevel == 3;
 		}
-		else if (block.Id == BlockIds.Diamond_ore || block.Id == BlockIds.Diamond) {
+		else if (block.Id == BlockSet.DiamondOreId || block.Id == BlockSet.DiamondBlockId) {
             return ToolMaterial.MiningLevel >= 2;
 		}
-		else if (block.Id == BlockIds.Gold || block.Id == BlockIds.Gold_ore) {
+		else if (block.Id == BlockSet.GoldBlockId || block.Id == BlockSet.GoldOreId) {
             return ToolMaterial.MiningLevel >= 2;
 		}
-		else if (block.Id == BlockIds.Iron || block.Id == BlockIds.Iron_ore) {
+		else if (block.Id == BlockSet.IronBlockId || block.Id == BlockSet.IronOreId) {
             return ToolMaterial.MiningLevel >= 1;
 		}
-		else if (block.Id == BlockIds.Lapis || block.Id == BlockIds.Lapis_ore) {
+		else if (block.Id == BlockSet.LapisLazuliBlockId || block.Id == BlockSet.LapisLazuliOreId) {
             return ToolMaterial.MiningLevel >= 1;
 		}
-		else if (block.Id == BlockIds.Redstone_ore) {
+		else if (block.Id == BlockSet.RedstoneOreId) {
             return ToolMaterial.MiningLevel >= 2;
         }
 

@@ -4,16 +4,16 @@ public class ItemShovel : ItemTool
 {
     private static readonly HashSet<byte> BlocksEffectiveAgainst = new HashSet<byte>
         {
-            (byte)BlockSet.Type.Sand,
-	    	(byte)BlockSet.Type.Dirt,
-            (byte)BlockSet.Type.Grass,
-            (byte)BlockSet.Type.Gravel,
-            (byte)BlockSet.Type.Clay,
-            (byte)BlockSet.Type.Snow,
-            (byte)BlockSet.Type.SnowBlock,
-            (byte)BlockSet.Type.Ice,
-            (byte)BlockSet.Type.Soulsand,
-            (byte)BlockSet.Type.Snow,
+            (byte)BlockSet.SandId,
+	    	(byte)BlockSet.DirtId,
+            (byte)BlockSet.DirtWithGrassId,
+            (byte)BlockSet.GravelId,
+            (byte)BlockSet.ClayBlockId,
+            (byte)BlockSet.SnowId,
+            (byte)BlockSet.SnowBlockId,
+            (byte)BlockSet.IceId,
+            (byte)BlockSet.SoulSandId,
+            (byte)BlockSet.SnowId,
         };
     
     public ItemShovel(byte id, ToolMaterial toolMaterial)
@@ -32,10 +32,10 @@ public class ItemShovel : ItemTool
 
     public override bool CanHarvestBlock(Block block)
     {
-        if (block.Id == (byte)BlockSet.Type.Snow || block.Material == BlockMaterial.Ground)
+        if (block.Id == (byte)BlockSet.SnowId || block.Material == BlockMaterial.Ground)
         {
             return true;
         }
-        return block.Id == (byte)BlockSet.Type.Snow;
+        return block.Id == (byte)BlockSet.SnowId;
     }
 }

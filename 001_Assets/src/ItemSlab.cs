@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Assets.Scripts.Localizations;
 using protocol;
 using UnityEngine;
 
@@ -56,7 +57,7 @@ public class ItemSlab : ItemBlock
             var spawnChunk = map.GetChunk(Chunk.ToChunkPosition(finalNewPosition)).IsSpawnChunk;
             if (spawnChunk)
             {
-                var message = Language.Get(string.Format("ActionError.{0}", ActionError.PreventedByPlayer));
+                var message = Language.Get(string.Format("ActionError.{0}", ActionError.SPAWN_ZONE_RESTRICTION));
                 ThreadProcessor.AddTask(
                     () =>
                         HUD.Instance.SystemMessagesWnd.Add(message, Color.yellow, UIWidget.Pivot.Right),

@@ -1,4 +1,4 @@
-using pl4n3.imath;
+using UnityEngine;
 using protocol;
 using Quaternion = UnityEngine.Quaternion;
 

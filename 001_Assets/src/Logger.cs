@@ -22,13 +22,25 @@ public class Logger
 		Player = 1 << 6,
 		Environment = 1 << 7,
 		IO = 1 << 8,
+		Game = 1 << 9,
+		Gameplay = 1 << 10,
+		Libraries = 1 << 11,
 
 		Messages = 1 << 12,
 		Warnings = 1 << 13,
 		Errors = 1 << 14,
 		Exceptions = 1 << 15,
 
-		All = 0xFFFF
+		All = 0xFFFF,
+
+		// The names that callers use for the areas above.
+		AI = Mobs,
+		Entity = Mobs,
+		World = Map,
+		PlayerInput = Player,
+		Multiplayer = Network,
+		ClientServer = Network,
+		ProtoClient = Network
 	}
 	
 
@@ -41,6 +53,12 @@ public class Logger
 	private const bool IsDebugMode = false;
 
 	private const bool Enabled = true;
+
+	// A message is written when its component is one of the enabled ones, or always in debug mode.
+	private static bool IsEnabled(LogComponents component)
+	{
+		return Enabled && (IsDebugMode || (component & EnabledComponents) != LogComponents.None);
+	}
 
 	/// <summary>
 	/// Joins the parts with no separator; a single part is returned as is, and an empty array
@@ -63,6 +81,8 @@ public class Logger
 
 	public static void Log(LogComponents component, params string[] text)
 	{
+		if (IsEnabled(component))
+			Debug.Log("[" + component + "] " + FormatString(text));
 	}
     
 	public static void Log(params string[] text)
@@ -83,6 +103,8 @@ public class Logger
 
 	public static void LogWarning(LogComponents component, params string[] text)
 	{
+		if (IsEnabled(component | LogComponents.Warnings))
+			Debug.LogWarning("[" + component + "] " + FormatString(text));
 	}
 
 	public static void LogWarning(params string[] text)
@@ -92,6 +114,8 @@ public class Logger
 
 	public static void LogError(LogComponents component, params string[] text)
 	{
+		if (IsEnabled(component | LogComponents.Errors))
+			Debug.LogError("[" + component + "] " + FormatString(text));
 	}
 
 	public static void LogError(params string[] text)
@@ -101,6 +125,8 @@ public class Logger
 
 	public static void LogException(LogComponents component, System.Exception exception)
 	{
+		if (IsEnabled(component | LogComponents.Exceptions))
+			Debug.LogException(exception);
 	}
 
 	public static void LogException(System.Exception exception)

@@ -35,17 +35,17 @@ internal class LoginFailed : ProtoEvent
                         banRemainsHours, banRemainsMinutes));
                 }
                 break;
-            case ActionError.SERVER_UPDATE:
-                MultiplayerClient.Instance.DoLoginFailed(ActionError.SERVER_UPDATE, null);
+            case ActionError.INTERNAL_SERVER:
+                MultiplayerClient.Instance.DoLoginFailed(ActionError.INTERNAL_SERVER, null);
                 break;
-            case ActionError.WRONG_PASS:
-                MultiplayerClient.Instance.DoLoginFailed(ActionError.WRONG_PASS, null);
+            case ActionError.BAD_CREDENTIALS:
+                MultiplayerClient.Instance.DoLoginFailed(ActionError.BAD_CREDENTIALS, null);
                 break;
-            case ActionError.USER_NOT_EXIST:
-                MultiplayerClient.Instance.DoLoginFailed(ActionError.USER_NOT_EXIST, null);
+            case ActionError.UNKNOWN_USER:
+                MultiplayerClient.Instance.DoLoginFailed(ActionError.UNKNOWN_USER, null);
                 break;
-            case ActionError.ANOTHER_PLATFORM_DEVICE:
-                MultiplayerClient.Instance.DoLoginFailed(ActionError.ANOTHER_PLATFORM_DEVICE, null);
+            case ActionError.USER_NOT_FOUND:
+                MultiplayerClient.Instance.DoLoginFailed(ActionError.USER_NOT_FOUND, null);
                 break;
         }
     }

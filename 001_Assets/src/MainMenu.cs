@@ -3,6 +3,7 @@
 using System;
 
 using Assets.Scripts.Enums;
+using Assets.Scripts.Localizations;
 using Assets.Scripts.Tools;
 
 using protocol;
@@ -452,7 +453,7 @@ public class MainMenu : MonoBehaviour
 
 	void MultiplayerOnLoginFailed(ActionError actionError, string message)
 	{
-		if (actionError == ActionError.LOGIN_AUTH_ATTEMPT)
+		if (actionError == ActionError.BAD_CREDENTIALS)
 		{
 			return;
 		}
@@ -707,7 +708,7 @@ public class MainMenu : MonoBehaviour
 		}
 
 		//ignore USERNAME_EXIST
-		if (actionError != ActionError.USERNAME_EXISTS)
+		if (actionError != ActionError.NICKNAME_EXISTS)
 		{
 			OptionsStorage.PlayerName = string.Empty;
 		}
@@ -716,7 +717,7 @@ public class MainMenu : MonoBehaviour
 
 		switch (actionError)
 		{
-			case ActionError.USERNAME_EXISTS:
+			case ActionError.NICKNAME_EXISTS:
 
 				MessageWnd.Closed -= ReturnToMainMenu;
 
@@ -736,7 +737,7 @@ public class MainMenu : MonoBehaviour
 			case ActionError.INVALID_NICKNAME:
 				MessageWnd.Show(LangResources.Errors.Error, string.Format(LangResources.Errors.InvalidUsername, Globals.MinNicknameLength, Globals.MaxNicknameLength));
 				break;
-			case ActionError.USERNAME_ALREADY_SET:
+			case ActionError.ACTION_UNSUPPORTED:
 				MessageWnd.Show(LangResources.Errors.Error, Language.Get("ActionError.USERNAME_EXISTS"));
 				break;
 			case ActionError.INVALID_DEVICE_ID:

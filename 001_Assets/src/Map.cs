@@ -3,11 +3,6 @@ using System.Collections.Generic;
 using System.Collections;
 using System.Linq;
 using UnityEngine;
-using WRLD_DTO.Items;
-using WRLD_DTO.Player;
-using WRLD_DTO.Network;
-using WRLD_DTO.World;
-using Logger = FBRLogger.Logger;
 
 [AddComponentMenu("Map/Map")]
 public class Map : MonoBehaviour, IEnumerable<Chunk> {
@@ -290,7 +285,7 @@ public class Map : MonoBehaviour, IEnumerable<Chunk> {
       var direction = Vector3i.Directions[i];
       var neighbour = GetBlockData(pos + direction);
 
-      if (neighbour.Id == BlockSet.UndefinedBlockId) {
+      if (neighbour.Id == BlockSet.StubBlockId) {
         continue;
       }
 
@@ -471,7 +466,7 @@ public class Map : MonoBehaviour, IEnumerable<Chunk> {
 
       var neighbour = GetBlockData(pos + direction);
 
-      if (neighbour.Id == BlockSet.UndefinedBlockId || neighbour.IsEmpty) {
+      if (neighbour.Id == BlockSet.StubBlockId || neighbour.IsEmpty) {
         continue;
       }
 

@@ -3,19 +3,9 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
-using Assets.Scripts.Serializer;
-using Assets.Scripts.Tools.Test;
-using Assets.Scripts.UI.ScreenTest;
-using Assets.Scripts.UI._2D;
-using Assets.Scripts.UI._2D.Joystic;
-using ClientServerCommon;
 using JetBrains.Annotations;
 using UnityEngine;
 using Assets.Scripts.Tools;
-using Assets.Scripts.Utils.DebugTools;
-using Assets.Scripts.UI.Multiplayer.Room;
-using Assets.Scripts.UI.Windows;
-using Assets.Scripts.Utils;
 using Debug = UnityEngine.Debug;
 
 public class MapOptimizer : MonoBehaviour

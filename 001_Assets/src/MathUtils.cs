@@ -3,9 +3,9 @@
  */
 using UnityEngine;
 
-class MathUtils
+static class MathUtils
 {
-	public static int FastFloor(float x)
+	public static int FastFloor(this float x)
 	{
 		var xi = (int)x;
 		return x < xi ? xi - 1 : xi;

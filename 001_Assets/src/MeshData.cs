@@ -73,6 +73,11 @@ public class MeshData : IPoolable
         }
     }
 
+    public Mesh ToMesh()
+    {
+        return ToMesh(null);
+    }
+
     public Mesh ToMesh(Mesh mesh, Vector3i? debugChunkletPos = null)
     {
         if (mesh == null)

@@ -7,8 +7,6 @@
  */
 using System;
 using System.Linq;
-using Assets.Scripts.Game;
-using Assets.Scripts.Game.Blocks;
 using UnityEngine;
 
 public class MobGenerator : IDisposable
@@ -76,7 +74,7 @@ public class MobGenerator : IDisposable
 
     private int GetSpawnHeight(Chunk c, System.Random rnd, int x, int z)
     {
-        var height = c.HeightMap[x][z];
+        int height = c.HeightMap[x][z];
         // Two times in three the surface height is used. Otherwise the column is scanned up from y
         // = 1 for the first spot with two empty blocks stacked. If none is found, the surface
         // height stays.

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using WRLD_DTO.Network;
 
 public class MultiplayerChunkProvider {
 

@@ -3,24 +3,12 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Security.Cryptography;
-using Assets.Scripts.Craft;
 using Assets.Scripts.Enums;
-using Assets.Scripts.Enums.LangResources;
-using Assets.Scripts.LogUtilServer;
-using Assets.Scripts.MarketBilling;
+using Assets.Scripts.Localizations;
+using static Assets.Scripts.Enums.LangResources;
 using Assets.Scripts.Map;
-using Assets.Scripts.Network;
-using Assets.Scripts.Network.Models;
-using Assets.Scripts.Network.Platform;
-using Assets.Scripts.Utils;
-using FBRLogger;
 using UnityEngine;
 using protocol;
-using Assets.Scripts.Gui.Popups;
-using Assets.Scripts.Gui.Windows;
-using WRLD_DTO.User;
-using Assets.Scripts.Enums.Analytics;
-using WRLD_DTO;
 
 public class MultiplayerClient : MonoBehaviour, GameClient {
     private const string PingCoroutineName = "PingCoroutine";
@@ -62,7 +50,7 @@ public class MultiplayerClient : MonoBehaviour, GameClient {
     public event Action<string> PopupMessage;
     public event Action<IEnumerable<BlockInfo>> ModifiedBlocks;
     public event Action<BlockInfo> ModifiedBlock;
-    public event Action<Vector2i, Map.ChunkContent, bool> SetDownloadedChunk;
+    public event Action<Vector2i, Assets.Scripts.Map.Map.ChunkContent, bool> SetDownloadedChunk;
     public event Action<Vector2i, bool> SetChunkProperty;
     public event Action<ActionError> SubscribeChunksFailed;
 
@@ -251,7 +239,7 @@ public class MultiplayerClient : MonoBehaviour, GameClient {
     }
 
     public void Login(bool isGuest) {
-        var loginAction = new LoginAction(isGuest ? pCredentialsType.device : pCredentialsType.facebook, OptionsStorage.AkkaServerAuthId, OptionsStorage.AkkaServerAuthKey, SystemInfo.deviceUniqueIdentifier);
+        var loginAction = new LoginAction(isGuest ? pCredentialsType.GUEST : pCredentialsType.FACEBOOK, OptionsStorage.AkkaServerAuthId, OptionsStorage.AkkaServerAuthKey, SystemInfo.deviceUniqueIdentifier);
         Send(loginAction);
     }
 
@@ -430,7 +418,7 @@ public class MultiplayerClient : MonoBehaviour, GameClient {
     }
 
     public void Register(bool isGuest, string deviceUniqueIdentifier, string playerName) {
-		var registerUserAction = new RegisterAction(isGuest ? pCredentialsType.device : pCredentialsType.facebook, deviceUniqueIdentifier, playerName);
+		var registerUserAction = new RegisterAction(isGuest ? pCredentialsType.GUEST : pCredentialsType.FACEBOOK, deviceUniqueIdentifier, playerName);
 		Send(registerUserAction);
     }
 
@@ -677,7 +665,7 @@ public class MultiplayerClient : MonoBehaviour, GameClient {
             ModifiedBlock(block);
         }
     }
-    public void DoSetDownloadedChunk(Vector2i position, Map.ChunkContent chunkContent, bool isSpawn) {
+    public void DoSetDownloadedChunk(Vector2i position, Assets.Scripts.Map.Map.ChunkContent chunkContent, bool isSpawn) {
         if(SetDownloadedChunk != null) {
             SetDownloadedChunk(position, chunkContent, isSpawn);
         }
@@ -695,18 +683,18 @@ public class MultiplayerClient : MonoBehaviour, GameClient {
 
     public string GetErrorLoginMessage(ActionError errorCode) {
         switch (errorCode) {
-            case ActionError.NAME_FORBIDDEN:
+            case ActionError.INVALID_NICKNAME:
                 string langKey = Errors.ErrorLoginNameForbidden;
                 return langKey;
             case ActionError.BAD_CREDENTIALS:
                 return Language.Get("ActionError.BAD_CREDENTIALS");
             case ActionError.DOUBLE_LOGIN:
                 return Language.Get("ActionError.DOUBLE_LOGIN");
-            case ActionError.USER_BANNED:
+            case ActionError.BANNED_USER:
                 return Language.Get("pRemoteLogoutReason.USER_BANNED");
             case ActionError.INVALID_DEVICE_ID:
                 return Language.Get("ActionError.INVALID_DEVICE_ID");
-            case ActionError.CONNECTION_CLOSED:
+            case ActionError.CONNECTION_ERROR:
                 return Errors.ErrorConnection;
             case ActionError.INTERNAL_SERVER:
                 return Language.Get("ActionError.INTERNAL_SERVER");

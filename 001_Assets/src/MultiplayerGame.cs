@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Assets.Scripts.Enums;
+using Assets.Scripts.Localizations;
 using Assets.Scripts.Tools;
-using Assets.Scripts.UI;
 using protocol;
 using UnityEngine;
 
@@ -213,10 +213,10 @@ public class MultiplayerGame : MonoBehaviour
         string localizedMessage;
         switch (actionError)
         {
-            case ActionError.InvalidChatMessage:
+            case ActionError.INVALID_CHAT_MESSAGE:
                 localizedMessage = LangResources.Errors.InvalidChatMessage;
                 break;
-            case ActionError.BanForBadWord:
+            case ActionError.BAD_WORD:
                 localizedMessage = LangResources.Errors.BadWord;
                 break;
             default:

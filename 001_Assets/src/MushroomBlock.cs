@@ -14,11 +14,11 @@ internal class MushroomBlock : PlantBlock
 
     public override Vector3 GetSize(BlockData blockData)
     {
-        return Id == (byte) EnumBlockIDs.RedMushroom ? _redMushroomSize : _brownMushroomSize;
+        return Id == (byte) BlockSet.RedMushroomId ? _redMushroomSize : _brownMushroomSize;
     }
 
     public override Vector3 GetCenterOffset(BlockData blockData)
     {
-        return Id == (byte) EnumBlockIDs.RedMushroom ? _redMushroomCenterOffset : _brownMushroomCenterOffset;
+        return Id == (byte) BlockSet.RedMushroomId ? _redMushroomCenterOffset : _brownMushroomCenterOffset;
     }
 }

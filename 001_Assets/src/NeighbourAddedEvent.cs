@@ -1,4 +1,3 @@
-using pl4n3.imath;
 using protocol;
 using UnityEngine;
 

@@ -1,5 +1,4 @@
 using Assets.Scripts.Localizations;
-using ExitGames.Client.Photon;
 using protocol;
 
 internal class NotificationMessageEvent : ProtoEvent

@@ -8,7 +8,7 @@ internal class ObsidianBlock : StoneBlock
 
     public override byte IdDropped(byte blockMetaData)
     {
-        return (byte)EnumBlockIDs.Obsidian;
+        return (byte)BlockSet.ObsidianId;
     }
 
     public override int QuantityDropped()

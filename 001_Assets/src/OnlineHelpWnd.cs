@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Assets.Scripts.Localizations;
 using UnityEngine;
 
 public class OnlineHelpWnd : MonoBehaviour

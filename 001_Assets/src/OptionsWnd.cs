@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Assets.Scripts.Enums;
+using Assets.Scripts.Localizations;
 using Assets.Scripts.Multiplayer;
 using Assets.Scripts.Tools;
 using UnityEngine;
@@ -176,7 +177,7 @@ public class OptionsWnd : MonoBehaviour
     private SkinListWnd _skinListWnd;
     private MessageWnd _messageWnd;
 
-    private Dictionary<OptionsGroupType, Tuple<GameObject, UIButtonAdv>> _optionsGroups;
+    private Dictionary<OptionsGroupType, Assets.Scripts.Tools.Tuple<GameObject, UIButtonAdv>> _optionsGroups;
 
     private string _newUserNickname = string.Empty;
 
@@ -252,11 +253,11 @@ public class OptionsWnd : MonoBehaviour
     private void Awake()
     {
         _optionsGroups =
-            new Dictionary<OptionsGroupType, Tuple<GameObject, UIButtonAdv>>()
+            new Dictionary<OptionsGroupType, Assets.Scripts.Tools.Tuple<GameObject, UIButtonAdv>>()
                 {
-                    { OptionsGroupType.Multiplayer, new Tuple<GameObject, UIButtonAdv>(MultiplayerGroup, MultiplayerGroupBtn)}, 
-                    { OptionsGroupType.GraphicsAndSound, new Tuple<GameObject, UIButtonAdv>(GraphicsAndSoundGroup, GraphicsAndSoundGroupBtn)}, 
-                    { OptionsGroupType.Controls, new Tuple<GameObject, UIButtonAdv>(ControlsGroup, ControlsGroupBtn)}
+                    { OptionsGroupType.Multiplayer, new Assets.Scripts.Tools.Tuple<GameObject, UIButtonAdv>(MultiplayerGroup, MultiplayerGroupBtn)}, 
+                    { OptionsGroupType.GraphicsAndSound, new Assets.Scripts.Tools.Tuple<GameObject, UIButtonAdv>(GraphicsAndSoundGroup, GraphicsAndSoundGroupBtn)}, 
+                    { OptionsGroupType.Controls, new Assets.Scripts.Tools.Tuple<GameObject, UIButtonAdv>(ControlsGroup, ControlsGroupBtn)}
                 };
 
         DarkAreaBrightness.Value.GetComponent<UISlider>().numberOfSteps = 10;
@@ -469,17 +470,17 @@ public class OptionsWnd : MonoBehaviour
 
         switch (actionError)
         {
-            case ActionError.INVALID_USERNAME:
+            case ActionError.INVALID_NICKNAME:
                 MessageWnd.Closed += ChangeNameErrorWndClosed;
                 MessageWnd.Show(LangResources.Errors.Error,
                                    string.Format(LangResources.Errors.InvalidUsername, Globals.MinNicknameLength,
                                                  Globals.MaxNicknameLength));
                 break;
-            case ActionError.USERNAME_EXISTS:
+            case ActionError.NICKNAME_EXISTS:
                 MessageWnd.Closed += ChangeNameErrorWndClosed;
                 MessageWnd.Show(LangResources.Errors.Error, LangResources.Errors.UsernameExists);
                 break;
-            case ActionError.ERROR_LOGIN_BAD_WORD:
+            case ActionError.BAD_WORD:
                 MessageWnd.Closed += ChangeNameErrorWndClosed;
                 MessageWnd.Show(LangResources.Errors.Error, LangResources.Errors.ErrorLoginBadWord);
                 break;

@@ -15,10 +15,10 @@ internal class OreBlock : Block
                 return 153;
             case 15:
                 return 15;
-            case (byte)EnumBlockIDs.DiamondOre:
+            case (byte)BlockSet.DiamondOreId:
                 return 154;
-            case (byte)EnumBlockIDs.GoldOre:
-                return (byte)EnumBlockIDs.GoldOre;
+            case (byte)BlockSet.GoldOreId:
+                return (byte)BlockSet.GoldOreId;
             default:
                 return Id;
         }
@@ -26,6 +26,6 @@ internal class OreBlock : Block
 
     public override int QuantityDropped()
     {
-        return Id == (byte)EnumBlockIDs.LapisLazuliOre ? 4 + Random.Range(0, 5) : 1;
+        return Id == (byte)BlockSet.LapisLazuliOreId ? 4 + Random.Range(0, 5) : 1;
     }
 }

@@ -8,7 +8,6 @@
  */
 using System;
 using System.Collections.Generic;
-using Assets.Scripts.BlockEntity;
 using UnityEngine;
 using Random = System.Random;
 

@@ -1,4 +1,3 @@
-using Assets.AI.Tasks;
 
 public class Piglet : Pig
 {

@@ -169,6 +169,21 @@ public class Player : PlayerEntity
 		return (float)Math.Round(Rotation.eulerAngles.x * ((float)Math.PI / 180f) % 6.28, 2);
 	}
 
+	/// <summary>
+	/// The position with the yaw and pitch in radians, in the order MultiplayerClient.MyLocationChanged
+	/// sends them; true when the position or the yaw changed since the last call.
+	/// </summary>
+	public bool GetCurrentPositionAndRotation(out Vector3 position, out float yaw, out float pitch)
+	{
+		position = Position;
+		yaw = GetCurrentRotationY();
+		pitch = GetCurrentRotationX();
+		bool changed = position != _lastSentPosition || !Mathf.Approximately(yaw, _lastSentRotationY);
+		_lastSentPosition = position;
+		_lastSentRotationY = yaw;
+		return changed;
+	}
+
 	public CardinalDirections GetPlayerDirection()
 	{
 		float currentRotationY = GetCurrentRotationY();

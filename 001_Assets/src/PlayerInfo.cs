@@ -1,4 +1,3 @@
-using Assets.Scripts.UI._2D.HUD.SystemChat;
 
 public class PlayerInfo
 {

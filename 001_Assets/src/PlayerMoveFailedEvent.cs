@@ -1,7 +1,4 @@
-using Assets.Scripts.Inventory.MerchItem;
 using Assets.Scripts.Localizations;
-using FullSerializer;
-using pl4n3.imath;
 using protocol;
 
 internal class PlayerMoveFailedEvent : ProtoEvent
@@ -24,8 +21,8 @@ internal class PlayerMoveFailedEvent : ProtoEvent
 
     public override void ProcessEvent()
     {
-        if (_event.error_code == ActionError.ROLLBACK_TOO_FAR || _event.error_code == ActionError.ROLLBACK_TOO_YOUNG
-            || _event.error_code == ActionError.ROLLBACK_PLANE || _event.error_code == ActionError.ROLLBACK_SQUARE)
+        if (_event.error_code == ActionError.MOVE_STEP_EXCEEDED || _event.error_code == ActionError.INVALID_MOVE_TIME
+            || _event.error_code == ActionError.INVALID_PLAYER_POSITION || _event.error_code == ActionError.MOVE_SPEED_EXCEEDED)
         {
             Logger.Log(Logger.LogComponents.All, new[] { "Received " + _event.error_code + "; Position: " + Chunk.ToWorldPosition(_event.rollback_position) });
             ThreadProcessor.AddTask(() => Player.Instance.SetPosition(Chunk.ToWorldPosition(_event.rollback_position)), ThreadProcessor.Priority.MainThread);

@@ -22,4 +22,8 @@ public class PoisonableStatsUIBase : StatsUIBase
         }
         SetValue(val, fullName, halfName, SpritePrefix + "-empty");
     }
+
+    public void SetValue(int val, bool? poisoned) { SetValue(val, false, poisoned); }
+
+    public void SetValue(int val, bool? isPoisoned, bool highLighted = false) { SetValue(val, highLighted, isPoisoned); }
 }

@@ -13,7 +13,7 @@ public class PoolsDebug : MonoBehaviour
 {
     private UILabel _label;
     private ObjectPool<MeshData> _meshCache;
-    private ObjectPool<Map.ChunkContent> _chunkContentCache;
+    private ObjectPool<Assets.Scripts.Map.Map.ChunkContent> _chunkContentCache;
     private GameObjectPool<ChunkletGO> _chunkletCache;
     /// <summary>
     /// Built once. The capacities are written into it, and the slots for the current counts are
@@ -37,7 +37,7 @@ public class PoolsDebug : MonoBehaviour
         // Read once in Start. The chunklet cache is polled in the loop instead, because it may not
         // exist yet.
         _meshCache = MeshData.Cache;
-        _chunkContentCache = Map.ChunkContent.Cache;
+        _chunkContentCache = Assets.Scripts.Map.Map.ChunkContent.Cache;
         StartCoroutine(UpdateLabel());
     }
 

@@ -1,7 +1,5 @@
-using pl4n3.imath;
 using protocol;
 using UnityEngine;
-using UnityEngine.Events;
 
 internal class PositionChangedEvent : ProtoEvent
 {

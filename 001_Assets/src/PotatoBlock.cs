@@ -44,7 +44,7 @@ public class PotatoBlock : CropsBlock
 
         for (int i = 0; i < _textures.Length - 1; i++)
         {
-            Textures[i] = ConvertCoords(Atlas, 8 + i, 12, 1f, 1f);
+            Textures[i] = ConvertCoords(Atlas, (short)(8 + i), 12, 1f, 1f);
         }
 
         Textures[_textures.Length - 1] = ConvertCoords(Atlas, 12, 12, 1f, 1f);

@@ -1,4 +1,5 @@
 using System;
+using Assets.Scripts.Localizations;
 using UnityEngine;
 
 public class Potion {

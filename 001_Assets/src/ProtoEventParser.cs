@@ -25,8 +25,8 @@ internal class ProtoEventParser
 
         _eventsMapping.Add(pMessage.Type.REMOTE_LOGOUT_EVENT, new RemoteLogoutEvent());
 
-        _eventsMapping.Add(pMessage.Type.JOIN_MAP_SUCCEEDED, new JoinMapSucceeded());
-        _eventsMapping.Add(pMessage.Type.JOIN_MAP_FAILED, new JoinMapFailed());
+        _eventsMapping.Add(pMessage.Type.JOIN_MAP_SUCCEEDED_EVENT, new JoinMapSucceeded());
+        _eventsMapping.Add(pMessage.Type.JOIN_MAP_FAILED_EVENT, new JoinMapFailed());
         _eventsMapping.Add(pMessage.Type.CHUNK_DATA_EVENT, new ChunkDataEvent());
 
         _eventsMapping.Add(pMessage.Type.PUT_BLOCK_EVENT, new PutBlockEvent());
@@ -47,15 +47,14 @@ internal class ProtoEventParser
         _eventsMapping.Add(pMessage.Type.RESTORE_USER_SESSION_FAILED_EVENT, new RestoreSessionFailedEvent());
         _eventsMapping.Add(pMessage.Type.RESTORE_USER_SESSION_SUCCEEDED_EVENT, new RestoreSessionSucceededEvent());
 
-        _eventsMapping.Add(pMessage.Type.CHAT_JOIN_FAILED_EVENT, null);
         _eventsMapping.Add(pMessage.Type.REGISTER_SUCCEEDED_EVENT, new RegisterSucceeded());
         _eventsMapping.Add(pMessage.Type.REGISTER_FAILED_EVENT, new RegisterFailed());
         _eventsMapping.Add(pMessage.Type.ILLEGAL_ACTION_EVENT, new IllegalActionEvent());
-        _eventsMapping.Add(pMessage.Type.ENEMY_MOVE_EVENT , new EnemyMoveEvent());
+        _eventsMapping.Add(pMessage.Type.PLAYER_MOVE_EVENT , new EnemyMoveEvent());
 
         _eventsMapping.Add(pMessage.Type.PING_EVENT, new PingEvent());
-        _eventsMapping.Add(pMessage.Type.PROTO_CHAT_EVENT , new ProtoChatEvent());
-        _eventsMapping.Add(pMessage.Type.PROTO_CHAT_FAILED_EVENT, new ProtoChatFailedEvent());
+        _eventsMapping.Add(pMessage.Type.CHAT_EVENT , new ProtoChatEvent());
+        _eventsMapping.Add(pMessage.Type.CHAT_FAILED_EVENT, new ProtoChatFailedEvent());
         _eventsMapping.Add(pMessage.Type.POSITION_CHANGED_EVENT, new PositionChangedEvent());
 
         _eventsMapping.Add(pMessage.Type.PLAYER_MOVE_FAILED_EVENT, new PlayerMoveFailedEvent());
@@ -67,6 +66,7 @@ internal class ProtoEventParser
 
         _eventsMapping.Add(pMessage.Type.TELEPORT_FAILED_EVENT, new TeleportFailedEvent());
         _eventsMapping.Add(pMessage.Type.TELEPORT_SUCCEEDED_EVENT, new TeleportSuccededEvent());
+        _eventsMapping.Add(pMessage.Type.USE_BLOCK_FAILED_EVENT, new UseBlockFailed());
     }
 
     public ProtoEvent Parse(Stream stream)

@@ -1,4 +1,3 @@
-using Assets.Scripts.BlockBehaviours.ChestReactions;
 using Assets.Scripts.Map;
 using UnityEngine;
 

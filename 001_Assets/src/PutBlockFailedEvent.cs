@@ -24,7 +24,7 @@ public class PutBlockFailedEvent : ProtoEvent
     {
         var errorCode = "ActionError." + _event.error_code;
         if (!Language.TryGet(errorCode, out errorCode))
-            errorCode = Language.Get("ActionError." + ActionError.UNKNOWN);
+            errorCode = Language.Get("ActionError." + ActionError.INTERNAL_SERVER);
 
         ThreadProcessor.AddTask(() =>
         {

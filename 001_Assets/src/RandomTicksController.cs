@@ -1,5 +1,4 @@
 using System;
-using Assets.ClientApi.Entity.Block;
 using UnityEngine;
 
 public class RandomTicksController

@@ -6,7 +6,6 @@
  * face.
  */
 using System;
-using Assets.Scripts.Game;
 using UnityEngine;
 
 

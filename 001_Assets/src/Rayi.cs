@@ -3,7 +3,6 @@
  * builds a Unity ray from the two and converts the point at the given distance back to a cell.
  */
 using Assets.Scripts;
-using Assets.Scripts.Game;
 using UnityEngine;
 
 public class Rayi

@@ -1,6 +1,5 @@
-using Assets.ClientApi.Inventory;
-using ZalrolioLib;
 using System;
+using Assets.Scripts.Localizations;
 
 // ReSharper disable once CheckNamespace
 public class Recipe

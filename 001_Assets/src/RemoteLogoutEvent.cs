@@ -1,4 +1,5 @@
 using Assets.Scripts.Enums;
+using Assets.Scripts.Localizations;
 using protocol;
 
 internal class RemoteLogoutEvent : ProtoEvent
@@ -48,7 +49,7 @@ internal class RemoteLogoutEvent : ProtoEvent
 
         switch (_event.reason)
         {
-            case pRemoteLogoutReason.DOUBLE_LOGIN:
+            case pRemoteLogoutReason.LOGIN_FROM_ANOTHER_CLIENT:
                 HUD.Instance.MessageWnd.Show(
                     LangResources.Errors.Error, Language.Get("ActionError.DOUBLE_LOGIN")
                 );
@@ -70,7 +71,7 @@ internal class RemoteLogoutEvent : ProtoEvent
                 HUD.Instance.MessageWnd.Closed += (x) => ExitToMenu();
                 break;
 
-            case pRemoteLogoutReason.UNKNOWN_ERROR:
+            case pRemoteLogoutReason.CLIENT_DISCONNECTED:
                 HUD.Instance.MessageWnd.Show(
                     LangResources.Errors.Error, LangResources.Errors.ErrorLoginUnknownError
                 );

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using Assets.Scripts.Localizations;
 using UnityEngine;
 
 public class ReportAbuseWnd : MonoBehaviour

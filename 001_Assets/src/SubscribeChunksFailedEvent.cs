@@ -32,7 +32,7 @@ internal class SubscribeChunksFailedEvent : ProtoEvent
     {
         switch (_event.error_code)
         {
-            case ActionError.TOO_MANY_CHUNKS:
+            case ActionError.SUBSCRIBED_CHUNKS_LIMIT_REACHED:
                 ThreadProcessor.AddTask(() =>
                 {
                     OptionsStorage.ChunkletLookRadius = Mathf.Clamp(

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Assets.Scripts.Enums.LangResources;
+using static Assets.Scripts.Enums.LangResources;
 using UnityEngine;
 
 /// <summary>

@@ -1,4 +1,3 @@
-using Assets.ClientApi.Inventory;
 
 // ReSharper disable once CheckNamespace
 public class WorkBenchRecipe : Recipe

@@ -1,3 +1,5 @@
+using Assets.Scripts.Localizations;
+
 namespace Assets.Scripts.Enums
 {
     public class LangResources

@@ -6,7 +6,6 @@
  * the previous user left in them.
  */
 using System;
-using Assets.Scripts.Map.Serialization;
 using Assets.Scripts.Tools;
 
 
