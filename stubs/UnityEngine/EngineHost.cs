@@ -13,6 +13,8 @@
 //     bool HasQuit                                Application.Quit (or Quit()) has ended the loop.
 //     void Quit()                                 OnApplicationQuit to every script, then all
 //                                                 objects are destroyed and PlayerPrefs saved.
+//     GameObject Prefab(GameObject go)            marks a built object as a prefab: an inactive
+//                                                 asset outside the scene that Instantiate copies.
 //     string PersistentDataPath                   Application.persistentDataPath (PlayerPrefs.json,
 //                                                 DeviceId.txt); default ./PersistentData under the
 //                                                 working directory; set it before the game starts.
@@ -67,6 +69,8 @@ namespace UnityEngine
         }
 
         public static bool HasQuit { get { return Engine.hasQuit; } }
+
+        public static GameObject Prefab(GameObject go) { go.isAsset = true; return go; }
 
         public static void Quit() { Engine.Quit(); }
 
