@@ -43,19 +43,23 @@ public static class Scenes
         Add<ThreadProcessor>(null, "ThreadProcessor");
         var map = Add<Map>(null, "Map");
         map.gameObject.AddComponent<ItemSet>();
+        map.gameObject.AddComponent<MapResources>().ChunkletGoPrefab = EngineHost.Prefab(new GameObject("Chunklet")).AddComponent<ChunkletGO>();
         var input = Add<PlayerInput>(null, "PlayerInput");
         input.PlayerCamera = camera;
         Add<TimeController>(null, "TimeController");
-        Add<EntityList>(null, "EntityList");
+        Add<MemoryController>(null, "MemoryController");
+        Add<ScriptHost>(null, "ScriptHost");
+        Add<AudioContainer>(Add<Audio>(null, "Audio").gameObject, "AudioContainer");
         Add<ParticleGenerator>(null, "ParticleGenerator");
         Add<BlockCrushParticles>(null, "BlockCrushParticles");
 
         var game = Add<Game>(null, "Game");
-        game.HUDPrefab = EngineHost.Prefab(new GameObject("UI")).AddComponent<HUD>();
+        game.HUDPrefab = HudPrefab();
         game.Map = map;
         game.MapOptimizer = Add<MapOptimizer>(null, "MapOptimizer");
         game.Player = Add<Player>(null, "Player");
-        game.Environment = Add<Environment>(null, "Environment");
+        Add<PlayerModel>(game.Player.gameObject, "PlayerModel");
+        game.Environment = Environment(camera, map);
         game.UserInput = input;
         var multiplayer = game.gameObject.AddComponent<MultiplayerGame>();
         Set(multiplayer, "_map", map);
@@ -74,6 +78,44 @@ public static class Scenes
         Set(bar, "_tipsLabel", Add<UILabel>(bar.gameObject, "Tip"));
         Set(bar, "_nextIcon", Button(bar.gameObject, "NextTip"));
         return bar;
+    }
+
+    // The game's HUD, with the children that its parts look up by name.
+    private static HUD HudPrefab()
+    {
+        var hud = EngineHost.Prefab(new GameObject("UI")).AddComponent<HUD>();
+        hud.Joystick = Add<Joystick>(hud.gameObject, "Joystick");
+        Add<UISprite>(hud.Joystick.gameObject, "CrossBackground");
+        new GameObject("Buttons").transform.parent = hud.Joystick.transform;
+        Add<ItemGO>(hud.gameObject, "ItemGO");
+        new GameObject("DebugPanel").transform.parent = hud.transform;
+        hud.Toolbox = Add<Toolbox>(hud.gameObject, "Toolbox");
+        hud.Toolbox.PrefabWindows = new ToolboxWnd[] { EngineHost.Prefab(new GameObject("Inventory")).AddComponent<InventoryWnd>() };
+        hud.ChatWnd = Add<UITablePositioned>(hud.gameObject, "ChatWnd").gameObject.AddComponent<OnScreenMessagesWnd>();
+        hud.SystemMessagesWnd = Add<UITablePositioned>(hud.gameObject, "SystemMessagesWnd").gameObject.AddComponent<OnScreenMessagesWnd>();
+        return hud;
+    }
+
+    // The sky: sun, moon, stars and clouds.
+    private static Environment Environment(Camera camera, Map map)
+    {
+        var environment = Add<Environment>(null, "Environment");
+        Set(environment, "PlayerCamera", camera.transform);
+        Set(environment, "Map", map);
+        environment.BackgroundCamera = camera;
+        Set(environment, "Sun", Add<SunController>(environment.gameObject, "Sun"));
+        var moon = Add<MoonController>(environment.gameObject, "Moon");
+        moon.MoonPhases = new[] { new Material((Material)null) };
+        Set(environment, "Moon", moon);
+        var stars = Add<StarsController>(environment.gameObject, "Stars");
+        stars.StarPrefab = EngineHost.Prefab(new GameObject("Star"));
+        Add<MeshRenderer>(stars.StarPrefab, "StarMesh").gameObject.AddComponent<MeshFilter>();
+        Set(environment, "Stars", stars);
+        environment.Clouds = Add<CloudController>(environment.gameObject, "Clouds");
+        environment.Clouds.CloudPrefab = EngineHost.Prefab(new GameObject("Cloud"));
+        environment.Clouds.CloudPrefab.AddComponent<MeshFilter>();
+        environment.Clouds.CloudPrefab.AddComponent<MeshRenderer>();
+        return environment;
     }
 
     // The spinning wait sign.

@@ -176,8 +176,8 @@ public class Chunk
 	                {
 		                maxHeight = HeightMap[x][ z];
 	                }
-	                int i2 = maxHeight;
-                    BlockData block = _blocks[z + (i2 << SIZE_X_BITS) + (x << SIZE_YZ_BITS)];
+	                int i2 = HeightMap[x][z];
+                    BlockData block = _blocks[z + (maxHeight << SIZE_X_BITS) + (x << SIZE_YZ_BITS)];
                     while (i2 < SIZE_Y && (!block.IsEmpty && block.IsTransparent))
                     {
                         i2++;

@@ -82,7 +82,7 @@ internal class ChunkDataEvent : ProtoEvent
                         block = BlockSet.Instance[type];
                         if (block != null && !block.Transparent)
                         {
-                            chunkContent.HeightMap[xBlock][zBlock] = (byte)(y + 1);
+                            chunkContent.HeightMap[xBlock][zBlock] = (short)(y + 1);
                         }
                         var blockData = new BlockData(block, data, light);
                         chunkContent.Blocks[
@@ -114,7 +114,7 @@ internal class ChunkDataEvent : ProtoEvent
 
                         if (block != null && !block.Transparent)
                         {
-                            chunkContent.HeightMap[xBlock][zBlock] = (byte)(y + 1);
+                            chunkContent.HeightMap[xBlock][zBlock] = (short)(y + 1);
                         }
 
                         var blockData = new BlockData(block, data, light);

@@ -520,6 +520,7 @@ namespace UnityEngine
             dst.activeSelfValue = src.activeSelfValue;
             dst.layer = src.layer;
             dst.tag = src.tag;
+            dst.isPlaceholder = src.isPlaceholder;
             map[src] = dst;
             map[src.transform] = dst.transform;
             var st = src.transform;

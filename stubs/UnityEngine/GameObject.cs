@@ -95,6 +95,10 @@ namespace UnityEngine
         {
             foreach (var c in components)
                 if (!c.destroyed && c is T found) return found;
+            // A blank placeholder answers for the engine's plain holders that the scene object had.
+            var type = typeof(T) == typeof(Renderer) ? typeof(MeshRenderer) : typeof(T);
+            if (isPlaceholder && type.Assembly == typeof(GameObject).Assembly && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract)
+                return (T)(object)Engine.AddComponent(this, type);
             return default(T);
         }
 
@@ -129,7 +133,7 @@ namespace UnityEngine
         {
             var list = new List<T>();
             CollectInChildren(list, false, true);
-            return list.Count > 0 ? list[0] : default(T);
+            return list.Count > 0 ? list[0] : GetComponent<T>();
         }
 
         public T[] GetComponentsInChildren<T>()

@@ -6,7 +6,7 @@
 //   carrying that type (a field whose name contains "prefab" gets a blank prefab instead: an
 //   inactive asset outside the scene, whose Instantiate copies are active). A field of a script
 //   type (not a stand-in's) that the scene already has exactly one real (non-placeholder) object
-//   of, other than the script itself, points to that object instead; a button gets a child label;
+//   of, other than the script itself, points to that object instead; a button gets a sprite and a child label;
 // - a field of an asset type (Material, AudioClip, Texture, Mesh ...): a blank asset;
 // - an array or List<T> field: an empty one, as the engine's serialiser leaves them.
 // Abstract types are left empty. Placeholders are made for two levels, not deeper.
@@ -83,8 +83,12 @@ namespace UnityEngine
             if (isGameObject) return go;
             if (ft == typeof(Transform)) return go.transform;
             var component = Engine.AddComponent(go, ft);
-            // A button comes with its label, as NGUI's button prefabs do.
-            if (component is UIButton) Engine.AddComponent(new GameObject(field.Name + "Label") { isPlaceholder = true }, typeof(UILabel)).transform.parent = go.transform;
+            // A button comes with its sprite and label, as NGUI's button prefabs do.
+            if (component is UIButton)
+            {
+                Engine.AddComponent(go, typeof(UISprite));
+                Engine.AddComponent(new GameObject(field.Name + "Label") { isPlaceholder = true }, typeof(UILabel)).transform.parent = go.transform;
+            }
             return component;
         }
 

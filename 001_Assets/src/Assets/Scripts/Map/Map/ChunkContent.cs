@@ -2,8 +2,8 @@
  * Pooled storage for one region: a 65536-entry block array plus 16x16 height and biome grids.
  * Callers take instances through Create and hand them back through Dispose, and both lock the
  * shared pool so different threads can use it. Each time an instance leaves the pool its block
- * array is overwritten from a never-written array, while the height and biome grids keep whatever
- * the previous user left in them.
+ * array is overwritten from a never-written array and its height grid is cleared, while the biome
+ * grid keeps whatever the previous user left in it.
  */
 using System;
 using Assets.Scripts.Tools;
@@ -51,6 +51,7 @@ namespace Assets.Scripts.Map.Map
             // Without this copy, a recycled instance would still carry the blocks of the region it
             // held before.
             Array.Copy(EmptyBlocks, Blocks, 65536); //да, так получается считается быстрее чем через System.Buffer.BlockCopy :)))))
+            foreach (var column in HeightMap) Array.Clear(column, 0, column.Length);
         }
 
         void IPoolable.OnPutToPool()
