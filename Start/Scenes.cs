@@ -85,13 +85,36 @@ public static class Scenes
     {
         var hud = EngineHost.Prefab(new GameObject("UI")).AddComponent<HUD>();
         hud.Joystick = Add<Joystick>(hud.gameObject, "Joystick");
+        hud.Joystick.gameObject.AddComponent<UIAnchor>();
         Add<UISprite>(hud.Joystick.gameObject, "CrossBackground");
         new GameObject("Buttons").transform.parent = hud.Joystick.transform;
         Add<ItemGO>(hud.gameObject, "ItemGO");
-        new GameObject("DebugPanel").transform.parent = hud.transform;
+        var debugPanel = new GameObject("DebugPanel");
+        debugPanel.transform.parent = hud.transform;
+        Add<NetworkDebug>(debugPanel, "NetworkDebug");
+        Add<PoolsDebug>(debugPanel, "PoolsDebug");
+        Add<ThreadsDebug>(debugPanel, "ThreadsDebug");
+        var bottomRight = Add<UITablePositioned>(hud.gameObject, "BottomRightButtons");
+        bottomRight.gameObject.AddComponent<UIAnchor>();
+        Set(hud, "_jumpButton", Button<UIIconButton>(bottomRight.gameObject, "Jump"));
+        Set(hud, "_flyButton", Button<UIStateButton>(bottomRight.gameObject, "Fly"));
+        Set(hud, "_sneakButton", Button<UIStateButton>(bottomRight.gameObject, "Sneak"));
+        Set(hud, "_chatButton", Button(hud.gameObject, "Chat"));
+        Set(hud, "_toggleChatButton", Button(hud.gameObject, "ToggleChat"));
+        Set(hud, "_menuButton", Button(hud.gameObject, "Menu"));
+        hud.PositionInfo = Add<PositionInfo>(hud.gameObject, "PositionInfo");
+        Add<UISprite>(hud.PositionInfo.gameObject, "Background");
+        foreach (var label in new[] { "Direction", "ChunkX", "ChunkZ", "TTL", "Position" })
+            Add<UILabel>(hud.PositionInfo.gameObject, label);
+        Set(hud.PositionInfo, "_directionLabel", hud.PositionInfo.transform.Find("Direction").GetComponent<UILabel>());
+        Set(hud.PositionInfo, "_chunkLabelX", hud.PositionInfo.transform.Find("ChunkX").GetComponent<UILabel>());
+        Set(hud.PositionInfo, "_chunkLabelZ", hud.PositionInfo.transform.Find("ChunkZ").GetComponent<UILabel>());
+        Set(hud.PositionInfo, "_ttlLabel", hud.PositionInfo.transform.Find("TTL").GetComponent<UILabel>());
+        Set(hud.PositionInfo, "_positionLabel", hud.PositionInfo.transform.Find("Position").GetComponent<UILabel>());
         hud.Toolbox = Add<Toolbox>(hud.gameObject, "Toolbox");
         hud.Toolbox.PrefabWindows = new ToolboxWnd[] { EngineHost.Prefab(new GameObject("Inventory")).AddComponent<InventoryWnd>() };
         hud.ChatWnd = Add<UITablePositioned>(hud.gameObject, "ChatWnd").gameObject.AddComponent<OnScreenMessagesWnd>();
+        hud.ChatWnd.gameObject.AddComponent<UIAnchor>();
         hud.SystemMessagesWnd = Add<UITablePositioned>(hud.gameObject, "SystemMessagesWnd").gameObject.AddComponent<OnScreenMessagesWnd>();
         return hud;
     }
@@ -134,10 +157,16 @@ public static class Scenes
         return go.GetComponent<T>() ?? go.AddComponent<T>();
     }
 
-    // A button with its label, as NGUI's prefabs hold them.
+    // A button with its sprite and label, as NGUI's prefabs hold them.
     private static UIButtonAdv Button(GameObject parent, string name)
     {
-        var button = Add<UIButtonAdv>(parent, name);
+        return Button<UIButtonAdv>(parent, name);
+    }
+
+    private static T Button<T>(GameObject parent, string name) where T : UIButtonAdv
+    {
+        var button = Add<T>(parent, name);
+        button.gameObject.AddComponent<UISprite>();
         Add<UILabel>(button.gameObject, name + "Label");
         return button;
     }

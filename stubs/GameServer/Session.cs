@@ -475,7 +475,7 @@ namespace GameServer
                 return skin + " -> failed INVALID_REQUEST";
             }
             _account.Skin = skin;
-            Send(Event(pMessage.Type.CHANGE_SKIN_SUCCEEDED_EVENT, new pChangeSkinSucceededEvent()));
+            // No success event: the client registers no handler for it.
             return skin + " -> changed";
         }
     }

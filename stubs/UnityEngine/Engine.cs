@@ -695,6 +695,7 @@ namespace UnityEngine
                 Debug.LogError("Level '" + name + "' couldn't be loaded because it has not been registered by the start.");
                 return;
             }
+            Debug.Log("Loading scene " + name + (additive ? " (additive)" : ""));
             if (!additive)
             {
                 foreach (var go in AllObjects())

@@ -143,7 +143,7 @@ namespace UnityEngine
         // A blank material (a placeholder): white, with a blank texture.
         internal Material() { mainTexture = new Texture { name = "blank" }; }
 
-        public Material(Material source)
+        public Material(Material source) : this()
         {
             if (source == null) return;
             name = source.name;

@@ -1,0 +1,95 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Text;
+using System.Threading;
+
+// Runs the start and the game server stand-in as the README starts them, from their built
+// assemblies, on 127.0.0.1 (the client's port is fixed, so these tests share one collection).
+internal static class Processes
+{
+    private static readonly string Root = FindRoot();
+    private static readonly string Configuration = new DirectoryInfo(AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar)).Parent.Name;
+
+    private static string FindRoot()
+    {
+        var dir = new DirectoryInfo(AppContext.BaseDirectory);
+        while (!File.Exists(Path.Combine(dir.FullName, "Game.sln"))) dir = dir.Parent;
+        return dir.FullName;
+    }
+
+    private static string Assembly(string project, string name)
+    {
+        return Path.Combine(Root, project, "bin", Configuration, "net10.0", name + ".dll");
+    }
+
+    public static string NewFolder()
+    {
+        var folder = Path.Combine(Path.GetTempPath(), "start-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(folder);
+        return folder;
+    }
+
+    private static Process Launch(string dll, string folder, string arguments = "")
+    {
+        var info = new ProcessStartInfo("dotnet", "\"" + dll + "\" " + arguments)
+        {
+            WorkingDirectory = folder,
+            RedirectStandardInput = true,
+            RedirectStandardOutput = true,
+            RedirectStandardError = true,
+            UseShellExecute = false
+        };
+        return Process.Start(info);
+    }
+
+    // The start in its working folder, fed the typed commands; what it printed once it ended.
+    public static string RunStart(string folder, params string[] commands)
+    {
+        using (var start = Launch(Assembly("Start", "Start"), folder))
+        {
+            var output = new StringBuilder();
+            start.OutputDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
+            start.ErrorDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
+            start.BeginOutputReadLine();
+            start.BeginErrorReadLine();
+            foreach (var command in commands) start.StandardInput.WriteLine(command);
+            start.StandardInput.Close();
+            if (!start.WaitForExit(120000)) start.Kill(true);
+            start.WaitForExit();
+            lock (output) return output.ToString();
+        }
+    }
+
+    // The game server stand-in, listening until disposed; Log is what it printed so far.
+    public sealed class Server : IDisposable
+    {
+        private readonly Process _process;
+        private readonly StringBuilder _log = new StringBuilder();
+
+        public Server()
+        {
+            _process = Launch(Assembly(Path.Combine("stubs", "GameServer"), "GameServer"), NewFolder());
+            var listening = new ManualResetEventSlim();
+            _process.OutputDataReceived += (s, e) =>
+            {
+                lock (_log) _log.AppendLine(e.Data);
+                if (e.Data != null && e.Data.StartsWith("listening")) listening.Set();
+            };
+            _process.BeginOutputReadLine();
+            if (!listening.Wait(30000)) throw new TimeoutException("the game server stand-in did not start");
+        }
+
+        public string Log
+        {
+            get { lock (_log) return _log.ToString(); }
+        }
+
+        public void Dispose()
+        {
+            if (!_process.HasExited) _process.Kill(true);
+            _process.WaitForExit();
+            _process.Dispose();
+        }
+    }
+}
