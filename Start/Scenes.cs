@@ -3,7 +3,7 @@
 // engine stand-in's blank placeholders.
 using UnityEngine;
 
-public static class Scenes
+public static partial class Scenes
 {
     public static void BuildMenu()
     {
