@@ -67,9 +67,9 @@ internal static class Processes
         private readonly Process _process;
         private readonly StringBuilder _log = new StringBuilder();
 
-        public Server()
+        public Server(string options = "")
         {
-            _process = Launch(Assembly(Path.Combine("stubs", "GameServer"), "GameServer"), NewFolder());
+            _process = Launch(Assembly(Path.Combine("stubs", "GameServer"), "GameServer"), NewFolder(), options);
             var listening = new ManualResetEventSlim();
             _process.OutputDataReceived += (s, e) =>
             {

@@ -1,6 +1,9 @@
 // Stand-in for the game's server (not the real server): listens on 127.0.0.1 (port 25565 unless
 // given) and serves each connection on its own thread.
-// Start: dotnet run --project stubs/GameServer [port]
+// Start: dotnet run --project stubs/GameServer [port] [update | critical-update] [ask-nickname] [refuse-skin]
+//   update: set-up says an update is available; critical-update: set-up fails (the client's
+//   version is no longer served); ask-nickname: a registration without a nickname is answered
+//   NICKNAME_EXISTS, so the client asks the player for one; refuse-skin: every skin change fails.
 using System;
 using System.Net;
 using System.Net.Sockets;
@@ -24,10 +27,17 @@ namespace GameServer
         private static int Main(string[] args)
         {
             int port = 25565;
-            if (args.Length > 0 && (!int.TryParse(args[0], out port) || port < 1 || port > 65535))
+            foreach (var arg in args)
             {
-                Console.Error.WriteLine("usage: GameServer [port]");
-                return 2;
+                if (arg == "update") World.Settings.is_update_needed = true;
+                else if (arg == "critical-update") World.CriticalUpdate = true;
+                else if (arg == "ask-nickname") World.AskNickname = true;
+                else if (arg == "refuse-skin") World.RefuseSkin = true;
+                else if (!int.TryParse(arg, out port) || port < 1 || port > 65535)
+                {
+                    Console.Error.WriteLine("usage: GameServer [port] [update | critical-update] [ask-nickname] [refuse-skin]");
+                    return 2;
+                }
             }
 
             var listener = new TcpListener(IPAddress.Loopback, port);

@@ -128,6 +128,9 @@ namespace GameServer
         {
             switch (m.type)
             {
+                case pMessage.Type.SETUP_PROTOCOL_ACTION when World.CriticalUpdate:
+                    Send(Event(pMessage.Type.SETUP_PROTOCOL_FAILED_EVENT, new pSetupProtocolFailedEvent()));
+                    return "version " + m.setup_protocol_action.protocol_version + " -> failed: critical update";
                 case pMessage.Type.SETUP_PROTOCOL_ACTION:
                     Send(Event(pMessage.Type.SETUP_PROTOCOL_SUCCEEDED_EVENT,
                                new pSetupProtocolSucceededEvent { protocol_settings = World.Settings }));
@@ -253,7 +256,8 @@ namespace GameServer
             var facebook = r.facebook_register_credentials;
             string deviceId = guest != null ? guest.device_id : facebook != null ? facebook.device_id : null;
             string nickname = guest != null ? guest.nickname : facebook != null ? facebook.nickname : null;
-            var error = string.IsNullOrEmpty(nickname) ? null : World.CheckNickname(nickname, null);
+            var error = !string.IsNullOrEmpty(nickname) ? World.CheckNickname(nickname, null)
+                      : World.AskNickname ? ActionError.NICKNAME_EXISTS : (ActionError?)null;
             if (error != null)
             {
                 Send(Event(pMessage.Type.REGISTER_FAILED_EVENT, new pRegisterFailedEvent { error_code = error.Value }));
@@ -469,7 +473,7 @@ namespace GameServer
 
         private string ChangeSkin(int skin)
         {
-            if (skin < 0 || skin >= World.SkinCount)
+            if (skin < 0 || skin >= World.SkinCount || World.RefuseSkin)
             {
                 Send(Event(pMessage.Type.CHANGE_SKIN_FAILED_EVENT, new pChangeSkinFailedEvent { error_code = ActionError.INVALID_REQUEST }));
                 return skin + " -> failed INVALID_REQUEST";

@@ -47,6 +47,10 @@ namespace GameServer
             max_subscribed_chunks = 17 * 17,    // the client's largest window is 15 x 15 (radius 6 + 1)
         };
 
+        public static bool CriticalUpdate;                      // start-up options (Program.cs)
+        public static bool AskNickname;
+        public static bool RefuseSkin;
+
         public const int SkinCount = 24;                        // Skin.cs: Red … Queen
         public const long ChangesTtlMillis = 24L * 3600 * 1000; // ChunkContent.TTL, shown in milliseconds
 
