@@ -23,6 +23,9 @@ public static partial class Scenes
         Set(menu, "_mainButtonsAnchor", buttons.AddComponent<UIAnchor>());
         Set(menu, "_progressBarPrefab", ProgressBarPrefab());
         Set(menu, "_loaderPrefab", LoaderPrefab());
+        Set(menu, "_languageList", Add<UIPopupList>(buttons, "Language"));
+        menu.OnlineHelpWndPrefab = OnlineHelpWndPrefab();
+        menu.OptionsWndPrefab = OptionsWndPrefab();
 
         var input = Add<PlayerInput>(null, "PlayerInput");
         input.PlayerCamera = Add<Camera>(null, "MenuCamera");
