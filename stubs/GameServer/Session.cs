@@ -85,7 +85,7 @@ namespace GameServer
             }
             catch (Exception)
             {
-                _client.Close();    // ends the reader, which cleans up
+                // The client is gone: the reader still reads what it sent first, then ends and cleans up.
             }
         }
 
