@@ -90,7 +90,7 @@ public static partial class Scenes
         list.Table.gameObject.AddComponent<UIPanel>();
         list.ListItem = EngineHost.Prefab(new GameObject("ListItem")).AddComponent<ListImageItem>();
         list.ListItem.Image = Add<UISprite>(list.ListItem.gameObject, "Image");
-        list.ListItem.Label = Add<UILabel>(list.ListItem.gameObject, "SkinLabel");
+        list.ListItem.Label = Add<UILabel>(list.ListItem.gameObject, "SkinName");
         return list;
     }
 }
