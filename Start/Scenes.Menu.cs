@@ -30,10 +30,7 @@ public static partial class Scenes
         options.MultiplayerGroup = Group(go, "MultiplayerGroup", "Multiplayer", out options.MultiplayerGroupBtn, out options.MultiplayerGroupLabel);
         options.Username = Item<UILabel>(options.MultiplayerGroup, "Username");
         options.Skin = Item<PlayerIcon>(options.MultiplayerGroup, "Skin");
-        var icon = options.Skin.Value.GetComponent<PlayerIcon>();
-        var model = Add<Animation>(icon.gameObject, "Model");
-        Add<MeshRenderer>(model.gameObject, "Body");
-        icon.ItemGO = Add<ItemGO>(icon.gameObject, "ItemGO");
+        Add<Animation>(options.Skin.Value, "Model");
 
         options.GraphicsAndSoundGroup = Group(go, "GraphicsAndSoundGroup", "Graphics", out options.GraphicsAndSoundGroupBtn, out options.GraphicsAndSoundGroupLabel);
         options.Sound = Item<UILabel>(options.GraphicsAndSoundGroup, "Sound");
