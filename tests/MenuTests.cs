@@ -16,6 +16,15 @@ public class MenuTests
         return folder;
     }
 
+    // The start, once the menu has shown (its Start has run), fed the commands.
+    private static string Run(string folder, params string[] commands)
+    {
+        var all = new string[commands.Length + 1];
+        all[0] = "wait 0.5";
+        commands.CopyTo(all, 1);
+        return Processes.RunStart(folder, all);
+    }
+
     private static string Prefs(string folder)
     {
         return File.ReadAllText(Path.Combine(folder, "PersistentData", "PlayerPrefs.json"));
@@ -27,7 +36,7 @@ public class MenuTests
     {
         using (var server = new Processes.Server("ask-nickname"))
         {
-            var output = Processes.RunStart(Processes.NewFolder(), Address, "click Play", "wait 2", "show",
+            var output = Run(Processes.NewFolder(), Address, "click Play", "wait 2", "show",
                 "type Input Bob", "wait 2", "show");
             Assert.Contains("[Label] Your name", output);
             Assert.Contains("nickname \"\" -> failed NICKNAME_EXISTS", server.Log);
@@ -42,7 +51,7 @@ public class MenuTests
     {
         using (var server = new Processes.Server("ask-nickname"))
         {
-            var output = Processes.RunStart(Processes.NewFolder(), Address, "click Play", "wait 2",
+            var output = Run(Processes.NewFolder(), Address, "click Play", "wait 2",
                 "type Input Ёжик", "wait 0.5", "show", "click OkButton", "wait 0.5", "show", "type Input", "wait 2");
             var refused = output.IndexOf("[TextLabel] Please use English letters, digits and signs only.");
             Assert.True(refused > 0, output);
@@ -58,7 +67,7 @@ public class MenuTests
     {
         using (var server = new Processes.Server("update"))
         {
-            var output = Processes.RunStart(Processes.NewFolder(), Address, "click Play", "wait 2", "show",
+            var output = Run(Processes.NewFolder(), Address, "click Play", "wait 2", "show",
                 "click OkButton", "wait 2", "show");
             Assert.Contains("[TextLabel] A new version of the game is available. Download it now?", output);
             Assert.Contains("Application.OpenURL: market://details?id=com.example.planetofcubes", output);
@@ -72,7 +81,7 @@ public class MenuTests
     {
         using (var server = new Processes.Server("critical-update"))
         {
-            var output = Processes.RunStart(Processes.NewFolder(), Address, "click Play", "wait 2", "show",
+            var output = Run(Processes.NewFolder(), Address, "click Play", "wait 2", "show",
                 "click OkButton", "wait 1", "show");
             var message = output.IndexOf("[TextLabel] This version of the game is no longer supported.");
             Assert.True(message > 0, output);
@@ -87,7 +96,7 @@ public class MenuTests
     public void RateDialogReviewNowAndRateButton()
     {
         var folder = FolderWithPrefs("\"GamesStarted\": \"i:9\", \"BuildNumber\": \"i:4\"");
-        var output = Processes.RunStart(folder, "click RateUs", "click Play", "wait 1", "show", "click OkButton", "wait 1");
+        var output = Run(folder, "click RateUs", "click Play", "wait 1", "show", "click OkButton", "wait 1");
         Assert.Contains("[Label] Rate the game", output);
         Assert.Equal(2, CountOf(output, "Application.OpenURL: market://details?id=com.example.planetofcubes&reviewId=0"));
         Assert.Contains("\"Rated\": \"i:1\"", Prefs(folder));
@@ -98,7 +107,7 @@ public class MenuTests
     public void RateDialogLaterSetsThePeriodTo20()
     {
         var folder = FolderWithPrefs("\"GamesStarted\": \"i:9\", \"BuildNumber\": \"i:4\"");
-        var output = Processes.RunStart(folder, "click Play", "wait 1", "click CancelButton", "wait 1");
+        var output = Run(folder, "click Play", "wait 1", "click CancelButton", "wait 1");
         Assert.DoesNotContain("reviewId", output);
         Assert.Contains("\"RateUsPeriod\": \"i:20\"", Prefs(folder));
         Assert.DoesNotContain("\"Rated\": \"i:1\"", Prefs(folder));
@@ -108,7 +117,7 @@ public class MenuTests
     [Fact]
     public void MoreGamesAndTheHelpLinksOpenTheirPages()
     {
-        var output = Processes.RunStart(Processes.NewFolder(), "click More", "click Help", "click Wiki", "click Forum",
+        var output = Run(Processes.NewFolder(), "click More", "click Help", "click Wiki", "click Forum",
             "click Videos", "click WebSite", "click Updates", "click Facebook", "click Twitter", "click Support",
             "click Back", "show", "click Help", "key Escape", "show");
         Assert.Contains("Application.OpenURL: https://play.google.com/store/apps/developer?id=ExampleDeveloper", output);
@@ -121,7 +130,7 @@ public class MenuTests
     [Fact]
     public void LanguageListRelabelsTheMenu()
     {
-        var output = Processes.RunStart(Processes.NewFolder(), "type Language Russian", "show", "type Language English", "show");
+        var output = Run(Processes.NewFolder(), "type Language Russian", "show", "type Language English", "show");
         var russian = output.IndexOf("[OptionsLabel] Настройки");
         Assert.True(russian > 0, output);
         Assert.Contains("[OptionsLabel] Options", output.Substring(russian));
@@ -131,7 +140,7 @@ public class MenuTests
     [Fact]
     public void EscapeAsksBeforeQuitting()
     {
-        var output = Processes.RunStart(Processes.NewFolder(), "key Escape", "show", "click CancelButton", "show",
+        var output = Run(Processes.NewFolder(), "key Escape", "show", "click CancelButton", "show",
             "key Escape", "click OkButton", "wait 1", "show");
         Assert.Contains("[Label] Do you want to exit?", output);
         Assert.Contains("[PlayLabel] Play", output);
@@ -145,7 +154,7 @@ public class MenuTests
         using (var server = new Processes.Server())
         {
             var folder = Processes.NewFolder();
-            var output = Processes.RunStart(folder, Address, "click Options", "wait 0.5", "click Username",
+            var output = Run(folder, Address, "click Options", "wait 0.5", "click Username",
                 "type Input Bob", "wait 2", "show", "click Username", "type Input Bob", "click Username", "type Input   ", "wait 1");
             Assert.Contains("CHANGE_NICKNAME_ACTION \"Bob\" -> changed", server.Log);
             Assert.Contains("[UsernameValue] Bob", output);
@@ -160,8 +169,8 @@ public class MenuTests
     {
         using (var server = new Processes.Server())
         {
-            Processes.RunStart(Processes.NewFolder(), Address, "click Options", "wait 0.5", "click Username", "type Input Bob", "wait 2");
-            var output = Processes.RunStart(Processes.NewFolder(), Address, "click Options", "wait 0.5",
+            Run(Processes.NewFolder(), Address, "click Options", "wait 0.5", "click Username", "type Input Bob", "wait 2");
+            var output = Run(Processes.NewFolder(), Address, "click Options", "wait 0.5",
                 "click Username", "type Input Ёжик", "wait 0.5", "show", "click OkButton",
                 "click Username", "type Input Bob", "wait 2", "show", "click OkButton", "wait 0.5", "show",
                 "type Input ab", "wait 2", "show", "click OkButton", "wait 0.5", "show");
@@ -184,7 +193,7 @@ public class MenuTests
         using (var server = new Processes.Server())
         {
             var folder = Processes.NewFolder();
-            var output = Processes.RunStart(folder, Address, "click Options", "wait 0.5", "click Skin", "show",
+            var output = Run(folder, Address, "click Options", "wait 0.5", "click Skin", "show",
                 "click 0005", "click Back", "click Play", "wait 2");
             Assert.Contains("[SkinName] Queen", output);
             Assert.Contains("CHANGE_SKIN_ACTION 5 -> changed", server.Log);
@@ -199,7 +208,7 @@ public class MenuTests
         using (var server = new Processes.Server("refuse-skin"))
         {
             var folder = Processes.NewFolder();
-            Processes.RunStart(folder, Address, "click Options", "wait 0.5", "click Skin", "click 0005", "click Back",
+            Run(folder, Address, "click Options", "wait 0.5", "click Skin", "click 0005", "click Back",
                 "click Play", "wait 2");
             Assert.Contains("CHANGE_SKIN_ACTION 5 -> failed", server.Log);
             Assert.Contains("\"Skin\": \"i:0\"", Prefs(folder));
@@ -211,7 +220,7 @@ public class MenuTests
     public void SettingsWritePlayerPrefs()
     {
         var folder = Processes.NewFolder();
-        var output = Processes.RunStart(folder, "click Options", "wait 0.5", "click Graphics", "click Sound",
+        var output = Run(folder, "click Options", "wait 0.5", "click Graphics", "click Sound",
             "click EnableClouds", "type ChunkLoadRadiusValue 0.2", "type DarkAreaBrightnessValue 1", "click Controls",
             "click InvertYAxis", "click LeftHanded", "click AutoJump", "show", "click Back", "show");
         var prefs = Prefs(folder);
@@ -228,7 +237,7 @@ public class MenuTests
     {
         using (var server = new Processes.Server())
         {
-            var output = Processes.RunStart(Processes.NewFolder(), Address, "click Play", "wait 2", "click OkButton",
+            var output = Run(Processes.NewFolder(), Address, "click Play", "wait 2", "click OkButton",
                 "wait 0.5", "show", "click NextTip", "show", "click CancelLoading", "wait 2", "show");
             Assert.Contains("[Tip] Hold your finger on a block to dig it.", output);
             Assert.Contains("[Tip] Tap a block to place the block you hold next to it.", output);
