@@ -54,6 +54,9 @@ public static class Program
             case "touch":
                 var xyz = line.Split(' ').Skip(1).Select(Number).ToArray();
                 return xyz.Length == 3 && EngineHost.Touch(xyz[0], xyz[1], xyz[2]);
+            case "drag":
+                var d = line.Split(' ').Skip(1).Select(Number).ToArray();
+                return d.Length == 5 && EngineHost.Drag(d[0], d[1], d[2], d[3], d[4]);
             case "wait": return parts.Length > 1 && EngineHost.Run(Number(parts[1])) | true;
             case "show":
                 foreach (var label in NGUITools.FindActive<UILabel>())

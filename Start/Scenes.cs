@@ -65,6 +65,8 @@ public static partial class Scenes
         Set(multiplayer, "_map", map);
         Set(multiplayer, "_userInput", input);
         Set(multiplayer, "_mapOptimizer", game.MapOptimizer);
+        Set(multiplayer, "_enemyPrefab", EnemyPrefab());
+        InWorldParts(game);
     }
 
     // The loading screen: kept across scene loads, found by its children's names.

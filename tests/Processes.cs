@@ -61,6 +61,53 @@ internal static class Processes
         }
     }
 
+    // The start in its working folder, running while the test types to it (two can play at once).
+    public sealed class Start : IDisposable
+    {
+        private readonly Process _process;
+        private readonly StringBuilder _output = new StringBuilder();
+
+        public Start(string folder, params string[] commands)
+        {
+            _process = Launch(Assembly("Start", "Start"), folder);
+            _process.OutputDataReceived += (s, e) => { lock (_output) _output.AppendLine(e.Data); };
+            _process.ErrorDataReceived += (s, e) => { lock (_output) _output.AppendLine(e.Data); };
+            _process.BeginOutputReadLine();
+            _process.BeginErrorReadLine();
+            Type(commands);
+        }
+
+        public string Output
+        {
+            get { lock (_output) return _output.ToString(); }
+        }
+
+        public void Type(params string[] commands)
+        {
+            foreach (var command in commands) _process.StandardInput.WriteLine(command);
+        }
+
+        // Whether text comes up in what it printed from `from` on within the time; it is shown
+        // `show` every second meanwhile, so labels count as well as log lines.
+        public bool Sees(string text, int seconds = 60, int from = 0)
+        {
+            for (var watch = Stopwatch.StartNew(); watch.Elapsed.TotalSeconds < seconds; Thread.Sleep(1000))
+            {
+                if (Output.IndexOf(text, from) >= 0) return true;
+                Type("show");
+            }
+            return false;
+        }
+
+        public void Dispose()
+        {
+            _process.StandardInput.Close();
+            if (!_process.WaitForExit(30000)) _process.Kill(true);
+            _process.WaitForExit();
+            _process.Dispose();
+        }
+    }
+
     // The game server stand-in, listening until disposed; Log is what it printed so far.
     public sealed class Server : IDisposable
     {

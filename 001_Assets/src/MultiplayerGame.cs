@@ -321,7 +321,7 @@ public class MultiplayerGame : MonoBehaviour
             Block existingBlock = _map.GetBlock(pos2);
             if (existingBlock != null)
             {
-                existingBlock.BreakBlock(_map, pos2);
+                existingBlock.BreakBlock(_map, pos2, null, false);
             }
         }
 

@@ -1,0 +1,49 @@
+using Xunit;
+
+// J25 and J28: other players and the connection's loss, through starts that run side by side
+// against the game server stand-in.
+[Collection("Processes")]
+public class PlayersTests
+{
+    private static readonly string[] Play = { "type ServerAddress 127.0.0.1", "click Play", "wait 3", "click OkButton" };
+
+    // Teleported (J27) to the middle of chunk (1, 1), outside the spawn chunk: the world's (24, 64, 24).
+    private static readonly string[] ToChunk11 = { "click PositionInfo", "type Input 1 1" };
+
+    [Fact]
+    public void TwoPlayersSeeEachOtherMoveDigBreakChatAndLeave()
+    {
+        using (var server = new Processes.Server())
+        using (var a = new Processes.Start(Processes.NewFolder(), Play))
+        {
+            Assert.True(a.Sees("[MenuLabel] Menu"), a.Output);
+            using (var b = new Processes.Start(Processes.NewFolder(), Play))
+            {
+                Assert.True(b.Sees("[NickName] Player1"), b.Output);
+                Assert.True(a.Sees("[NickName] Player2"), a.Output);
+
+                a.Type(ToChunk11);
+                b.Type(ToChunk11);
+                Assert.True(b.Sees("Enemy Player1 at (24.0, 63.5, 24.0)"), b.Output);
+                Assert.True(a.Sees("Enemy Player2 at (24.0, 63.5, 24.0)"), a.Output);
+
+                // B looks down and digs the block that both stand on: A sees B dig, and falls.
+                b.Type("drag 640 600 640 430 1", "touch 640 470 4");
+                Assert.True(a.Sees("Enemy Player2 at (24.0, 63.5, 24.0), digging"), a.Output);
+                Assert.True(a.Sees("[Position] 24, 63, 24"), a.Output);
+                Assert.True(a.Sees("Enemy Player2 at (24.0, 62.5, 24.0)"), a.Output);
+                Assert.Single(System.Text.RegularExpressions.Regex.Matches(server.Log, "PUT_BLOCK_ACTION"));   // no echo from A
+
+                b.Type("click Chat", "type Input hello");
+                Assert.True(a.Sees("Player2> hello", 10), a.Output);
+                Assert.True(b.Sees("Player2> hello", 10), b.Output);
+
+                a.Type("click Menu", "click PlayersListBtn");
+                Assert.True(a.Sees("[Label] Player2"), a.Output);
+                Assert.Contains("[Label] Player1 (you)", a.Output);
+                a.Type("key Escape");
+            }
+            Assert.True(a.Sees("Enemy Player2 is gone"), a.Output);
+        }
+    }
+}
