@@ -1,3 +1,4 @@
+using System.IO;
 using Xunit;
 
 // J25 and J28: other players and the connection's loss, through starts that run side by side
@@ -45,5 +46,51 @@ public class PlayersTests
             }
             Assert.True(a.Sees("Enemy Player2 is gone"), a.Output);
         }
+    }
+
+    // J28: A loses the server and gets it back restarted within the reconnect attempts; B, from a
+    // copy of A's folder (the same account), logs A out remotely; then B loses the server for good.
+    [Fact]
+    public void ConnectionLossReconnectsToARestartedServerThenRemoteLogoutThenTheConnectionError()
+    {
+        string serverFolder = Processes.NewFolder(), folderA = Processes.NewFolder(), folderB = Processes.NewFolder();
+        using (var a = new Processes.Start(folderA, Play))
+        {
+            using (new Processes.Server(serverFolder))
+                Assert.True(a.Sees("[MenuLabel] Menu"), a.Output);
+            CopyFolder(Path.Combine(folderA, "PersistentData"), Path.Combine(folderB, "PersistentData"));
+            using (var b = new Processes.Start(folderB))
+            {
+                a.Type(LookAround);     // the moves it sends find the connection gone
+                Assert.True(a.Sees("Reconnect attempt: 1"), a.Output);
+                using (var server = new Processes.Server(serverFolder))
+                {
+                    Assert.True(a.Sees("Connection restored user_id: 1"), a.Output);
+                    Assert.Contains("SETUP_PROTOCOL_ACTION", server.Log);
+                    Assert.Contains("RESTORE_USER_SESSION_ACTION user 1 -> restored, back on the map", server.Log);
+
+                    b.Type(Play);
+                    Assert.True(a.Sees("[TextLabel] You have logged in from another device."), a.Output);
+                    var logout = a.Output.Length;
+                    a.Type("click OkButton");
+                    Assert.True(a.Sees("[PlayLabel] Play", 10, logout), a.Output);
+                    Assert.True(b.Sees("[MenuLabel] Menu"), b.Output);
+                }
+                b.Type(LookAround);
+                Assert.True(b.Sees("Reconnect attempt: 4"), b.Output);
+                Assert.True(b.Sees("[TextLabel] Could not connect to the server."), b.Output);
+                var error = b.Output.Length;
+                b.Type("click OkButton");
+                Assert.True(b.Sees("[PlayLabel] Play", 10, error), b.Output);
+            }
+        }
+    }
+
+    private static readonly string[] LookAround = { "drag 600 500 700 500 1" };
+
+    private static void CopyFolder(string from, string to)
+    {
+        Directory.CreateDirectory(to);
+        foreach (var file in Directory.GetFiles(from)) File.Copy(file, Path.Combine(to, Path.GetFileName(file)));
     }
 }

@@ -114,9 +114,14 @@ internal static class Processes
         private readonly Process _process;
         private readonly StringBuilder _log = new StringBuilder();
 
-        public Server()
+        public Server() : this(NewFolder())
         {
-            _process = Launch(Assembly(Path.Combine("stubs", "GameServer"), "GameServer"), NewFolder());
+        }
+
+        // Started in a folder that an earlier one used: a restart, with the accounts it kept there.
+        public Server(string folder)
+        {
+            _process = Launch(Assembly(Path.Combine("stubs", "GameServer"), "GameServer"), folder);
             var listening = new ManualResetEventSlim();
             _process.OutputDataReceived += (s, e) =>
             {

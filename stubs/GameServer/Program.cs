@@ -30,6 +30,7 @@ namespace GameServer
                 return 2;
             }
 
+            World.Load();
             var listener = new TcpListener(IPAddress.Loopback, port);
             listener.Start();
             Log("listening on 127.0.0.1:" + port);

@@ -59,6 +59,7 @@ namespace GameServer
                         try { summary = Handle(message); }
                         catch (Exception e) { summary = "failed: " + e.GetType().Name + ": " + e.Message; }
                         Program.Log(who + " " + message.type + " " + summary);
+                        World.Save();
                     }
                 }
             }

@@ -1,7 +1,11 @@
 // Stand-in for the game's server (not the real server): the state it keeps in memory while it runs —
-// accounts, who is on the map, and the flat world with the blocks that players changed.
+// accounts (also in a file, to outlive a restart), who is on the map, and the flat world with the
+// blocks that players changed.
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Text.Json;
+using System.Text.Json.Serialization;
 using protocol;
 
 namespace GameServer
@@ -15,11 +19,11 @@ namespace GameServer
         public int Skin;
         public int Weapon;
         public long SessionSecret;              // 0 when logged out
-        public Session Connection;              // the connection logged in as this account, or null
+        [JsonIgnore] public Session Connection; // the connection logged in as this account, or null
         public bool OnMap;
         public bool RejoinOnRestore;            // was on the map when its connection dropped
         public pPlayerPosition Position;        // last known position, kept after leaving the map
-        public readonly HashSet<(int X, int Z)> Chunks = new HashSet<(int X, int Z)>();
+        [JsonIgnore] public readonly HashSet<(int X, int Z)> Chunks = new HashSet<(int X, int Z)>();
 
         public string Label { get { return Nickname + "(" + Id + ")"; } }
 
@@ -60,6 +64,29 @@ namespace GameServer
             new Dictionary<(int, int), Dictionary<int, int>>();
         private static readonly Random Rng = new Random();
         private static long _nextId = 1;
+
+        // Accounts outlive a restart, as the real server's do: kept in accounts.json in the working
+        // folder after each action and read back on start, where every connection counts as dropped.
+        private const string AccountsFile = "accounts.json";
+        private static readonly JsonSerializerOptions Json = new JsonSerializerOptions { IncludeFields = true };
+
+        public static void Load()
+        {
+            if (!File.Exists(AccountsFile))
+                return;
+            foreach (var a in JsonSerializer.Deserialize<List<Account>>(File.ReadAllText(AccountsFile), Json))
+            {
+                a.RejoinOnRestore |= a.OnMap;
+                a.OnMap = false;
+                Accounts.Add(a.Id, a);
+                _nextId = Math.Max(_nextId, a.Id + 1);
+            }
+        }
+
+        public static void Save()
+        {
+            File.WriteAllText(AccountsFile, JsonSerializer.Serialize(Accounts.Values, Json));
+        }
 
         public static bool IsSpawn(int cx, int cz) { return cx == 0 && cz == 0; }
 
