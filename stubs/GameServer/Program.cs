@@ -40,6 +40,7 @@ namespace GameServer
                 }
             }
 
+            World.Load();
             var listener = new TcpListener(IPAddress.Loopback, port);
             listener.Start();
             Log("listening on 127.0.0.1:" + port);
