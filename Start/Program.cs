@@ -50,10 +50,18 @@ public static class Program
             case "type": return parts.Length > 1 && EngineHost.Type(parts[1], parts.Length > 2 ? parts[2] : "");
             case "key":
                 KeyCode key;
-                return parts.Length > 1 && Enum.TryParse(parts[1], true, out key) && EngineHost.PressKey(key);
+                if (parts.Length < 2 || !Enum.TryParse(parts[1], true, out key)) return false;
+                if (parts.Length == 2) return EngineHost.PressKey(key);
+                EngineHost.SetKey(key, true);
+                EngineHost.Run(Number(parts[2]));
+                EngineHost.SetKey(key, false);
+                return EngineHost.Run(0) | true;
             case "touch":
                 var xyz = line.Split(' ').Skip(1).Select(Number).ToArray();
                 return xyz.Length == 3 && EngineHost.Touch(xyz[0], xyz[1], xyz[2]);
+            case "drag":
+                var path = line.Split(' ').Skip(1).Select(Number).ToArray();
+                return path.Length == 5 && EngineHost.Drag(path[0], path[1], path[2], path[3], path[4]);
             case "wait": return parts.Length > 1 && EngineHost.Run(Number(parts[1])) | true;
             case "show":
                 foreach (var label in NGUITools.FindActive<UILabel>())
