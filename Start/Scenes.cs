@@ -43,6 +43,7 @@ public static partial class Scenes
         Add<ThreadProcessor>(null, "ThreadProcessor");
         var map = Add<Map>(null, "Map");
         map.gameObject.AddComponent<ItemSet>();
+        Atlases(map.gameObject);
         map.gameObject.AddComponent<MapResources>().ChunkletGoPrefab = EngineHost.Prefab(new GameObject("Chunklet")).AddComponent<ChunkletGO>();
         var input = Add<PlayerInput>(null, "PlayerInput");
         input.PlayerCamera = camera;
@@ -51,7 +52,7 @@ public static partial class Scenes
         Add<ScriptHost>(null, "ScriptHost");
         Add<AudioContainer>(Add<Audio>(null, "Audio").gameObject, "AudioContainer");
         Add<ParticleGenerator>(null, "ParticleGenerator");
-        Add<BlockCrushParticles>(null, "BlockCrushParticles");
+        CrushParticles();
 
         var game = Add<Game>(null, "Game");
         game.HUDPrefab = HudPrefab();
@@ -59,6 +60,8 @@ public static partial class Scenes
         game.MapOptimizer = Add<MapOptimizer>(null, "MapOptimizer");
         game.Player = Add<Player>(null, "Player");
         Add<PlayerModel>(game.Player.gameObject, "PlayerModel");
+        camera.transform.parent = game.Player.transform;
+        camera.transform.localPosition = new Vector3(0, 1.6f, 0);
         game.Environment = Environment(camera, map);
         game.UserInput = input;
         var multiplayer = game.gameObject.AddComponent<MultiplayerGame>();
@@ -88,7 +91,7 @@ public static partial class Scenes
         hud.Joystick.gameObject.AddComponent<UIAnchor>();
         Add<UISprite>(hud.Joystick.gameObject, "CrossBackground");
         new GameObject("Buttons").transform.parent = hud.Joystick.transform;
-        Add<ItemGO>(hud.gameObject, "ItemGO");
+        Hand(Add<ItemGO>(hud.gameObject, "ItemGO"));
         var debugPanel = new GameObject("DebugPanel");
         debugPanel.transform.parent = hud.transform;
         Add<NetworkDebug>(debugPanel, "NetworkDebug");
@@ -101,6 +104,7 @@ public static partial class Scenes
         Set(hud, "_sneakButton", Button<UIStateButton>(bottomRight.gameObject, "Sneak"));
         Set(hud, "_chatButton", Button(hud.gameObject, "Chat"));
         Set(hud, "_toggleChatButton", Button(hud.gameObject, "ToggleChat"));
+        Add<UISprite>(hud.transform.Find("ToggleChat").gameObject, "ArrowSprite");
         Set(hud, "_menuButton", Button(hud.gameObject, "Menu"));
         hud.PositionInfo = Add<PositionInfo>(hud.gameObject, "PositionInfo");
         Add<UISprite>(hud.PositionInfo.gameObject, "Background");
@@ -115,6 +119,9 @@ public static partial class Scenes
         hud.Toolbox.PrefabWindows = new ToolboxWnd[] { EngineHost.Prefab(new GameObject("Inventory")).AddComponent<InventoryWnd>() };
         hud.ChatWnd = Add<UITablePositioned>(hud.gameObject, "ChatWnd").gameObject.AddComponent<OnScreenMessagesWnd>();
         hud.ChatWnd.gameObject.AddComponent<UIAnchor>();
+        hud.GameMenuWndPrefab = GameMenuPrefab();
+        hud.PlayersListWndPrefab = PlayersListPrefab();
+        hud.OptionsWndPrefab = GameOptionsPrefab();
         hud.SystemMessagesWnd = Add<UITablePositioned>(hud.gameObject, "SystemMessagesWnd").gameObject.AddComponent<OnScreenMessagesWnd>();
         return hud;
     }
