@@ -197,7 +197,8 @@ namespace GameServer
                 case pMessage.Type.PLAYER_MOVE_ACTION:
                     _account.Position = m.player_move_action.player_position;
                     SendTo(Others(), MoveEvent());
-                    return Str(_account.Position);
+                    return Str(_account.Position) + " yaw " + _account.Position.yaw + " pitch " + _account.Position.pitch
+                           + " at " + m.player_move_action.moved_at + " ms";
                 case pMessage.Type.TELEPORT_ACTION:
                 {
                     var c = m.teleport_action.chunk_position;
