@@ -47,7 +47,7 @@ public class Logger
 	private const LogComponents ImportantComponents = LogComponents.Warnings | LogComponents.Errors | LogComponents.Exceptions;
 
 	//ADDED COMPONENTS WHICH YOU WANT TO SEE
-	public const LogComponents EnabledComponents = LogComponents.Warnings | LogComponents.Errors | LogComponents.Exceptions | LogComponents.Network | LogComponents.IO | LogComponents.Game | LogComponents.Messages;
+	public const LogComponents EnabledComponents = LogComponents.Warnings | LogComponents.Errors | LogComponents.Exceptions | LogComponents.Network | LogComponents.IO | LogComponents.Game | LogComponents.Gameplay | LogComponents.Messages;
 
 	//for beta tag
 	private const bool IsDebugMode = false;
