@@ -1,5 +1,5 @@
-// The Game scene's parts that the in-world jobs reach: the hand, the crush particles, the HUD's
-// joystick and windows, as the code looks them up by name or type.
+// The Game scene's parts that the in-world jobs reach: the hand, the crush particles, the atlas
+// materials and the HUD's windows, as the code looks them up by name or type.
 using UnityEngine;
 
 public static partial class Scenes
