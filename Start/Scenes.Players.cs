@@ -16,25 +16,6 @@ public static partial class Scenes
         enemy.gameObject.AddComponent<FigureView>();
         return enemy;
     }
-
-    // In-world parts that other players' jobs go through (moving, digging), wired here until the
-    // in-world wiring of issue 8 lands: the camera is the player's head, the HUD's hand model
-    // animates, the dig particles have their system, the players list has its title.
-    private static void InWorldParts(Game game)
-    {
-        Camera.main.transform.parent = game.Player.transform;
-        Camera.main.transform.localPosition = new Vector3(0, 1.6f, 0);
-        game.HUDPrefab.transform.Find("ItemGO").gameObject.AddComponent<Animation>();
-        var crush = GameObject.Find("BlockCrushParticles");
-        crush.AddComponent<ParticleSystem>();
-        crush.AddComponent<MeshRenderer>().sharedMaterial = new Material((Material)null);
-        var hit = Add<MeshRenderer>(crush, "BlockHit");
-        hit.gameObject.AddComponent<ParticleSystem>();
-        Set(crush.GetComponent<BlockCrushParticles>(), "BlockHit", hit.gameObject);
-        var players = EngineHost.Prefab(new GameObject("PlayersListWnd")).AddComponent<PlayersListWnd>();
-        Add<UILabel>(players.gameObject, "Label");
-        game.HUDPrefab.PlayersListWndPrefab = players;
-    }
 }
 
 // What a person sees of another player's figure, as the start shows it (it draws nothing): where
