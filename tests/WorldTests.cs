@@ -48,7 +48,8 @@ public abstract class WorldRun
 // At the spawn: the overlays, walking, jumping, looking, chat and a refused dig.
 public sealed class SpawnRun : WorldRun
 {
-    public SpawnRun() : base("show", "key Tab 1.1", "show", "key Tab 1.1", "show",
+    // The game menu, opened and closed, leaves one position-label loop (each HUD enabling starts one).
+    public SpawnRun() : base("show", "click Menu", "click BackToGameBtn", "wait 0.3", "key Tab 1", "show", "key Tab 1", "show",
         "press ForwardButton 1", "wait 0.5", "show", "press Jump 0.3", "wait 1",
         "drag 640 500 840 500 0.3", "drag 640 600 640 400 0.5", "press ForwardButton 0.3", "wait 0.5", "show",
         "click Chat", "type Input hello world", "wait 1", "show", "click Chat", "type Input", "wait 0.3",
@@ -67,8 +68,8 @@ public class SpawnTests : IClassFixture<SpawnRun>
     {
         foreach (var label in new[] { "[NetworkDebug]", "[PoolsDebug] Pools: ", "[ThreadsDebug] Tasks: ", "[Position] 8, 64, 8" })
             Assert.Contains(label, _run.Shows[0]);
-        // The label reads Tab once a second, so a hold of about a second toggles it once or, rarely,
-        // not at all or twice: of two holds, one leaves it hidden.
+        // The label reads Tab once a second, so a hold of a second toggles it once or, rarely, not at
+        // all: of two holds, one leaves it hidden.
         Assert.False(_run.Shows[1].Contains("[Position]") && _run.Shows[2].Contains("[Position]"), _run.Output);
     }
 
@@ -138,9 +139,9 @@ public sealed class BuildRun : WorldRun
 {
     public BuildRun() : base("click PositionInfo", "type Input abc", "show", "click OkButton", "show",
         "type Input 1 1", "wait 5", "show", "click ShowPaletteBtn", "show", "click 008", "click ShowPaletteBtn",
-        "click 003", "show", "wait 0.3", "drag 640 600 640 498 0.5", "touch 640 500 0.1",
-        "drag 640 500 640 543 0.3", "touch 640 500 0.1", "drag 640 500 640 540 0.3", "click 000", "show",
-        "touch 640 500 0.1", "press ForwardButton 1", "wait 3", "press BackwardButton 0.3", "wait 0.5") { }
+        "click 003", "show", "wait 0.3", "drag 640 600 640 498 0.5", "touch 640 500 0",
+        "drag 640 500 640 543 0.3", "touch 640 500 0", "drag 640 500 640 540 0.3", "click 000", "show",
+        "touch 640 500 0", "press ForwardButton 1", "wait 3", "press BackwardButton 0.3", "wait 0.5") { }
 }
 
 [Collection("Processes")]
@@ -202,9 +203,9 @@ public class BuildTests : IClassFixture<BuildRun>
 public sealed class DigRun : WorldRun
 {
     public DigRun() : base("click PositionInfo", "type Input 1 1", "wait 5", "click 002",
-        "drag 640 600 640 420 0.5", "touch 640 430 0.1", "wait 0.3",
+        "drag 640 600 640 420 0.5", "touch 640 430 0", "wait 0.3",
         "click ShowPaletteBtn", "click 097", "click ShowPaletteBtn", "wait 0.3", "drag 640 500 640 576 0.3",
-        "touch 640 500 0.1", "press ForwardButton 1", "show", "touch 640 500 0.1", "press ForwardButton 1.5", "show",
+        "touch 640 500 0", "press ForwardButton 1", "show", "touch 640 500 0", "press ForwardButton 1.5", "show",
         "touch 640 500 3", "wait 0.3", "click Sneak", "press ForwardButton 1.5", "wait 0.5") { }
 }
 
@@ -250,8 +251,8 @@ public class DigTests : IClassFixture<DigRun>
 // options (auto jump off), flying, and quit to title and back.
 public sealed class MenuRun : WorldRun
 {
-    public MenuRun() : base("press ForwardButton 2", "wait 0.3", "click 002", "drag 640 600 640 510 0.5",
-        "touch 640 500 0.1", "click Menu", "show", "click BackToGameBtn", "wait 0.3", "key Escape", "wait 0.3", "show",
+    public MenuRun() : base("press ForwardButton 2.5", "wait 0.3", "click 002", "drag 640 600 640 510 0.5",
+        "touch 640 500 0", "click Menu", "show", "click BackToGameBtn", "wait 0.3", "key Escape", "wait 0.3", "show",
         "key Escape", "wait 0.3", "show", "click Menu", "click PlayersListBtn", "show", "click _cancelButton",
         "click Menu", "click OptionsBtn", "wait 0.3", "click AutoJump", "show", "click BackBtn", "wait 0.3",
         "press ForwardButton 1.5", "show", "click Fly", "wait 0.3", "press Jump 1", "wait 0.5", "show",
