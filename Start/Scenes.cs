@@ -125,7 +125,7 @@ public static partial class Scenes
         hud.ChatWnd.gameObject.AddComponent<UIAnchor>();
         hud.GameMenuWndPrefab = GameMenuPrefab();
         hud.PlayersListWndPrefab = PlayersListPrefab();
-        hud.OptionsWndPrefab = GameOptionsPrefab();
+        hud.OptionsWndPrefab = OptionsWndPrefab();
         hud.SystemMessagesWnd = Add<UITablePositioned>(hud.gameObject, "SystemMessagesWnd").gameObject.AddComponent<OnScreenMessagesWnd>();
         return hud;
     }

@@ -254,7 +254,7 @@ public sealed class GameMenuRun : WorldRun
     public GameMenuRun() : base("press ForwardButton 2.5", "wait 0.3", "click 002", "drag 640 600 640 510 0.5",
         "touch 640 500 0", "click Menu", "show", "click BackToGameBtn", "wait 0.3", "key Escape", "wait 0.3", "show",
         "key Escape", "wait 0.3", "show", "click Menu", "click PlayersListBtn", "show", "click _cancelButton",
-        "click Menu", "click OptionsBtn", "wait 0.3", "click AutoJump", "show", "click BackBtn", "wait 0.3",
+        "click Menu", "click OptionsBtn", "wait 0.3", "click Controls", "click AutoJump", "show", "click Back", "wait 0.3",
         "press ForwardButton 1.5", "show", "click Fly", "wait 0.3", "press Jump 1", "wait 0.5", "show",
         "press Sneak 0.5", "wait 0.5", "show", "click Menu", "click QuitBtn", "wait 3", "show",
         "click Play", "wait 3", "click OkButton", "wait 11", "show") { }
@@ -288,7 +288,7 @@ public class GameMenuTests : IClassFixture<GameMenuRun>
     [Fact]
     public void ClosingOptionsReappliesThem()
     {
-        Assert.Contains("[Value] Off\n[Label] Auto jump", _run.Shows[4].Replace("\r", ""));
+        Assert.Contains("[AutoJumpValue] Off", _run.Shows[4]);
         // Without auto jump the player no longer steps up onto the block.
         var z = int.Parse(Regex.Match(_run.Shows[5], @"\[Position\] 8, 64, (\d+)").Groups[1].Value);
         Assert.Equal(_run.PutBlockZ(3) - 1, z);
