@@ -46,19 +46,9 @@ internal static class Processes
     // The start in its working folder, fed the typed commands; what it printed once it ended.
     public static string RunStart(string folder, params string[] commands)
     {
-        using (var start = Launch(Assembly("Start", "Start"), folder))
-        {
-            var output = new StringBuilder();
-            start.OutputDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
-            start.ErrorDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
-            start.BeginOutputReadLine();
-            start.BeginErrorReadLine();
-            foreach (var command in commands) start.StandardInput.WriteLine(command);
-            start.StandardInput.Close();
-            if (!start.WaitForExit(120000)) start.Kill(true);
-            start.WaitForExit();
-            lock (output) return output.ToString();
-        }
+        var start = new Start(folder, commands);
+        start.Dispose();
+        return start.Output;
     }
 
     // The start in its working folder, running while the test types to it (two can play at once).
@@ -102,7 +92,7 @@ internal static class Processes
         public void Dispose()
         {
             _process.StandardInput.Close();
-            if (!_process.WaitForExit(30000)) _process.Kill(true);
+            if (!_process.WaitForExit(120000)) _process.Kill(true);
             _process.WaitForExit();
             _process.Dispose();
         }
