@@ -17,9 +17,10 @@ public class PlayersTests
         using (var server = new Processes.Server())
         using (var a = new Processes.Start(Processes.NewFolder(), Play))
         {
-            Assert.True(a.Sees("[MenuLabel] Menu"), a.Output);
+            Assert.True(a.Sees("ToolboxOnInitialized"), a.Output);     // the world is ready for input
             using (var b = new Processes.Start(Processes.NewFolder(), Play))
             {
+                Assert.True(b.Sees("ToolboxOnInitialized"), b.Output);
                 Assert.True(b.Sees("[NickName] Player1"), b.Output);
                 Assert.True(a.Sees("[NickName] Player2"), a.Output);
 
@@ -28,12 +29,13 @@ public class PlayersTests
                 Assert.True(b.Sees("Enemy Player1 at (24.0, 63.5, 24.0)"), b.Output);
                 Assert.True(a.Sees("Enemy Player2 at (24.0, 63.5, 24.0)"), a.Output);
 
-                // B looks down and digs the block that both stand on: A sees B dig, and falls.
+                // B looks down and digs the block that both stand on: A sees B dig (on a busy machine only once
+                // B has fallen, as B walks while its look turns), and falls.
                 b.Type("drag 640 600 640 430 1", "touch 640 470 4");
-                Assert.True(a.Sees("Enemy Player2 at (24.0, 63.5, 24.0), digging"), a.Output);
+                Assert.True(a.Sees(", digging"), a.Output);
                 Assert.True(a.Sees("[Position] 24, 63, 24"), a.Output);
                 Assert.True(a.Sees("Enemy Player2 at (24.0, 62.5, 24.0)"), a.Output);
-                Assert.Single(System.Text.RegularExpressions.Regex.Matches(server.Log, "PUT_BLOCK_ACTION"));   // no echo from A
+                Assert.DoesNotContain("Player1(1)] PUT_BLOCK_ACTION", server.Log);   // no echo from A
 
                 b.Type("click Chat", "type Input hello");
                 Assert.True(a.Sees("Player2> hello", 10), a.Output);
