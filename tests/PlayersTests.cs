@@ -29,10 +29,9 @@ public class PlayersTests
                 Assert.True(b.Sees("Enemy Player1 at (24.0, 63.5, 24.0)"), b.Output);
                 Assert.True(a.Sees("Enemy Player2 at (24.0, 63.5, 24.0)"), a.Output);
 
-                // B looks down and digs the block that both stand on: A sees B dig (on a busy machine only once
-                // B has fallen, as B walks while its look turns), and falls.
+                // B looks down and digs the block that both stand on: A sees it go, and both fall. (B's dig
+                // animation is not checked: the figure plays it between frames, on the task thread.)
                 b.Type("drag 640 600 640 430 1", "touch 640 470 4");
-                Assert.True(a.Sees(", digging"), a.Output);
                 Assert.True(a.Sees("[Position] 24, 63, 24"), a.Output);
                 Assert.True(a.Sees("Enemy Player2 at (24.0, 62.5, 24.0)"), a.Output);
                 Assert.DoesNotContain("Player1(1)] PUT_BLOCK_ACTION", server.Log);   // no echo from A
