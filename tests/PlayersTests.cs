@@ -6,8 +6,6 @@ using Xunit;
 [Collection("Processes")]
 public class PlayersTests
 {
-    private static readonly string[] Play = { "type ServerAddress 127.0.0.1", "click Play", "wait 3", "click OkButton" };
-
     // Teleported (J27) to the middle of chunk (1, 1), outside the spawn chunk: the world's (24, 64, 24).
     private static readonly string[] ToChunk11 = { "click PositionInfo", "type Input 1 1" };
 
@@ -15,10 +13,10 @@ public class PlayersTests
     public void TwoPlayersSeeEachOtherMoveDigBreakChatAndLeave()
     {
         using (var server = new Processes.Server())
-        using (var a = new Processes.Start(Processes.NewFolder(), Play))
+        using (var a = new Processes.Start(Processes.NewFolder(), Processes.Play))
         {
             Assert.True(a.Sees("ToolboxOnInitialized"), a.Output);     // the world is ready for input
-            using (var b = new Processes.Start(Processes.NewFolder(), Play))
+            using (var b = new Processes.Start(Processes.NewFolder(), Processes.Play))
             {
                 Assert.True(b.Sees("ToolboxOnInitialized"), b.Output);
                 Assert.True(b.Sees("[NickName] Player1"), b.Output);
@@ -55,7 +53,7 @@ public class PlayersTests
     public void ConnectionLossReconnectsToARestartedServerThenRemoteLogoutThenTheConnectionError()
     {
         string serverFolder = Processes.NewFolder(), folderA = Processes.NewFolder(), folderB = Processes.NewFolder();
-        using (var a = new Processes.Start(folderA, Play))
+        using (var a = new Processes.Start(folderA, Processes.Play))
         {
             using (new Processes.Server(serverFolder, ""))
                 Assert.True(a.Sees("[MenuLabel] Menu"), a.Output);
@@ -70,7 +68,7 @@ public class PlayersTests
                     Assert.Contains("SETUP_PROTOCOL_ACTION", server.Log);
                     Assert.Contains("RESTORE_USER_SESSION_ACTION user 1 -> restored, back on the map", server.Log);
 
-                    b.Type(Play);
+                    b.Type(Processes.Play);
                     Assert.True(a.Sees("[TextLabel] You have logged in from another device."), a.Output);
                     var logout = a.Output.Length;
                     a.Type("click OkButton");

@@ -8,6 +8,9 @@ using System.Threading;
 // assemblies, on 127.0.0.1 (the client's port is fixed, so these tests share one collection).
 internal static class Processes
 {
+    // The main menu's way into the world: the server's address, Play, and the restore-position answer.
+    public static readonly string[] Play = { "type ServerAddress 127.0.0.1", "click Play", "wait 3", "click OkButton" };
+
     private static readonly string Root = FindRoot();
     private static readonly string Configuration = new DirectoryInfo(AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar)).Parent.Name;
 

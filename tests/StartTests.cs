@@ -1,14 +1,12 @@
 using System.IO;
+using System.Linq;
 using Xunit;
 
 // J1–J3: the start and the client as the program joins them, against the game server stand-in.
 [Collection("Processes")]
 public class StartTests
 {
-    private static readonly string[] Play =
-    {
-        "type ServerAddress 127.0.0.1", "click Play", "wait 3", "click OkButton", "wait 10", "show"
-    };
+    private static readonly string[] Play = Processes.Play.Concat(new[] { "wait 10", "show" }).ToArray();
 
     [Fact]
     public void MenuShowsItsButtonsAndVersion()

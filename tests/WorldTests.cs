@@ -18,8 +18,7 @@ public abstract class WorldRun
     {
         using (var server = new Processes.Server())
         {
-            Output = Processes.RunStart(Folder, new[] { "type ServerAddress 127.0.0.1", "click Play", "wait 3", "click OkButton", "wait 10" }
-                                                .Concat(commands).ToArray());
+            Output = Processes.RunStart(Folder, Processes.Play.Concat(new[] { "wait 10" }).Concat(commands).ToArray());
             Server = server.Log;
         }
         // What each `show` printed, up to the next command.
