@@ -23,6 +23,8 @@ public class ChunkletGO : MonoBehaviour, IPoolable
     /// </summary>
     public static GameObjectPool<ChunkletGO> Cache { get; private set; }
 
+    private static Map _cacheMap;
+
     public bool IsActive
     {
         get { return gameObject.activeSelf; }
@@ -43,13 +45,14 @@ public class ChunkletGO : MonoBehaviour, IPoolable
     }
 
     /// <summary>
-    /// Takes an object from the pool, which is made on the first call with room for every
-    /// chunklet of the loaded square: with a look radius of 4 that is 11 × 11 chunks of 16.
+    /// Takes an object from the pool, which is made on the first call for each map with room for
+    /// every chunklet of the loaded square: with a look radius of 4 that is 11 × 11 chunks of 16.
     /// </summary>
     public static ChunkletGO Create(Vector3i chunkletPosition, Map map, Chunklet chunklet)
     {
-        if (Cache == null)
+        if (Cache == null || _cacheMap != map)
         {
+            _cacheMap = map;
             var side = OptionsStorage.ChunkletLookRadius * 2 + 3;
             Cache = new GameObjectPool<ChunkletGO>(MapResources.Instance.ChunkletGoPrefab.gameObject, map.gameObject,
                 0, side * side * Map.MaxChunkletY);
