@@ -50,7 +50,6 @@ public static partial class Scenes
         map.gameObject.AddComponent<MapResources>().ChunkletGoPrefab = EngineHost.Prefab(new GameObject("Chunklet")).AddComponent<ChunkletGO>();
         var input = Add<PlayerInput>(null, "PlayerInput");
         input.PlayerCamera = camera;
-        Add<TimeController>(null, "TimeController");
         Add<MemoryController>(null, "MemoryController");
         Add<ScriptHost>(null, "ScriptHost");
         Add<AudioContainer>(Add<Audio>(null, "Audio").gameObject, "AudioContainer");
@@ -58,6 +57,8 @@ public static partial class Scenes
         CrushParticles();
 
         var game = Add<Game>(null, "Game");
+        // Under the Game, so that it outlives MultiplayerGame when the scene unloads.
+        Add<TimeController>(game.gameObject, "TimeController");
         game.HUDPrefab = HudPrefab();
         game.Map = map;
         game.MapOptimizer = Add<MapOptimizer>(null, "MapOptimizer");
