@@ -423,14 +423,20 @@ namespace GameServer
                 return what + " -> failed " + error;
             }
             var subscribers = Subscribers(c);
+            int old = World.BlockAt(c.x, c.z, index);
             World.SetBlock(c.x, c.z, index, tdl);
             SendTo(subscribers, PutBlockEvent(c, index, tdl));
-            // The client sends only a door's lower half (data bit 3 clear); the upper half has bit 3 set.
+            // The client sends only a door's lower half (data bit 3 clear), put or removed; the upper half has bit 3 set.
             if (IsDoor(tdl) && (tdl >> 16 & 8) == 0 && (index & 255) < 255)
             {
                 int upper = tdl | (8 << 16);
                 World.SetBlock(c.x, c.z, index + 1, upper);
                 SendTo(subscribers, PutBlockEvent(c, index + 1, upper));
+            }
+            else if (IsDoor(old) && (old >> 16 & 8) == 0 && (index & 255) < 255 && IsDoor(World.BlockAt(c.x, c.z, index + 1)))
+            {
+                World.SetBlock(c.x, c.z, index + 1, 0);
+                SendTo(subscribers, PutBlockEvent(c, index + 1, 0));
             }
             return what + " -> sent to " + subscribers.Count;
         }
