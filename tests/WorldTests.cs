@@ -247,14 +247,15 @@ public class DigTests : IClassFixture<DigRun>
 }
 
 // At the spawn, walked to chunk (0,1) and a block placed ahead: the game menu, the players list,
-// options (auto jump off), flying, and quit to title and back.
+// options (auto jump off), flying after a teleport to chunk (2,2) that unloads chunks, and quit to
+// title and back.
 public sealed class GameMenuRun : WorldRun
 {
     public GameMenuRun() : base("press ForwardButton 2.5", "wait 0.3", "click 002", "drag 640 600 640 510 0.5",
         "touch 640 500 0", "click Menu", "show", "click BackToGameBtn", "wait 0.3", "key Escape", "wait 0.3", "show",
         "key Escape", "wait 0.3", "show", "click Menu", "click PlayersListBtn", "show", "click _cancelButton",
         "click Menu", "click OptionsBtn", "wait 0.3", "click Controls", "click AutoJump", "show", "click Back", "wait 0.3",
-        "press ForwardButton 1.5", "show", "click Fly", "wait 0.3", "press Jump 1", "wait 0.5", "show",
+        "press ForwardButton 1.5", "show", "click PositionInfo", "type Input 2 2", "wait 6", "click Fly", "wait 0.3", "press Jump 1", "wait 0.5", "show",
         "press Sneak 0.5", "wait 0.5", "show", "click Menu", "click QuitBtn", "wait 3", "show",
         "click Play", "wait 3", "click OkButton", "wait 11", "show") { }
 
@@ -308,5 +309,10 @@ public class GameMenuTests : IClassFixture<GameMenuRun>
         Assert.Contains("\"IsFlying\": \"i:1\"", File.ReadAllText(Path.Combine(_run.Folder, "PersistentData", "PlayerPrefs.json")));
         // Back in the world where it was left, the player still flies: no fall to the ground.
         Assert.True(_run.Y(9) >= 66, _run.Shows[9]);
+        // The second game finishes loading, with input on, and nothing throws from the quit on.
+        var again = _run.Output.Substring(_run.Output.IndexOf("> click QuitBtn", StringComparison.Ordinal));
+        Assert.DoesNotContain("Exception:", again);
+        Assert.Contains("SetInputState(True)", again.Substring(again.LastIndexOf("Loading scene Game", StringComparison.Ordinal)));
+        Assert.DoesNotContain("[Tip]", _run.Shows[9]);
     }
 }
