@@ -50,7 +50,7 @@ public class ChunkletGO : MonoBehaviour, IPoolable
     /// </summary>
     public static ChunkletGO Create(Vector3i chunkletPosition, Map map, Chunklet chunklet)
     {
-        if (Cache == null || _cacheMap != map)
+        if (_cacheMap != map)
         {
             _cacheMap = map;
             var side = OptionsStorage.ChunkletLookRadius * 2 + 3;
