@@ -409,6 +409,12 @@ namespace GameServer
             return type == World.WoodDoor || type == World.IronDoor;
         }
 
+        // A door's lower half (data bit 3 clear) below the chunk's top, where its upper half goes.
+        private static bool IsLowerDoorHalf(int tdl, int index)
+        {
+            return IsDoor(tdl) && (tdl >> 16 & 8) == 0 && (index & 255) < 255;
+        }
+
         // The sender has already changed the block on its own map (no echo): the others subscribed to the chunk get it.
         private string PutBlock(pPutBlockAction p)
         {
@@ -427,13 +433,13 @@ namespace GameServer
             World.SetBlock(c.x, c.z, index, tdl);
             SendTo(subscribers, PutBlockEvent(c, index, tdl));
             // The client sends only a door's lower half (data bit 3 clear), put or removed; the upper half has bit 3 set.
-            if (IsDoor(tdl) && (tdl >> 16 & 8) == 0 && (index & 255) < 255)
+            if (IsLowerDoorHalf(tdl, index))
             {
                 int upper = tdl | (8 << 16);
                 World.SetBlock(c.x, c.z, index + 1, upper);
                 SendTo(subscribers, PutBlockEvent(c, index + 1, upper));
             }
-            else if (IsDoor(old) && (old >> 16 & 8) == 0 && (index & 255) < 255 && IsDoor(World.BlockAt(c.x, c.z, index + 1)))
+            else if (IsLowerDoorHalf(old, index) && IsDoor(World.BlockAt(c.x, c.z, index + 1)))
             {
                 World.SetBlock(c.x, c.z, index + 1, 0);
                 SendTo(subscribers, PutBlockEvent(c, index + 1, 0));
