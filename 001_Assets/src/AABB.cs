@@ -296,12 +296,12 @@ public class AABB
 
     public bool IntersectWithRay(Ray ray)
     {
-        var num = ray.origin.x - MinX * 0.5f;
-        var num2 = ray.origin.y - MinY * 0.5f;
-        var num3 = ray.origin.z - MinZ * 0.5f;
-        var num4 = ray.origin.x + MaxX * 0.5f;
-        var num5 = ray.origin.y + MaxY * 0.5f;
-        var num6 = ray.origin.z + MaxZ * 0.5f;
+        var num = MinX;
+        var num2 = MinY;
+        var num3 = MinZ;
+        var num4 = MaxX;
+        var num5 = MaxY;
+        var num6 = MaxZ;
         var num7 = 0.0;
         var num8 = 0.0;
         var num9 = 0.0;
