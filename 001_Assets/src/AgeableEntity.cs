@@ -40,6 +40,7 @@ public abstract class AgeableEntity : Mob
     public override void EatGrassBonus()
     {
         base.EatGrassBonus();
+        if (!IsChild) return;
         var age = GrowingAge + 1200;
 
         if (age > 0)
