@@ -62,7 +62,7 @@ public abstract class AnimalEntity : AgeableEntity
 
         var equippedItem = Player.Instance.Inventory.CurrentItem;
 
-        if (equippedItem != null && IsBreedingItem(equippedItem))
+        if (equippedItem != null && object.ReferenceEquals(source, Player.Instance) && IsBreedingItem(equippedItem))
         {
             if (GrowingAge == 0 && InLove <= 0)
             {
