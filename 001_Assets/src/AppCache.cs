@@ -20,16 +20,19 @@ public static class AppCache
     {
         var threadId = Thread.CurrentThread.ManagedThreadId;
 
-        if (!ThreadCache.ContainsKey(threadId))
+        lock (ThreadCache)
         {
-            return null;
-        }
+            if (!ThreadCache.ContainsKey(threadId))
+            {
+                return null;
+            }
 
-        // An unknown thread or name yields null. A stored object whose type is not T makes the
-        // cast throw InvalidCastException.
-        return ThreadCache[threadId].ContainsKey(cachedObjectName)
-            ? (T)ThreadCache[threadId][cachedObjectName]
-            : null;
+            // An unknown thread or name yields null. A stored object whose type is not T makes the
+            // cast throw InvalidCastException.
+            return ThreadCache[threadId].ContainsKey(cachedObjectName)
+                ? (T)ThreadCache[threadId][cachedObjectName]
+                : null;
+        }
     }
 
     [PublicAPI]
@@ -37,14 +40,17 @@ public static class AppCache
     {
         var threadId = Thread.CurrentThread.ManagedThreadId;
 
-        if (!ThreadCache.ContainsKey(threadId))
+        lock (ThreadCache)
         {
-            ThreadCache[threadId] = new Dictionary<string, object>();
-        }
+            if (!ThreadCache.ContainsKey(threadId))
+            {
+                ThreadCache[threadId] = new Dictionary<string, object>();
+            }
 
-        // Storing null under a name makes GetObject return null, the same result as a missing
-        // entry.
-        ThreadCache[threadId][cachedObjectName] = cachedObject;
+            // Storing null under a name makes GetObject return null, the same result as a missing
+            // entry.
+            ThreadCache[threadId][cachedObjectName] = cachedObject;
+        }
     }
 
     [PublicAPI]
@@ -52,9 +58,12 @@ public static class AppCache
     {
         var threadId = Thread.CurrentThread.ManagedThreadId;
 
-        if (ThreadCache.ContainsKey(threadId))
+        lock (ThreadCache)
         {
-            ThreadCache.Remove(threadId);
+            if (ThreadCache.ContainsKey(threadId))
+            {
+                ThreadCache.Remove(threadId);
+            }
         }
     }
 }
