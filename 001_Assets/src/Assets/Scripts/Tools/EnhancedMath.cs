@@ -30,7 +30,10 @@ namespace Assets.Scripts.Tools
 
             // Example: RoundUp(1.231, 2) scales to about 123.1, ceils to 124 and scales back to
             // about 1.24; a negative precision rounds to tens, hundreds and so on.
-            value *= Math.Pow(10, precision);
+            double scale = Math.Pow(10, precision);
+            double scaled = value * scale;
+            double nearest = Math.Round(scaled);
+            value = nearest / scale == value ? nearest : scaled;
             value = roundingFunction(value);
 
             return value * Math.Pow(10, -1 * precision);
