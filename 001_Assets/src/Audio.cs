@@ -103,6 +103,9 @@ public class Audio : MonoBehaviour
 
     private void OnDestroy()
     {
+        if (_instance != this)
+            return;
+
         SoundSources.Clear();
         _instance = null;
     }
@@ -138,8 +141,8 @@ public class Audio : MonoBehaviour
                 // of a 0.8 s clip use three sources, each released 0.8 s after its own start.
                 this.DelayedStart(() =>
                 {
-                    SoundSources.Remove(soundSource);
-                    _audioPool.Put(soundSource);
+                    if (SoundSources.Remove(soundSource))
+                        _audioPool.Put(soundSource);
                 }, clip.length);
             }
         }
