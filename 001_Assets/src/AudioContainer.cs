@@ -23,7 +23,7 @@ public class AudioContainer : MonoBehaviour
     public AudioClip PickupBlockDrop;
 
     /// <summary>
-    /// Set by the first container to wake and cleared in OnDestroy; Audio reads it on every clip
+    /// Set by the first container to wake and cleared in its OnDestroy; Audio reads it on every clip
     /// lookup.
     /// </summary>
     public static AudioContainer Instance
@@ -101,6 +101,9 @@ public class AudioContainer : MonoBehaviour
 
     private void OnDestroy()
     {
-        Instance = null;
+        if (Instance == this)
+        {
+            Instance = null;
+        }
     }
 }
