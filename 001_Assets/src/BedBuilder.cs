@@ -37,10 +37,10 @@ public class BedBuilder : CubicBlockBuilder
         },
         new[]
         {
-            new Vector3(0.5f, -0.5f, -0.5f), //0
-            new Vector3(0.5f, 0.0625f, -0.5f), //1
-            new Vector3(0.5f, 0.0625f, 0.5f), //2
-            new Vector3(0.5f, -0.5f, 0.5f) //3
+            new Vector3(0.5f, -0.5f, 0.5f), //0
+            new Vector3(0.5f, 0.0625f, 0.5f), //1
+            new Vector3(0.5f, 0.0625f, -0.5f), //2
+            new Vector3(0.5f, -0.5f, -0.5f) //3
         },
         new[]
         {
@@ -86,10 +86,10 @@ public class BedBuilder : CubicBlockBuilder
                 var coordDelta = (Vector3)Vector3i.Directions[f];
 
                 var dataVariation = block.Data & 0x03; //2 first bits
-                // The light direction turns by the opposite angle to the vertices in BuildFace
-                // (-90 versus +90 degrees per step); with data 1 a direction of (0,0,1) becomes
-                // roughly (-1,0,0).
-                coordDelta = Quaternion.Euler(0, -90 * dataVariation, 0) * coordDelta;
+                // The light direction turns by the same angle as the vertices in BuildFace
+                // (+90 degrees per step); with data 1 a direction of (0,0,1) becomes
+                // roughly (1,0,0).
+                coordDelta = Quaternion.Euler(0, 90 * dataVariation, 0) * coordDelta;
 
                 // Rotation leaves tiny float errors such as -4e-8, so each component is rounded
                 // back to a whole offset before it is added to the world position.
@@ -129,6 +129,9 @@ public class BedBuilder : CubicBlockBuilder
         var indices = mesh.GetIndices(cube.AtlasId);
 
         var textureCoordinates = cube.GetFace(face, CardinalDirections.None, data);
+        // The right side shares the left side's picture, mirrored so that both show it at the same end.
+        if (face == CubeFace.Right)
+            textureCoordinates = new Rect(textureCoordinates.xMax, textureCoordinates.yMin, -textureCoordinates.width, textureCoordinates.height);
 
         var faceIndex = (int)face;
         var dataVariation = data & 0x03; //2 first bits
