@@ -302,7 +302,7 @@ public class Block
         var subblock = item.HasSubtypes ? blockMetaData : (byte) 0;
         for (var i = 0; i < QuantityDropped(); i++)
         {
-            var stack = new ItemStack(this, 1, subblock);
+            var stack = new ItemStack(IdDropped(blockMetaData), 1, subblock);
             blocks.Add(stack);
         }
         return blocks;
@@ -787,9 +787,9 @@ public class Block
         if (vector == westIntermediate)
             side = (int) CardinalDirections.East;
 
-        vector += off;
+        vector -= off;
 
-        var result = new MovingObjectPosition(0, 0, 0, side, -vector.Value);
+        var result = new MovingObjectPosition(0, 0, 0, side, vector.Value);
         return result;
     }
 
