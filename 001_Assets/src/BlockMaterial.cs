@@ -77,11 +77,17 @@ public class BlockMaterial
         return this;
     }
 
+    private BlockMaterial SetNotSolid()
+    {
+        Solid = false;
+        return this;
+    }
+
     #endregion
 
     #region Material Types
 
-    public static readonly BlockMaterial Air = new BlockMaterial().SetReplaceable().SetTransparent();
+    public static readonly BlockMaterial Air = new BlockMaterial().SetReplaceable().SetTransparent().SetNotSolid();
     public static readonly BlockMaterial Grass = new BlockMaterial().SetTransparent().SetReplaceable();
     public static readonly BlockMaterial Ground = new BlockMaterial();
     public static readonly BlockMaterial Wood = new BlockMaterial().SetBurning();
@@ -93,12 +99,12 @@ public class BlockMaterial
     public static readonly BlockMaterial Water = new BlockMaterial().SetTransparent().SetLiquid().SetNoPushMobility().SetReplaceable();
     public static readonly BlockMaterial Lava = new BlockMaterial().SetNoPushMobility().SetReplaceable().SetLiquid().SetTransparent();
     public static readonly BlockMaterial Leaves = new BlockMaterial().SetBurning().SetNoPushMobility();
-    public static readonly BlockMaterial Plants = new BlockMaterial().SetTransparent().SetNoPushMobility();
+    public static readonly BlockMaterial Plants = new BlockMaterial().SetTransparent().SetNoPushMobility().SetNotSolid();
     public static readonly BlockMaterial Vine = new BlockMaterial().SetTransparent().SetBurning().SetNoPushMobility().SetReplaceable();
     public static readonly BlockMaterial Sponge = new BlockMaterial();
     public static readonly BlockMaterial Cloth = new BlockMaterial().SetBurning();
     public static readonly BlockMaterial Bed = new BlockMaterial().SetBurning().SetTransparent();
-    public static readonly BlockMaterial Fire = new BlockMaterial().SetTransparent().SetNoPushMobility();
+    public static readonly BlockMaterial Fire = new BlockMaterial().SetTransparent().SetNoPushMobility().SetNotSolid();
     public static readonly BlockMaterial Sand = new BlockMaterial();
     public static readonly BlockMaterial Circuits = new BlockMaterial().SetNoPushMobility();
     public static readonly BlockMaterial Torch = new BlockMaterial().SetNoPushMobility().SetTransparent();
