@@ -498,11 +498,11 @@ public class Chunk
 
     public static Vector3 ToLocalPosition(float x, float y, float z)
     {
-        int localX = (int) x & (SIZE_X - 1);
-        int localZ = (int) z & (SIZE_Z - 1);
+        int localX = Mathf.FloorToInt(x) & (SIZE_X - 1);
+        int localZ = Mathf.FloorToInt(z) & (SIZE_Z - 1);
         // The fractional part is added back to the masked integer: x 17.25 gives 1 + 0.25 = 1.25.
-        float x1 = localX + (x - (int) x);
-        float z1 = localZ + (z - (int) z);
+        float x1 = localX + (x - Mathf.FloorToInt(x));
+        float z1 = localZ + (z - Mathf.FloorToInt(z));
 
         return new Vector3(x1, y, z1);
     }
@@ -681,32 +681,8 @@ public class Chunk
 
     public void GetEntitiesOfTypeWithinAAAB(Type type, AABB aabb, List<Entity> list)
     {
-        // Indices come from the box's vertical extent widened by 2 and divided by 16, then clamped
-        // to the Entities list bounds. Only entities at those list positions are tested, and the
-        // type must match exactly. For example, MinY 10 and MaxY 20 give floor(8/16) = 0 and
-        // floor(22/16) = 1.
-        int minIndex = MathUtils.FastFloor((aabb.MinY - 2.0f)/16f);
-        int maxIndex = MathUtils.FastFloor((aabb.MaxY + 2.0f)/16f);
-
-        if (minIndex < 0)
-        {
-            minIndex = 0;
-        }
-        else if (minIndex >= Entities.Count)
-        {
-            minIndex = Entities.Count - 1;
-        }
-
-        if (maxIndex >= Entities.Count)
-        {
-            maxIndex = Entities.Count - 1;
-        }
-        else if (maxIndex < 0)
-        {
-            maxIndex = 0;
-        }
-
-        for (int index = minIndex; index <= maxIndex; ++index)
+        // Every entity in the list is tested, and the type must match exactly.
+        for (int index = 0; index < Entities.Count; ++index)
         {
             Entity entity = Entities[index];
 
