@@ -249,9 +249,11 @@ public abstract class Chunklet {
     {
         if (_isDisposed)
             throw new InvalidOperationException("ChunkletGO " + Position + " was disposed");
-        IsBuilding = true;
         if (side == CardinalDirections.None)
+        {
+            IsBuilding = true;
             ChunkletBuilder.Build(this, OnChunkletBuilded);
+        }
     }
 
 
