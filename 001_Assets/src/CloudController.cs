@@ -95,7 +95,7 @@ public class CloudController : MonoBehaviour
             float cloudSize = (size - MinCloudSize) / (float)(MaxCloudSize-MinCloudSize);
             Color clr = GetCloudColor(cloudSize);
             // Each cloud gets its own copy of the material, so its colour can be set on its own.
-            go.GetComponent<Renderer>().material = new Material(go.GetComponent<Renderer>().material) {color = clr};
+            go.GetComponent<Renderer>().material = new Material(go.GetComponent<Renderer>().sharedMaterial) {color = clr};
             go.transform.parent = _cloudsContainer;
             go.transform.localPosition = new Vector3( position.x, UnityEngine.Random.value * 10, position.y );
             go.layer = gameObject.layer;
@@ -135,8 +135,10 @@ public class CloudController : MonoBehaviour
                 // Destroying the object does not free a mesh assigned in code, so the mesh is
                 // destroyed separately.
                 Destroy(cloudGo.GetComponent<MeshFilter>().sharedMesh);
+                Destroy(cloudGo.GetComponent<Renderer>().sharedMaterial);
                 Destroy(cloudGo);
                 BuildCloud(new Vector2(-100, NGUITools.RandomRange(-(int)SkySize, (int)SkySize)));
+                i--;
             }
         }
     }
