@@ -239,6 +239,7 @@ public class CraftWnd : ToolboxWnd
     public void SetRecipesList(List<Recipe> recipes)
     {
         _recipes = recipes;
+        _selectedCraftGroup = CraftGroup.Block;
         SetSelectedCraftTypeButton(CraftGroup.Block);
         StartCoroutine(InitRecipesListCoroutine(CraftGroup.Block));
     }
