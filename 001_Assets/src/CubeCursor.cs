@@ -66,6 +66,8 @@ public class CubeCursor : MonoBehaviour
         }
         else
         {
+            StopAllCoroutines();
+            _x = 0;
             _meshRenderer.material = CubeCursorMaterial;
         }
     }
