@@ -112,7 +112,7 @@ public class DebugConsole : MonoBehaviour
     {
         //if we already encountered this object or someone has put this in the scene more then once
         //destroy the new instance and leave the original intact
-        if (_instance != null)
+        if (_instance != null && _instance != this)
         {
             Destroy(gameObject);
             return;
