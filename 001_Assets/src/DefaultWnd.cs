@@ -137,6 +137,8 @@ public class DefaultWnd : MonoBehaviour
         {
             StartCoroutine(Reposition());
         }
+        PlayerInput.Instance.EscapePressed -= PlayerInputOnEscapePressed;
+        PlayerInput.Instance.EscapePressed += PlayerInputOnEscapePressed;
         IsShowing = true;
     }
 
