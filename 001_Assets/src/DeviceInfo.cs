@@ -49,7 +49,7 @@ public static class DeviceInfo
         {
             if (_isTablet == null)
             {
-                _isTablet = IsAndroidTablet();
+                _isTablet = Application.platform == RuntimePlatform.Android && IsAndroidTablet();
             }
             return _isTablet.Value;
         }
