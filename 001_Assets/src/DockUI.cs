@@ -52,7 +52,7 @@ public class DockUI : MonoBehaviour {
         yield return new WaitForEndOfFrame();
 
         if (!forceLocate && Located)
-            yield return false;
+            yield break;
 
         var parentDockUI = ParentSpriteUI.GetComponent<DockUI>();
         if (parentDockUI != null && !parentDockUI.Located)
