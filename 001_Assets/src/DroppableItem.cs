@@ -148,7 +148,7 @@ public class DroppableItem : Entity
     private void SearchForOtherItemsNearby()
     {
         var items = Entity.Map.GetEntitiesWithinAABB(GetType(), BoundingBox.Expand(0.5f, 0f, 0.5f));
-        for (var i = 0; i < items.Count; i++)
+        for (var i = 0; i < items.Count && !IsBeingDisposed; i++)
         {
             var droppableItem = (DroppableItem)items[i];
             CombineItems(droppableItem);
