@@ -396,7 +396,6 @@ public abstract class Entity : MonoBehaviour, IEquatable<Entity>, IThreadSafeEnt
         float f = x - i;
         float f1 = y - j;
         float f2 = z - k;
-        i = -i;
 
         List<AABB> list = Map.GetAllCollidingBoundingBoxes(BoundingBox);
 
@@ -561,7 +560,7 @@ public abstract class Entity : MonoBehaviour, IEquatable<Entity>, IThreadSafeEnt
     public void Disable()
     {
         Enabled = false;
-        Action task = () => { if (gameObject != null) gameObject.SetActive(false); };
+        Action task = () => { if ((bool)this && gameObject != null) gameObject.SetActive(false); };
         if (!ThreadProcessor.IsMainThread)
         {
             ThreadProcessor.AddTask(task, ThreadProcessor.Priority.MainThread);
@@ -589,7 +588,7 @@ public abstract class Entity : MonoBehaviour, IEquatable<Entity>, IThreadSafeEnt
         Chunk.RemoveEntity(this);
         Action task = () =>
         {
-            if (gameObject != null)
+            if ((bool)this && gameObject != null)
             {
                 DestroyMaterial();
                 Destroy(gameObject);
