@@ -96,6 +96,10 @@ public class EntityAiArrowAttack : EntityAIBase
           _entityHost.SpeedModifier = 1f;
           _entityHost.PathNavigate.ClearPathEntity();
         }
+        else
+        {
+          _entityHost.PathNavigate.TryMoveToEntityLiving(_attackTarget, _entityMoveSpeed);
+        }
       }
       else
       {
