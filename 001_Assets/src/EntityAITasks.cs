@@ -81,6 +81,8 @@ public class EntityAITasks
                 if (!taskEntry.Action.ContinueExecuting())
                 {
                     taskEntry.Action.ResetTask();
+                    _executingTaskEntries.RemoveAt(i);
+                    i--;
                 }
             }
         }
