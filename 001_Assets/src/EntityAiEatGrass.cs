@@ -12,6 +12,7 @@ public class EntityAiEatGrass : EntityAIBase
 {
     readonly LivingEntity _entity;
     bool _eatAnimationPlaying;
+    Coroutine _eatCoroutine;
 
     public EntityAiEatGrass(LivingEntity livingEntity)
     {
@@ -43,7 +44,7 @@ public class EntityAiEatGrass : EntityAIBase
       _entity.PathNavigate.ClearPathEntity();
       if (!_eatAnimationPlaying)
       {
-        _entity.StartCoroutine(PlayEatAnimations());
+        _eatCoroutine = _entity.StartCoroutine(PlayEatAnimations());
       }
     }
 
@@ -51,6 +52,11 @@ public class EntityAiEatGrass : EntityAIBase
     {
       Logger.Log(Logger.LogComponents.AI, "stop ai grass task : " + _entity.name);
 
+      if (_eatCoroutine != null)
+      {
+        _entity.StopCoroutine(_eatCoroutine);
+        _eatCoroutine = null;
+      }
       _eatAnimationPlaying = false;
       _entity.Model.Stop();
     }

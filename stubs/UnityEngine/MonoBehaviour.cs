@@ -48,6 +48,8 @@ namespace UnityEngine
         // Stops the coroutines of this script that were started by this method name.
         public void StopCoroutine(string methodName) { Engine.StopCoroutines(this, methodName); }
 
+        public void StopCoroutine(Coroutine routine) { if (routine != null) routine.done = true; }
+
         public void StopAllCoroutines() { Engine.StopCoroutines(this, null); }
 
         public static void print(object message) { Debug.Log(message); }
