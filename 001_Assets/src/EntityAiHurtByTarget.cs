@@ -27,7 +27,7 @@ public class EntityAiHurtByTarget : EntityAiTarget
     /// </summary>
     public override bool ContinueExecuting()
     {
-      { return TaskOwner.RevengeTarget != null && TaskOwner.RevengeTarget != _entityPathNavigate; }
+      { return TaskOwner.RevengeTarget != null && TaskOwner.RevengeTarget == _entityPathNavigate; }
     }
 
     public override void StartExecuting()
