@@ -93,7 +93,7 @@ public class EntityList : MonoBehaviour
         AllEntities.Add(DroppableItem);
         AllEntities.Add(EggEntity);
         AllEntities.Add(PumpkinHeadHead);
-        _entities = AllEntities.ToDictionary(x => x.Id);
+        _entities = AllEntities.Where(x => x != null).ToDictionary(x => x.Id);
     }
 
     public Mob GetMobPrefabById(string id)
