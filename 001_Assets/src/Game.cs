@@ -114,6 +114,7 @@ public class Game : MonoBehaviour
         MultiplayerClient.Instance.TeleportStarted -= OnTeleportStarted;
         MultiplayerClient.Instance.Reconnected -= OnReconnected;
         MultiplayerClient.Instance.SubscribeChunksFailed -= OnSubscribeChunksFailed;
+        MultiplayerClient.Instance.HardDisconnectEvent -= OnHardDisconnected;
         ProgressBar.Instance.CancelButtonClicked -= ProgressBarOnCancelButtonClicked;
         ProgressBar.Instance.TipsIconClicked -= SetProgressBarTip;
 
@@ -130,7 +131,10 @@ public class Game : MonoBehaviour
                 Player.NotifyHungerStateChanged -= _hud.PlayerEntityHungerChanged;
             }
 
-            _randomTicksController.UnSubscribeEvent();
+            if (_randomTicksController != null)
+            {
+                _randomTicksController.UnSubscribeEvent();
+            }
         }
 
         if (!Globals.IsMultiplayerMode)
@@ -519,6 +523,7 @@ public class Game : MonoBehaviour
 
             case GameMenuWnd.Result.QuitToTitle:
                 MultiplayerClient.Instance.ConnectionLost -= MultiplayerOnConnectionLost;
+                MultiplayerClient.Instance.HardDisconnectEvent -= OnHardDisconnected;
                 HUD.Instance.ChatWnd.Enabled = false;
                 HUD.Instance.SystemMessagesWnd.Enabled = false;
                 Player.Enabled = false;
