@@ -97,8 +97,8 @@ public abstract class InventoryPlayer : IInventory
         {
             if (inventory[index].StackSize <= count)
             {
-                var itemStack = inventory[index];
-                itemStack.SetStackSize(0);
+                var itemStack = inventory[index].Copy();
+                inventory[index].SetStackSize(0);
                 inventory[index] = null;
                 return itemStack;
             }
@@ -298,6 +298,7 @@ public abstract class InventoryPlayer : IInventory
         if (itemStack == null)
             return false;
 
+        int initialSize = itemStack.StackSize;
         int stackSize;
         do
         {
@@ -305,13 +306,8 @@ public abstract class InventoryPlayer : IInventory
             itemStack.SetStackSize(StorePartialItemStack(itemStack));
         } while ((itemStack.StackSize > 0) && (itemStack.StackSize < stackSize));
 
-        // Can't find slot to store item
-        if (itemStack.StackSize == stackSize)
-        {
-            return true;
-        }
-
-        return itemStack.StackSize < stackSize;
+        // False when no slot took any of the items
+        return itemStack.StackSize < initialSize;
 
     }
 
@@ -644,6 +640,6 @@ public abstract class InventoryPlayer : IInventory
     {
         if (index > 3 || index < 0)
             return null;
-        return (ItemArmor)ArmorInventory[index].Item;
+        return ArmorInventory[index] == null ? null : (ItemArmor)ArmorInventory[index].Item;
     }
 }
