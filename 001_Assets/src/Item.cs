@@ -244,11 +244,16 @@ public abstract class Item
     }
 
     /// <summary>
+    ///   Indicates if the item is rendered full 3d
+    /// </summary>
+    public bool IsFull3D { get; protected set; }
+
+    /// <summary>
     ///   Makes item to be renderered full 3d
     /// </summary>
     public Item SetFull3D()
     {
-        IsBlock = true;
+        IsFull3D = true;
         return this;
     }
 
