@@ -43,6 +43,7 @@ public class ItemBlock : Item
         if (currentBlock.Material.Replaceable)
         {
             position = lookAt;
+            prevBlockData = map.GetBlockData(position);
             lookAt = lookAt + Vector3i.Down;
             side = CardinalDirections.Top;
         }
