@@ -77,6 +77,7 @@ public class ItemGO : MonoBehaviour
 		_modelRenderer = Model.GetComponentInChildren<Renderer>();
 		MeshData meshData = HandBuilder.BuildHand();
 		_emptyHandMesh = meshData.ToMesh(_emptyHandMesh);
+		MeshData.Dispose(meshData);
 		if (base.animation != null)
 		{
 			base.animation[BuildAnimationStr].layer = 1;
@@ -169,6 +170,7 @@ public class ItemGO : MonoBehaviour
 	public void StopAllAnimations()
 	{
 		StopBuildAnimation();
+		StopDigAnimation();
 		StopEatAnimation();
 		WalkAnimation(false);
 	}
