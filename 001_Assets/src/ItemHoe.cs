@@ -37,7 +37,7 @@ internal class ItemHoe : ItemTool
 				itemStack.DamageItem(1);
 				if (map.SetBlockAndRecompute(new BlockData(BlockSet.FarmlandId, 0x01, 0x01, 0x01), lookAt))
 				{
-					map.NotifyBlockChange(position);
+					map.NotifyBlockChange(lookAt);
 				}
 			}
 		}
