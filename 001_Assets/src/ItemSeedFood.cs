@@ -39,6 +39,7 @@ internal class ItemSeedFood : ItemFood, IPlantable
 
 		if (currentBlock.Material.Replaceable) {
 			position = lookAt;
+			currentBlockData = map.GetBlockData(position);
 			lookAt = lookAt + Vector3i.Down;
 			side = CardinalDirections.Top;
         }
