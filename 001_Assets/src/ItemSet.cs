@@ -43,6 +43,7 @@ public class ItemSet : MonoBehaviour, IEnumerable<Item>
 
     void OnDestroy()
     {
+        if (Instance != this) return;
         _items = null;
         Instance = null;
     }
