@@ -65,11 +65,11 @@ public class ItemSlab : ItemBlock
                     null);
             }
         }
-        if (Player.Instance.BoundingBox.IntersectWith(newBlockData.Block.GetCollisionBoundingBox(newBlockData, finalNewPosition.x, finalNewPosition.y, finalNewPosition.z)))
+        if (Player.Instance.BoundingBox.IntersectWith(newBlockData.Block.GetCollisionBoundingBox(newBlockData, placeBlockPosition.x, placeBlockPosition.y, placeBlockPosition.z)))
         {
             return;
         }
-        AABB blockAABB = newBlockData.Block.GetCollisionBoundingBox(newBlockData, finalNewPosition.x, finalNewPosition.y, finalNewPosition.z);
+        AABB blockAABB = newBlockData.Block.GetCollisionBoundingBox(newBlockData, placeBlockPosition.x, placeBlockPosition.y, placeBlockPosition.z);
         List<Entity> entitiesWithinAABB = map.GetEntitiesWithinAABB(typeof(LivingEntity), blockAABB);
         if (entitiesWithinAABB.Count != 0)
         {
@@ -78,8 +78,9 @@ public class ItemSlab : ItemBlock
         if (newBlockData.Id != 255)
         {
             newBlockData.SetData(stairBlockOrientationData);
+            var oldBlockData = map.GetBlockData(placeBlockPosition.x, placeBlockPosition.y, placeBlockPosition.z);
             map.SetBlockAndRecompute(newBlockData, placeBlockPosition, true);
-            map.OnSetBlock(placeBlockPosition, _halfSlabBlock, selectedBlockData.Block == null ? (byte)0 : selectedBlockData.Id, newBlockData.Data, selectedBlockData.Data);
+            map.OnSetBlock(placeBlockPosition, newBlockData.Id, oldBlockData.Block == null ? (byte)0 : oldBlockData.Id, newBlockData.Data, oldBlockData.Data);
             itemStack.DecreaseItemCount();
             Player.Instance.Inventory.CheckInventoryItems();
             map.NotifyBlockChange(placeBlockPosition);
