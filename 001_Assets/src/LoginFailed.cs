@@ -29,7 +29,7 @@ internal class LoginFailed : ProtoEvent
                 {
                     var banRemainsSeconds = _event.ban_time_left / 1000;
                     long banRemainsMinutes;
-                    var banRemainsHours = System.Math.DivRem(banRemainsSeconds, 60, out banRemainsMinutes);
+                    var banRemainsHours = System.Math.DivRem(banRemainsSeconds / 60, 60, out banRemainsMinutes);
 
                     MultiplayerClient.Instance.DoLoginFailed(ActionError.BANNED_USER, string.Format(Assets.Scripts.Localizations.Language.Get("ActionError.BANNED_USER"),
                         banRemainsHours, banRemainsMinutes));
