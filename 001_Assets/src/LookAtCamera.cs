@@ -15,6 +15,11 @@ public class LookAtCamera : MonoBehaviour
         StartCoroutine(UpdateRotation());
     }
 
+    private void OnDisable()
+    {
+        StopAllCoroutines();
+    }
+
     private IEnumerator UpdateRotation()
     {
         while (true)
