@@ -295,6 +295,7 @@ public class MainMenu : MonoBehaviour
 
 		Language.SwitchLanguage(newLangCode);
 		InitLocalization();
+		_playButton.Label.text = Language.Get("Common_Play");
 	}
 
 	private static void OnFadeClicked()
@@ -407,6 +408,7 @@ public class MainMenu : MonoBehaviour
 			_dialogWnd.Hide();
 			_dialogWnd.Closed -= UpdateGameOnClosed;
 			_dialogWnd.Closed -= CriticalUpdateGameOnClosed;
+			_dialogWnd.Closed -= MessageWndOnClosed;
 		}
 
 		if (Loader.Enabled)
