@@ -889,7 +889,7 @@ public class Map : MonoBehaviour, IEnumerable<Chunk> {
         distance *= 0.8f;
       }
 
-      if (distSqr <= distance) {
+      if (distSqr <= distance * distance) {
         return _player;
       }
     }
