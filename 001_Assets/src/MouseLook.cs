@@ -17,6 +17,7 @@ public class MouseLook : MonoBehaviour
 	private void Start()
 	{
 		angles = base.transform.eulerAngles;
+		angles.x = Mathf.DeltaAngle(0f, angles.x);
 	}
 
 	private void Update()
