@@ -17,7 +17,7 @@ public class MovingObjectPosition
 
 	public MovingObjectPosition(int blockX, int blockY, int blockZ, int sideHit, Vector3 hitVec)
 	{
-		TypeOfHit = EnumMovingObjectType.Entity;
+		TypeOfHit = EnumMovingObjectType.Tile;
 		BlockX = blockX;
 		BlockY = blockY;
 		BlockZ = blockZ;
