@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Security.Cryptography;
+using System.Globalization;
 using Assets.Scripts.Enums;
 using Assets.Scripts.Localizations;
 using static Assets.Scripts.Enums.LangResources;
@@ -119,6 +120,9 @@ public class MultiplayerClient : MonoBehaviour, GameClient {
             _worker = new NetworkWorker();
         }
         if (!_worker.Reconnecting) {
+            _worker.EventsReceived -= Receive;
+            _worker.ConnectionLost -= OnConnectionLost;
+            _worker.Reconnected -= WorkerOnReconnected;
             _worker.EventsReceived += Receive;
             _worker.ConnectionLost += OnConnectionLost;
             _worker.Reconnected += WorkerOnReconnected;
@@ -773,9 +777,16 @@ public class ClientVersionUtil {
 
     public static bool isVersionGreaterThan(string clientVersion, string compareVersion) {
         try {
-            float current = Single.Parse(normalizeVersion(clientVersion));
-            float compare = Single.Parse(compareVersion);
-            return current > compare;
+            string[] current = clientVersion.Split('.');
+            string[] compare = compareVersion.Split('.');
+            for (int i = 0; i < Math.Max(current.Length, compare.Length); i++) {
+                int c = i < current.Length ? Int32.Parse(current[i], CultureInfo.InvariantCulture) : 0;
+                int p = i < compare.Length ? Int32.Parse(compare[i], CultureInfo.InvariantCulture) : 0;
+                if (c != p) {
+                    return c > p;
+                }
+            }
+            return false;
 
         } catch (System.Exception e) {
             Debug.LogError(e);
