@@ -140,6 +140,7 @@ public class NetworkWorker
         catch (Exception e)
         {
             Logger.LogForcibly("connect failed: " + e.Message);
+            tcpClient.Close();
             throw new TcpSocketException(Errors.ErrorConnection, e);
         }
 
@@ -171,9 +172,11 @@ public class NetworkWorker
     public void HardDisconnect(bool canReconnect = false)
     {
         if (_outgoing != null)
-            _outgoing.Clear();
+            lock (_outgoing)
+                _outgoing.Clear();
         if (_incoming != null)
-            _incoming.Clear();
+            lock (_incoming)
+                _incoming.Clear();
 
         if (_ms != null) _ms.Close();
 
@@ -243,6 +246,7 @@ public class NetworkWorker
                 if (!_waitForDisconnect)
                     ThreadProcessor.AddTask(() => OnConnectionLost(true), ThreadProcessor.Priority.MainThread, null,
                         ThreadProcessor.TaskType.Default);
+                return;
             }
 	    }
     }
@@ -266,7 +270,13 @@ public class NetworkWorker
                 if (_isSocketWriterTerminated)
                     return;
 
-                var outEvent = _outgoing.Dequeue();
+                Message outEvent;
+                lock (_outgoing)
+                {
+                    if (_outgoing.Count == 0)
+                        break;
+                    outEvent = _outgoing.Dequeue();
+                }
 
                 var protoAction = (ProtoAction)outEvent;
                 if (protoAction == null)
@@ -314,7 +324,7 @@ public class NetworkWorker
         if (IsConnected)
         {
             Reconnecting = false;
-            yield return null;
+            yield break;
         }
 
         var result = MultiplayerClient.Instance.Connect(2 * 1000); // 2 sec
