@@ -15,6 +15,8 @@ public class OnScreenMessagesWnd : MonoBehaviour
 
     private readonly Object _lockObject = new Object();
 
+    private readonly Dictionary<ChatMessage, int> _chatMessageIds = new Dictionary<ChatMessage, int>();
+
     private bool _enabled;
 
     private int _id;
@@ -87,16 +89,22 @@ public class OnScreenMessagesWnd : MonoBehaviour
                 newChatMessage.Init(text, id.ToString("0000000"), Enabled, color, pivot, _messageWith, _maxLinesCount);
 
                 _chatMessageInUse.Add(lastChatMessage);
+                _chatMessageIds[lastChatMessage] = id;
                 this.DelayedStart(() =>
                 {
-                    CacheChatMessage(lastChatMessage);
+                    int currentId;
+                    if (_chatMessageIds.TryGetValue(lastChatMessage, out currentId) && currentId == id)
+                    {
+                        CacheChatMessage(lastChatMessage);
+                    }
                 }, ShowTimeInSecs);
 
                 if (_chatMessageInUse.Count > MaxVisibleMessagesCount)
                 {
-                    for (int i = 1; i <= _chatMessageInUse.Count - MaxVisibleMessagesCount; i++)
+                    int excessCount = _chatMessageInUse.Count - MaxVisibleMessagesCount;
+                    for (int i = 0; i < excessCount; i++)
                     {
-                        CacheChatMessage(_chatMessageInUse[_chatMessageInUse.Count - i]);
+                        CacheChatMessage(_chatMessageInUse[0]);
                     }
                 }
                 _uiTable.Reposition();
@@ -128,12 +136,17 @@ public class OnScreenMessagesWnd : MonoBehaviour
             // ReSharper disable AccessToModifiedClosure
             // ReSharper disable once AccessToForEachVariableInClosure
             ChatMessage tMessage = message;
+            int tId = _chatMessageIds[tMessage];
             tMessage.gameObject.SetActive(value);
             if (value)
             {
                 this.DelayedStart(() =>
                 {
-                    CacheChatMessage(tMessage);
+                    int currentId;
+                    if (_chatMessageIds.TryGetValue(tMessage, out currentId) && currentId == tId)
+                    {
+                        CacheChatMessage(tMessage);
+                    }
                 }, ShowTimeInSecs);
             }
             // ReSharper restore AccessToModifiedClosure
