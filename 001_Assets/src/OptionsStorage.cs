@@ -230,7 +230,7 @@ public static class OptionsStorage
         set
         {
             _creativeGamesMoved = value;
-            PlayerPrefs.SetInt("Rated", _creativeGamesMoved ? 1 : 0);
+            PlayerPrefs.SetInt("CreativeGamesMoved", _creativeGamesMoved ? 1 : 0);
         }
     }
 
