@@ -130,7 +130,7 @@ public class PlayerIcon : MonoBehaviour
         _angle *= -1;
 
         HOTween.To(_transform, 3f, new TweenParms()
-            .Prop("localRotation", new Vector3(_transform.localRotation.x, _angle, _transform.localRotation.z))
+            .Prop("localRotation", new Vector3(_transform.localEulerAngles.x, _angle, _transform.localEulerAngles.z))
             .UpdateType(UpdateType.TimeScaleIndependentUpdate)
             .OnComplete(gameObject, "Rotate")
         );
