@@ -24,9 +24,10 @@ public class PositionInfo : MonoBehaviour
         get { return gameObject.activeSelf; }
         set
         {
+            bool wasActive = gameObject.activeSelf;
             gameObject.SetActive(value);
 
-            if (value)
+            if (value && !wasActive)
             {
                 StartCoroutine(UpdateLabel());
             }
