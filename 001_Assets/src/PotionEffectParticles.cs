@@ -44,6 +44,8 @@ public class PotionEffectParticles : MonoBehaviour
 
     private bool _canBeStartedNewParticle = true;
 
+    private Coroutine _particleCoroutine;
+
     public void EnablePotionEffect(Potion potion)
     {
         // The colour is read on every loop pass, so a new potion recolours a running coroutine
@@ -57,11 +59,16 @@ public class PotionEffectParticles : MonoBehaviour
             return;
 
         _canBeStartedNewParticle = false;
-        StartCoroutine(ShowPotionParticles());
+        _particleCoroutine = StartCoroutine(ShowPotionParticles());
     }
 
     public void DisablePotionEffect()
     {
+        if (_particleCoroutine != null)
+        {
+            StopCoroutine(_particleCoroutine);
+            _particleCoroutine = null;
+        }
         ResetStartParticle();
     }
 
