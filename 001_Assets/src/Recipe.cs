@@ -46,6 +46,7 @@ public class Recipe
             catch (Exception)
             {
                 Logger.LogError(stack.ItemName);
+                return false;
             }
         }
         return true;
