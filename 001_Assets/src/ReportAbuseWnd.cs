@@ -125,6 +125,7 @@ public class ReportAbuseWnd : MonoBehaviour
             HUD.Instance.MessageWnd.Closed += MessageWndOnClosed;
             Messages.gameObject.SetActive(false);
             Panel.gameObject.SetActive(false);
+            PlayerInput.Instance.EscapePressed -= CancelButtonOnClick;
             _enabled = false;
         }
         else if (String.IsNullOrEmpty(Input.value.Trim()))
@@ -144,6 +145,7 @@ public class ReportAbuseWnd : MonoBehaviour
 
     private void MessageWndOnClosed(DefaultWnd.Result result)
     {
+        HUD.Instance.MessageWnd.Closed -= MessageWndOnClosed;
         PlayerInput.Instance.EscapePressed += CancelButtonOnClick;
         Messages.gameObject.SetActive(true);
         Panel.gameObject.SetActive(true);
