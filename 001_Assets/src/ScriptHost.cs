@@ -45,13 +45,14 @@ public class ScriptHost: MonoBehaviour
         if(OnUpdate != null)
         {
             ThreadProcessor.AddTask(() => {
-                lock(Instance)
+                lock(this)
                 {
                     // This is checked again because the task runs later, when every subscriber may
                     // have left.
-                    if(OnUpdate != null)
+                    Action handler = OnUpdate;
+                    if(handler != null)
                     {
-                        OnUpdate();
+                        handler();
                     }
                 }
             });
