@@ -16,7 +16,7 @@ public class StoneSlabBlock : SlabBlock
 
 	public override Rect GetFace(CubeFace face, CardinalDirections dir = CardinalDirections.North, byte metaData = 0)
 	{
-		switch (metaData)
+		switch (metaData & 7)
 		{
 			case 0:
 				return base.GetFace(face, dir, metaData);
