@@ -27,6 +27,11 @@ public class ThreadsDebug : MonoBehaviour
         // Taken in Start, after every Awake has run, so ThreadProcessor.Instance has had the
         // chance to be set.
         _threads = ThreadProcessor.Instance;
+        if (!Debug.isDebugBuild)
+        {
+            return;
+        }
+
         StartCoroutine(UpdateLabel());
     }
 
