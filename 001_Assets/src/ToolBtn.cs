@@ -173,6 +173,10 @@ public class ToolBtn : MonoBehaviour
 		}
 
         Count = 0;
+        if (ItemStack != null)
+        {
+            ItemStack.ItemDamaged -= RefreshDurability;
+        }
         ItemStack = null;
         Icon.enabled = false;
         IconLeft.enabled = false;
@@ -189,6 +193,10 @@ public class ToolBtn : MonoBehaviour
 
     public void Init(ItemStack itemStack, UIAtlas atlas, byte count = 0, float alpha = 1f)
     {
+        if (ItemStack != null)
+        {
+            ItemStack.ItemDamaged -= RefreshDurability;
+        }
         count = count > 99 ? (byte) 99 : count;
         switch (itemStack.Item.BlockType)
         {
@@ -259,7 +267,7 @@ public class ToolBtn : MonoBehaviour
 	{
 		while(_isPressed)
 		{
-			var elapsedTime = (Time.time* Time.timeScale) - _startPressedTime;
+			var elapsedTime = Time.time - _startPressedTime;
 		    if (elapsedTime > LongPressTime)
 		    {
 		        _startPressedTime = 0;
