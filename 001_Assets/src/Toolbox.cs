@@ -397,6 +397,11 @@ public class Toolbox : MonoBehaviour
             return;
         Audio.PlayButtonClick();
         DoSelect(btn.ItemStack);
+        if (btn.ItemStack == null && HotkeysItems.All(h => h.ItemStack != null))
+        {
+            HideAllHotkeysFrames();
+            return;
+        }
         if (HotkeysItems.All(h => h.ItemStack != btn.ItemStack))
         {
             var tmp = HotkeysItems.Select(h => h.ItemStack).ToList();
