@@ -88,6 +88,18 @@ public class UIButtonAdv : UIButton
                 case UIWidget.Pivot.BottomRight:
                     koef = new Vector2(-0.5f, 0.5f);
                     break;
+                case UIWidget.Pivot.BottomLeft:
+                    koef = new Vector2(0.5f, 0.5f);
+                    break;
+                case UIWidget.Pivot.Bottom:
+                    koef = new Vector2(0, 0.5f);
+                    break;
+                case UIWidget.Pivot.Left:
+                    koef = new Vector2(0.5f, 0);
+                    break;
+                case UIWidget.Pivot.Right:
+                    koef = new Vector2(-0.5f, 0);
+                    break;
                 case UIWidget.Pivot.Center:
                     koef = Vector2.zero;
                     break;

@@ -36,6 +36,7 @@ public class UIWidget : UIRect
         Center,
         Right,
         BottomLeft,
+        Bottom,
         BottomRight = 8,
     }
 
