@@ -151,7 +151,7 @@ public class MobGenerator : IDisposable
     {
         // The dictionary is rebuilt on every call, and ToDictionary throws if two entities share
         // an Id.
-        var catalog = EntityList.Instance.AllEntities.ToDictionary(x => x.Id, x => x);
+        var catalog = EntityList.Instance.AllEntities.Where(x => x != null).ToDictionary(x => x.Id, x => x);
 
         // Unknown ids and entities that are not a Mob are never limited.
         if (!catalog.ContainsKey(id))return true;
