@@ -14,6 +14,7 @@ public class LoadingSPLabel : MonoBehaviour
 
     private void OnDestroy()
     {
-        Instance = null;
+        if (Instance == this)
+            Instance = null;
     }
 }
