@@ -964,6 +964,7 @@ public class Game : MonoBehaviour
 
     private void TeleportErrorMessageWndOnClosed(DefaultWnd.Result result)
     {
+        _hud.MessageWnd.Closed -= TeleportErrorMessageWndOnClosed;
         PositionInfoOnPositionBarClicked();
     }
 
