@@ -305,6 +305,27 @@ public class ClientRulesTests : IDisposable
         }
     }
 
+    // ---------------------------------------------------------------- chat window (J23, J24)
+
+    [Fact]
+    public void ChatWindowHidesTheOldestPastFiveAndAReusedLineKeepsItsOwnTime()
+    {
+        Create("Tasks").AddComponent<ThreadProcessor>();
+        var wnd = Create("ChatWnd").AddComponent<UITablePositioned>().gameObject.AddComponent<OnScreenMessagesWnd>();
+        wnd.ShowTimeInSecs = 2;
+        wnd.Enabled = true;
+        Func<string[]> shown = () => wnd.GetComponentsInChildren<ChatMessage>()
+            .Where(m => m != wnd.ChatMessage && m.gameObject.activeSelf).Select(m => m.Text).OrderBy(t => t).ToArray();
+        for (int i = 1; i <= 6; i++) wnd.Add("m" + i);
+        EngineHost.Step();
+        Assert.Equal(new[] { "m2", "m3", "m4", "m5", "m6" }, shown());
+
+        EngineHost.Run(0.5f);
+        wnd.Add("m7"); // takes m1's line, whose timer is still running
+        EngineHost.Run(1.75f);
+        Assert.Equal(new[] { "m7" }, shown());
+    }
+
     // ---------------------------------------------------------------- J31, the client's part
 
     [Fact]
