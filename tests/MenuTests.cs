@@ -133,6 +133,7 @@ public class MenuTests
         var output = Run(Processes.NewFolder(), "type Language Russian", "show", "type Language English", "show");
         var russian = output.IndexOf("[OptionsLabel] Настройки");
         Assert.True(russian > 0, output);
+        Assert.Contains("[PlayLabel] Играть", output);
         Assert.Contains("[OptionsLabel] Options", output.Substring(russian));
     }
 
@@ -145,6 +146,16 @@ public class MenuTests
         Assert.Contains("[Label] Do you want to exit?", output);
         Assert.Contains("[PlayLabel] Play", output);
         Assert.Equal(2, CountOf(output, "> show"));
+    }
+
+    // J9: Escape while the question shows answers No.
+    [Fact]
+    public void EscapeAgainClosesTheQuitQuestion()
+    {
+        var output = Run(Processes.NewFolder(), "key Escape", "key Escape", "wait 0.3", "show");
+        var shown = output.Substring(output.IndexOf("> show"));
+        Assert.DoesNotContain("Do you want to exit?", shown);
+        Assert.Contains("[PlayLabel] Play", shown);
     }
 
     // J10: the new name goes to the server, is saved and shown; the same or a blank name sends nothing.
