@@ -197,6 +197,29 @@ public class BuildTests : IClassFixture<BuildRun>
     }
 }
 
+// Teleported to chunk (1,1): a stone slab on the ground, then one more on its upper side.
+public sealed class SlabRun : WorldRun
+{
+    public SlabRun() : base("click PositionInfo", "type Input 1 1", "wait 5", "click ShowPaletteBtn", "click 057",
+        "click ShowPaletteBtn", "wait 0.3", "drag 640 600 640 498 0.5", "touch 640 500 0", "wait 0.3",
+        "drag 640 500 640 512 0.3", "touch 640 500 0", "wait 0.5") { }
+}
+
+[Collection("Processes")]
+public class SlabTests : IClassFixture<SlabRun>
+{
+    private readonly SlabRun _run;
+    public SlabTests(SlabRun run) { _run = run; }
+
+    // J20: the two halves make a double slab, and the server gets that block.
+    [Fact]
+    public void ASlabOnAHalfSlabIsSentAsADoubleSlab()
+    {
+        Assert.Contains("PUT_BLOCK_ACTION chunk (1,1) block 35392 type 44 data 0", _run.Server);
+        Assert.Contains("PUT_BLOCK_ACTION chunk (1,1) block 35392 type 43 data 0", _run.Server);
+    }
+}
+
 // Teleported to chunk (1,1), at (24, 63.5, 24) looking north: a block where the player stands, a
 // door, a hole dug behind it and walked up to sneaking.
 public sealed class DigRun : WorldRun
