@@ -18,6 +18,7 @@ public class AtlasResources : MonoBehaviour {
 	}
 
 	void OnDestroy() {
-		Instance = null;
+		if (Instance == this)
+			Instance = null;
 	}
 }

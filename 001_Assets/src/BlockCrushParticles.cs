@@ -90,7 +90,8 @@ public class BlockCrushParticles : MonoBehaviour
     private void OnDestroy()
     {
         ItemGO.HitTargetBlock -= ItemOnHitTargetBlock;
-        Instance = null;
+        if (Instance == this)
+            Instance = null;
     }
 
     private void Start()

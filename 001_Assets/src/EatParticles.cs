@@ -50,7 +50,8 @@ public class EatParticles : MonoBehaviour
 
     private void OnDestroy()
     {
-        Instance = null;
+        if (Instance == this)
+            Instance = null;
         ItemGO.Eat -= ItemOnEat;
     }
 

@@ -515,7 +515,8 @@ public class HUD : MonoBehaviour
 
     private void OnDestroy()
     {
-        Instance = null;
+        if (Instance == this)
+            Instance = null;
     }
 
     public void Init()

@@ -67,7 +67,8 @@ public class ParticleGenerator : MonoBehaviour
 
     private void OnDestroy()
     {
-        Instance = null;
+        if (Instance == this)
+            Instance = null;
     }
 
     private void Start()

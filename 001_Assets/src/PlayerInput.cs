@@ -82,7 +82,8 @@ public class PlayerInput : MonoBehaviour {
 	}
 
 	private void OnDestroy() {
-		Instance = null;
+		if (Instance == this)
+			Instance = null;
 	}
 
 	private void OnDisable() {

@@ -39,7 +39,8 @@ public class PotionEffectParticles : MonoBehaviour
     private void OnDestroy()
     {
 
-        Instance = null;
+        if (Instance == this)
+            Instance = null;
     }
 
     private bool _canBeStartedNewParticle = true;

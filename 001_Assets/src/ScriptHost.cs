@@ -37,7 +37,8 @@ public class ScriptHost: MonoBehaviour
             OnDestroying();
         }
 
-        Instance = null;
+        if (Instance == this)
+            Instance = null;
     }
 
     void Update()

@@ -55,7 +55,8 @@ public class TimeController : MonoBehaviour
 	private void OnDestroy()
 	{
 		ResumeTime();
-		Instance = null;
+		if (Instance == this)
+			Instance = null;
 	}
 
     private void Update()
