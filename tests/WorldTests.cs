@@ -335,6 +335,8 @@ public class GameMenuTests : IClassFixture<GameMenuRun>
         // The second game finishes loading, with input on, and nothing throws from the quit on.
         var again = _run.Output.Substring(_run.Output.IndexOf("> click QuitBtn", StringComparison.Ordinal));
         Assert.DoesNotContain("Exception:", again);
+        // The quit's own disconnect finds no game left to load the menu a second time.
+        Assert.Single(Regex.Matches(again.Substring(0, again.IndexOf("> click Play", StringComparison.Ordinal)), "Loading scene Menu"));
         Assert.Contains("SetInputState(True)", again.Substring(again.LastIndexOf("Loading scene Game", StringComparison.Ordinal)));
         Assert.DoesNotContain("[Tip]", _run.Shows[9]);
     }
