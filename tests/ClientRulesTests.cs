@@ -41,7 +41,7 @@ public class ClientRulesTests : IDisposable
         return ProtoEventParser.Instance.Parse(new MemoryStream(Frame(message)));
     }
 
-    // ---------------------------------------------------------------- chunks (J3, J14, J19, J20)
+    // ---------------------------------------------------------------- chunks
 
     // Chunk (-1, 2) holds world x -16..-1 and z 32..47.
     private static readonly Vector2i ChunkPos = new Vector2i(-1, 2);
@@ -193,7 +193,7 @@ public class ClientRulesTests : IDisposable
         }
     }
 
-    // ---------------------------------------------------------------- the chunk window (J14, J27)
+    // ---------------------------------------------------------------- the chunk window
 
     private static HashSet<Vector2i> Cells(int minX, int maxX, int minZ, int maxZ)
     {
@@ -253,7 +253,7 @@ public class ClientRulesTests : IDisposable
         }
     }
 
-    // ---------------------------------------------------------------- tasks (J3: chunks, HUD)
+    // ---------------------------------------------------------------- tasks
 
     [Fact]
     public void MainThreadTasksRunInTheFrameAndOthersOnTheWorker()
@@ -286,7 +286,7 @@ public class ClientRulesTests : IDisposable
         Assert.True(mainTaskIsMain);
     }
 
-    // ---------------------------------------------------------------- texts (J1, J8)
+    // ---------------------------------------------------------------- texts
 
     [Fact]
     public void LanguageReadsItsFileAndFallsBack()
@@ -305,7 +305,7 @@ public class ClientRulesTests : IDisposable
         }
     }
 
-    // ---------------------------------------------------------------- chat window (J23, J24)
+    // ---------------------------------------------------------------- chat window
 
     [Fact]
     public void ChatWindowHidesTheOldestPastFiveAndAReusedLineKeepsItsOwnTime()
@@ -326,7 +326,7 @@ public class ClientRulesTests : IDisposable
         Assert.Equal(new[] { "m7" }, shown());
     }
 
-    // ---------------------------------------------------------------- J31, the client's part
+    // ---------------------------------------------------------------- the client's frames
 
     [Fact]
     public void ActionFramesReadBackAndEventFramesParseToTheirEvents()

@@ -1,7 +1,7 @@
 using System.IO;
 using Xunit;
 
-// J4–J13: the main menu's jobs through the start and the client, against the game server stand-in.
+// The main menu's jobs through the start and the client, against the game server stand-in.
 [Collection("Processes")]
 public class MenuTests
 {
@@ -30,7 +30,6 @@ public class MenuTests
         return File.ReadAllText(Path.Combine(folder, "PersistentData", "PlayerPrefs.json"));
     }
 
-    // J4
     [Fact]
     public void RegistrationAsksForTheNameTheServerWantsAndRegistersIt()
     {
@@ -45,7 +44,7 @@ public class MenuTests
         }
     }
 
-    // J4 errors: a non-ASCII name is refused by the client and asked again; an empty one becomes "Johny".
+    // Registration errors: a non-ASCII name is refused by the client and asked again; an empty one becomes "Johny".
     [Fact]
     public void RegistrationNameErrors()
     {
@@ -61,7 +60,7 @@ public class MenuTests
         }
     }
 
-    // J5, optional: Download opens the store and play goes on.
+    // Optional update: Download opens the store and play goes on.
     [Fact]
     public void OptionalUpdateOffersTheDownloadThenPlays()
     {
@@ -75,7 +74,7 @@ public class MenuTests
         }
     }
 
-    // J5, critical: Download opens the store and the menu comes back.
+    // Critical update: Download opens the store and the menu comes back.
     [Fact]
     public void CriticalUpdateOffersTheDownloadThenReturnsToTheMenu()
     {
@@ -91,7 +90,7 @@ public class MenuTests
         }
     }
 
-    // J6: the tenth game asks for a review; "Review now" opens the store and sets Rated; the Rate button opens it too.
+    // The tenth game asks for a review; "Review now" opens the store and sets Rated; the Rate button opens it too.
     [Fact]
     public void RateDialogReviewNowAndRateButton()
     {
@@ -102,7 +101,7 @@ public class MenuTests
         Assert.Contains("\"Rated\": \"i:1\"", Prefs(folder));
     }
 
-    // J6: "Later" asks again after 20 games.
+    // "Later" asks again after 20 games.
     [Fact]
     public void RateDialogLaterSetsThePeriodTo20()
     {
@@ -113,7 +112,6 @@ public class MenuTests
         Assert.DoesNotContain("\"Rated\": \"i:1\"", Prefs(folder));
     }
 
-    // J7
     [Fact]
     public void MoreGamesAndTheHelpLinksOpenTheirPages()
     {
@@ -126,7 +124,6 @@ public class MenuTests
         Assert.DoesNotContain("no such object", output);
     }
 
-    // J8
     [Fact]
     public void LanguageListRelabelsTheMenu()
     {
@@ -137,7 +134,7 @@ public class MenuTests
         Assert.Contains("[OptionsLabel] Options", output.Substring(russian));
     }
 
-    // J9: No returns to the menu, Yes quits (the command after it is never read).
+    // Quitting: No returns to the menu, Yes quits (the command after it is never read).
     [Fact]
     public void EscapeAsksBeforeQuitting()
     {
@@ -148,7 +145,7 @@ public class MenuTests
         Assert.Equal(2, CountOf(output, "> show"));
     }
 
-    // J9: Escape while the question shows answers No.
+    // Escape while the question shows answers No.
     [Fact]
     public void EscapeAgainClosesTheQuitQuestion()
     {
@@ -158,7 +155,7 @@ public class MenuTests
         Assert.Contains("[PlayLabel] Play", shown);
     }
 
-    // J10: the new name goes to the server, is saved and shown; the same or a blank name sends nothing.
+    // The new name goes to the server, is saved and shown; the same or a blank name sends nothing.
     [Fact]
     public void ChangeNicknameSavesAndShowsIt()
     {
@@ -174,7 +171,7 @@ public class MenuTests
         }
     }
 
-    // J10 errors: non-ASCII (client) → EnglishOnly; taken or invalid (server) → their messages and the prompt again.
+    // Nickname errors: non-ASCII (client) → EnglishOnly; taken or invalid (server) → their messages and the prompt again.
     [Fact]
     public void ChangeNicknameErrors()
     {
@@ -197,7 +194,7 @@ public class MenuTests
         }
     }
 
-    // J11: the chosen skin is stored and sent at the next login.
+    // The chosen skin is stored and sent at the next login.
     [Fact]
     public void ChosenSkinIsStoredAndSentAtLogin()
     {
@@ -212,7 +209,7 @@ public class MenuTests
         }
     }
 
-    // J11 error: a refused skin reverts to the server's.
+    // A refused skin reverts to the server's.
     [Fact]
     public void RefusedSkinReverts()
     {
@@ -226,7 +223,7 @@ public class MenuTests
         }
     }
 
-    // J12: the options' toggles and sliders write PlayerPrefs.
+    // The options' toggles and sliders write PlayerPrefs.
     [Fact]
     public void SettingsWritePlayerPrefs()
     {
@@ -242,7 +239,7 @@ public class MenuTests
         Assert.Contains("[PlayLabel] Play", output);
     }
 
-    // J13: the next-tip icon shows another tip; cancelling the load leaves the map, logs out and returns to the menu.
+    // The next-tip icon shows another tip; cancelling the load leaves the map, logs out and returns to the menu.
     [Fact]
     public void LoadingScreenTipsAndCancel()
     {

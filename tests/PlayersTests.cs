@@ -1,12 +1,12 @@
 using System.IO;
 using Xunit;
 
-// J25 and J28: other players and the connection's loss, through starts that run side by side
+// Other players and the connection's loss, through starts that run side by side
 // against the game server stand-in.
 [Collection("Processes")]
 public class PlayersTests
 {
-    // Teleported (J27) to the middle of chunk (1, 1), outside the spawn chunk: the world's (24, 64, 24).
+    // Teleported to the middle of chunk (1, 1), outside the spawn chunk: the world's (24, 64, 24).
     private static readonly string[] ToChunk11 = { "click PositionInfo", "type Input 1 1" };
 
     [Fact]
@@ -47,7 +47,7 @@ public class PlayersTests
         }
     }
 
-    // J28: A loses the server and gets it back restarted within the reconnect attempts; B, from a
+    // A loses the server and gets it back restarted within the reconnect attempts; B, from a
     // copy of A's folder (the same account), logs A out remotely; then B loses the server for good.
     [Fact]
     public void ConnectionLossReconnectsToARestartedServerThenRemoteLogoutThenTheConnectionError()

@@ -7,7 +7,7 @@ using ProtoBuf;
 using protocol;
 using Xunit;
 
-// J31, protocol part: every pMessage kind, framed as the client frames it, reads back equal.
+// Every pMessage kind, framed as the client frames it, reads back equal.
 public class ProtocolTests
 {
     private static readonly LorleTix Model = new LorleTix();

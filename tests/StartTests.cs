@@ -2,7 +2,7 @@ using System.IO;
 using System.Linq;
 using Xunit;
 
-// J1–J3: the start and the client as the program joins them, against the game server stand-in.
+// The start and the client as the program joins them, against the game server stand-in.
 [Collection("Processes")]
 public class StartTests
 {

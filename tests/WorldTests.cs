@@ -6,7 +6,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
-// J14–J24, J26, J27, J29, J30: the loaded world, from the start against the game server stand-in.
+// The loaded world, from the start against the game server stand-in.
 // Jobs that share a world load share one run (a class fixture); each test checks its own job.
 // Screen points: 1280x720 from the bottom left; touches act between y 428 and 620, above the HUD.
 public abstract class WorldRun
@@ -211,7 +211,7 @@ public class SlabTests : IClassFixture<SlabRun>
     private readonly SlabRun _run;
     public SlabTests(SlabRun run) { _run = run; }
 
-    // J20: the two halves make a double slab, and the server gets that block.
+    // The two halves make a double slab, and the server gets that block.
     [Fact]
     public void ASlabOnAHalfSlabIsSentAsADoubleSlab()
     {
