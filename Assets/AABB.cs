@@ -296,55 +296,49 @@ public class AABB
 
     public bool IntersectWithRay(Ray ray)
     {
-        var num = MinX;
-        var num2 = MinY;
-        var num3 = MinZ;
-        var num4 = MaxX;
-        var num5 = MaxY;
-        var num6 = MaxZ;
-        var num7 = 0.0;
-        var num8 = 0.0;
-        var num9 = 0.0;
-        var num10 = 0.0;
-        var num11 = 0.0;
-        var num12 = 0.0;
+        var entry = 0.0;
+        var exit = 0.0;
+        var entryY = 0.0;
+        var exitY = 0.0;
+        var entryZ = 0.0;
+        var exitZ = 0.0;
         if (ray.direction.x > 0) {
-			num7 = (num - ray.origin.x) / ray.direction.x;
-			num8 = (num4 - ray.origin.x) / ray.direction.x;
+			entry = (MinX - ray.origin.x) / ray.direction.x;
+			exit = (MaxX - ray.origin.x) / ray.direction.x;
 		}
 		else {
-			num7 = (num4 - ray.origin.x) / ray.direction.x;
-			num8 = (num - ray.origin.x) / ray.direction.x;
+			entry = (MaxX - ray.origin.x) / ray.direction.x;
+			exit = (MinX - ray.origin.x) / ray.direction.x;
 		}
 		if (ray.direction.y > 0) {
-			num9 = (num2 - ray.origin.y) / ray.direction.y;
-			num10 = (num5 - ray.origin.y) / ray.direction.y;
+			entryY = (MinY - ray.origin.y) / ray.direction.y;
+			exitY = (MaxY - ray.origin.y) / ray.direction.y;
 		}
 		else {
-			num9 = (num5 - ray.origin.y) / ray.direction.y;
-			num10 = (num2 - ray.origin.y) / ray.direction.y;
+			entryY = (MaxY - ray.origin.y) / ray.direction.y;
+			exitY = (MinY - ray.origin.y) / ray.direction.y;
 		}
 		// Each axis gives an entry and exit parameter. The test fails when the X and Y intervals
 		// do not overlap; otherwise they are narrowed to their overlap and then compared with the
 		// Z interval.
-		if (num7 > num10 || num9 > num8) {
+		if (entry > exitY || entryY > exit) {
 			return false;
 		}
-		if (num9 > num7) {
-			num7 = num9;
+		if (entryY > entry) {
+			entry = entryY;
 		}
-		if (num10 < num8) {
-			num8 = num10;
+		if (exitY < exit) {
+			exit = exitY;
 		}
 		if (ray.direction.z > 0) {
-			num11 = (num3 - ray.origin.z) / ray.direction.z;
-			num12 = (num6 - ray.origin.z) / ray.direction.z;
+			entryZ = (MinZ - ray.origin.z) / ray.direction.z;
+			exitZ = (MaxZ - ray.origin.z) / ray.direction.z;
 		}
 		else {
-			num11 = (num6 - ray.origin.z) / ray.direction.z;
-			num12 = (num3 - ray.origin.z) / ray.direction.z;
+			entryZ = (MaxZ - ray.origin.z) / ray.direction.z;
+			exitZ = (MinZ - ray.origin.z) / ray.direction.z;
 		}
-		return !(num7 > num12 || num11 > num8);
+		return !(entry > exitZ || entryZ > exit);
     }
 
     public Vector3 Size
