@@ -218,17 +218,17 @@ public class AABB
     public float CalculateXOffset(AABB boundingBox, float offset)
     {
         if (boundingBox.MaxY > MinY && boundingBox.MinY < MaxY && boundingBox.MaxZ > MinZ && boundingBox.MinZ < MaxZ) {
-			double num;
+			double gap;
 			if (offset > 0.0 && boundingBox.MaxX <= MinX) {
-				num = MinX - boundingBox.MaxX;
-				if (num < offset) {
-					offset = (float)num;
+				gap = MinX - boundingBox.MaxX;
+				if (gap < offset) {
+					offset = (float)gap;
 				}
 			}
 			if (offset < 0.0 && boundingBox.MinX >= MaxX) {
-				num = MaxX - boundingBox.MinX;
-				if (num > offset) {
-					offset = (float)num;
+				gap = MaxX - boundingBox.MinX;
+				if (gap > offset) {
+					offset = (float)gap;
 				}
 			}
 			return offset;
@@ -239,30 +239,30 @@ public class AABB
     public float CalculateYOffset(AABB boundingBox, float offset) {
 		if (boundingBox.MaxX > MinX && boundingBox.MinX < MaxX && boundingBox.MaxZ > MinZ && boundingBox.MinZ < MaxZ)
 		{
-			double num;
+			double gap;
 			if (offset > 0.0 && boundingBox.MaxY <= MinY)
 			{
-				num = MinY - boundingBox.MaxY;
-				if (num < offset)
+				gap = MinY - boundingBox.MaxY;
+				if (gap < offset)
 				{
-					offset = (float)num;
+					offset = (float)gap;
 				}
 			}
 			if (offset < 0.0 && boundingBox.MinY >= MaxY)
 			{
-				num = MaxY - boundingBox.MinY;
-				if (num > offset)
+				gap = MaxY - boundingBox.MinY;
+				if (gap > offset)
 				{
-					offset = (float)num;
+					offset = (float)gap;
 				}
 			}
 		}
 		// This cap runs whether or not the boxes overlap on X and Z. Example: MaxY = 65,
-		// boundingBox.MinY = 64.4 and offset 1 give num2 = 0.6, so the offset becomes 0.6.
-		var num2 = MaxY - boundingBox.MinY;
-		if (num2 > 0 && offset > num2)
+		// boundingBox.MinY = 64.4 and offset 1 give overlap = 0.6, so the offset becomes 0.6.
+		var overlap = MaxY - boundingBox.MinY;
+		if (overlap > 0 && offset > overlap)
 		{
-			offset = num2;
+			offset = overlap;
 		}
 		return offset;
 	}
@@ -273,21 +273,21 @@ public class AABB
     public float CalculateZOffset(AABB boundingBox, float offset) {
 		if (boundingBox.MaxX > MinX && boundingBox.MinX < MaxX && boundingBox.MaxY > MinY && boundingBox.MinY < MaxY)
 		{
-			double num;
+			double gap;
 			if (offset > 0.0 && boundingBox.MaxZ <= MinZ)
 			{
-				num = MinZ - boundingBox.MaxZ;
-				if (num < offset)
+				gap = MinZ - boundingBox.MaxZ;
+				if (gap < offset)
 				{
-					offset = (float)num;
+					offset = (float)gap;
 				}
 			}
 			if (offset < 0.0 && boundingBox.MinZ >= MaxZ)
 			{
-				num = MaxZ - boundingBox.MinZ;
-				if (num > offset)
+				gap = MaxZ - boundingBox.MinZ;
+				if (gap > offset)
 				{
-					offset = (float)num;
+					offset = (float)gap;
 				}
 			}
 		}
@@ -355,75 +355,75 @@ public class AABB
     /// </summary>
     public MovingObjectPosition CalculateIntercept(Vector3 pos, Vector3 nextPos)
     {
-        var nullable = pos.GetIntermediateWithXValue(nextPos, MinX);
-		var nullable2 = pos.GetIntermediateWithXValue(nextPos, MaxX);
-		var nullable3 = pos.GetIntermediateWithYValue(nextPos, MinY);
-		var nullable4 = pos.GetIntermediateWithYValue(nextPos, MaxY);
-		var nullable5 = pos.GetIntermediateWithZValue(nextPos, MinZ);
-		var nullable6 = pos.GetIntermediateWithZValue(nextPos, MaxZ);
-		if (!IsVecInYZ(nullable)) {
-			nullable = null;
+        var minXHit = pos.GetIntermediateWithXValue(nextPos, MinX);
+		var maxXHit = pos.GetIntermediateWithXValue(nextPos, MaxX);
+		var minYHit = pos.GetIntermediateWithYValue(nextPos, MinY);
+		var maxYHit = pos.GetIntermediateWithYValue(nextPos, MaxY);
+		var minZHit = pos.GetIntermediateWithZValue(nextPos, MinZ);
+		var maxZHit = pos.GetIntermediateWithZValue(nextPos, MaxZ);
+		if (!IsVecInYZ(minXHit)) {
+			minXHit = null;
 		}
-		if (!IsVecInYZ(nullable2)) {
-			nullable2 = null;
+		if (!IsVecInYZ(maxXHit)) {
+			maxXHit = null;
 		}
-		if (!IsVecInXZ(nullable3)) {
-			nullable3 = null;
+		if (!IsVecInXZ(minYHit)) {
+			minYHit = null;
 		}
-		if (!IsVecInXZ(nullable4)) {
-			nullable4 = null;
+		if (!IsVecInXZ(maxYHit)) {
+			maxYHit = null;
 		}
-		if (!IsVecInXY(nullable5)) {
-			nullable5 = null;
+		if (!IsVecInXY(minZHit)) {
+			minZHit = null;
 		}
-		if (!IsVecInXY(nullable6)) {
-			nullable6 = null;
+		if (!IsVecInXY(maxZHit)) {
+			maxZHit = null;
 		}
-		Vector3? vector = null;
-		if (nullable.HasValue && (!vector.HasValue || pos.SquareDistanceTo(nullable.Value) < pos.SquareDistanceTo(vector.Value))) {
-			vector = nullable;
+		Vector3? nearest = null;
+		if (minXHit.HasValue && (!nearest.HasValue || pos.SquareDistanceTo(minXHit.Value) < pos.SquareDistanceTo(nearest.Value))) {
+			nearest = minXHit;
 		}
-		if (nullable2.HasValue && (!vector.HasValue || pos.SquareDistanceTo(nullable2.Value) < pos.SquareDistanceTo(vector.Value))) {
-			vector = nullable2;
+		if (maxXHit.HasValue && (!nearest.HasValue || pos.SquareDistanceTo(maxXHit.Value) < pos.SquareDistanceTo(nearest.Value))) {
+			nearest = maxXHit;
 		}
-		if (nullable3.HasValue && (!vector.HasValue || pos.SquareDistanceTo(nullable3.Value) < pos.SquareDistanceTo(vector.Value))) {
-			vector = nullable3;
+		if (minYHit.HasValue && (!nearest.HasValue || pos.SquareDistanceTo(minYHit.Value) < pos.SquareDistanceTo(nearest.Value))) {
+			nearest = minYHit;
 		}
-		if (nullable4.HasValue && (!vector.HasValue || pos.SquareDistanceTo(nullable4.Value) < pos.SquareDistanceTo(vector.Value))) {
-			vector = nullable4;
+		if (maxYHit.HasValue && (!nearest.HasValue || pos.SquareDistanceTo(maxYHit.Value) < pos.SquareDistanceTo(nearest.Value))) {
+			nearest = maxYHit;
 		}
-		if (nullable5.HasValue && (!vector.HasValue || pos.SquareDistanceTo(nullable5.Value) < pos.SquareDistanceTo(vector.Value))) {
-			vector = nullable5;
+		if (minZHit.HasValue && (!nearest.HasValue || pos.SquareDistanceTo(minZHit.Value) < pos.SquareDistanceTo(nearest.Value))) {
+			nearest = minZHit;
 		}
-		if (nullable6.HasValue && (!vector.HasValue || pos.SquareDistanceTo(nullable6.Value) < pos.SquareDistanceTo(vector.Value))) {
-			vector = nullable6;
+		if (maxZHit.HasValue && (!nearest.HasValue || pos.SquareDistanceTo(maxZHit.Value) < pos.SquareDistanceTo(nearest.Value))) {
+			nearest = maxZHit;
 		}
-		if (!vector.HasValue) {
+		if (!nearest.HasValue) {
 			return null;
 		}
 		// Face codes are min X 4, max X 5, min Y 0, max Y 1, min Z 2, max Z 3. The checks compare
 		// values in this order, so a point that two candidates share, such as an edge hit, gets
 		// the later code.
-		var value = -1;
-		if (vector == nullable) {
-			value = 4;
+		var face = -1;
+		if (nearest == minXHit) {
+			face = 4;
 		}
-		if (vector == nullable2) {
-			value = 5;
+		if (nearest == maxXHit) {
+			face = 5;
 		}
-		if (vector == nullable3) {
-			value = 0;
+		if (nearest == minYHit) {
+			face = 0;
 		}
-		if (vector == nullable4) {
-			value = 1;
+		if (nearest == maxYHit) {
+			face = 1;
 		}
-		if (vector == nullable5) {
-			value = 2;
+		if (nearest == minZHit) {
+			face = 2;
 		}
-		if (vector == nullable6) {
-			value = 3;
+		if (nearest == maxZHit) {
+			face = 3;
 		}
-		return new MovingObjectPosition(0, 0, 0, value, vector.Value);
+		return new MovingObjectPosition(0, 0, 0, face, nearest.Value);
     }
 
     /// <summary>

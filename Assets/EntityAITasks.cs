@@ -46,14 +46,14 @@ public class EntityAITasks
             for (var i = 0; i < TaskEntries.Count; i++)
             {
                 taskEntry = TaskEntries[i];
-                var flag0 = _executingTaskEntries.Contains(taskEntry);
+                var executing = _executingTaskEntries.Contains(taskEntry);
 
                 if (taskEntry == null)
                 {
                     continue;
                 }
 
-                if (flag0)
+                if (executing)
                 {
                     if (CanUse(taskEntry) && CanContinue(taskEntry))
                     {

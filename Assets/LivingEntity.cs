@@ -338,14 +338,14 @@ public abstract class LivingEntity : Entity
                 // raised the entity. Motion keeps 80% per tick and sinks by 0.02. When the entity
                 // is blocked sideways and the offset position passes IsOffsetPositionInLiquid, its
                 // upward speed is set to 0.3.
-                float num9 = Position.y;
+                float startY = Position.y;
                 MoveFlying(strafe, forward, 0.02f);
                 MoveEntity(Motion.x, Motion.y, Motion.z);
                 Motion *= 0.8f;
                 Motion.y -= 0.02F;
                 if (IsCollidedHorizontally)
                 {
-                    if (IsOffsetPositionInLiquid(Motion.x, Motion.y + 0.6000000238418579f - Position.y + num9, Motion.z))
+                    if (IsOffsetPositionInLiquid(Motion.x, Motion.y + 0.6000000238418579f - Position.y + startY, Motion.z))
                         Motion.y = 0.3f;
                 }
                 return;
@@ -355,7 +355,7 @@ public abstract class LivingEntity : Entity
         {
             if (!(this is PlayerEntity) || IsGravity)
             {
-                float num9 = Position.y;
+                float startY = Position.y;
                 MoveFlying(strafe, forward, 0.02f);
                 MoveEntity(Motion.x, Motion.y, Motion.z);
                 // Same as the water branch, but only half the motion is kept each tick.
@@ -363,56 +363,56 @@ public abstract class LivingEntity : Entity
                 Motion.y -= 0.02F;
                 if (IsCollidedHorizontally)
                 {
-                    if (IsOffsetPositionInLiquid(Motion.x, Motion.y + 0.6000000238418579F - Position.y + num9, Motion.z))
+                    if (IsOffsetPositionInLiquid(Motion.x, Motion.y + 0.6000000238418579F - Position.y + startY, Motion.z))
                         Motion.y = 0.3F;
                 }
                 return;
             }
         }
-        // num10 is the friction factor: 0.546 in the air, or the Slipperiness of the block under
+        // The friction factor: 0.546 in the air, or the Slipperiness of the block under
         // the feet times 0.91 when grounded.
-        float num10 = 0.546f;
+        float friction = 0.546f;
         if (IsGrounded)
         {
-            num10 = 0.546f;
+            friction = 0.546f;
             Block blockid = Entity.Map.GetBlock(MathUtils.FastFloor(Position.x), MathUtils.FastFloor(BoundingBox.MinY) - 1, MathUtils.FastFloor(Position.z));
             if (blockid != null)
-                num10 = blockid.Slipperiness * 0.91f;
+                friction = blockid.Slipperiness * 0.91f;
         }
-        // Acceleration scales inversely with friction cubed. For Slipperiness 0.6, num10 = 0.546
-        // and num11 ≈ 1, so the push equals LandMovementFactor; a larger Slipperiness gives a
-        // larger num10 and a smaller push.
-        float num11 = 0.16277136F / (num10 * num10 * num10);
-        float num7 = LandMovementFactor;
-        num7 *= num11;
-        MoveFlying(strafe, forward, num7);
-        num10 = 0.546F;
+        // Acceleration scales inversely with friction cubed. For Slipperiness 0.6, friction = 0.546
+        // and accelerationScale ≈ 1, so the push equals LandMovementFactor; a larger Slipperiness
+        // gives a larger friction and a smaller push.
+        float accelerationScale = 0.16277136F / (friction * friction * friction);
+        float moveFactor = LandMovementFactor;
+        moveFactor *= accelerationScale;
+        MoveFlying(strafe, forward, moveFactor);
+        friction = 0.546F;
         if (IsGrounded)
         {
-            num10 = 0.546F;
+            friction = 0.546F;
             Block blockid = Entity.Map.GetBlock(MathUtils.FastFloor(Position.x), MathUtils.FastFloor(BoundingBox.MinY) - 1, MathUtils.FastFloor(Position.z));
             if (blockid != null)
-                num10 = blockid.Slipperiness * 0.91F;
+                friction = blockid.Slipperiness * 0.91F;
         }
         // On a ladder, horizontal speed is clamped to ±0.15 and fall distance resets, so no fall
         // damage builds up. Descent is limited to 0.15 per tick, and a sneaking player does not
         // slide down at all.
         if (IsOnLadder)
         {
-            float num3 = 0.15f;
-            if (Motion.x < -num3)
-                Motion.x = -num3;
-            if (Motion.x > num3)
-                Motion.x = num3;
-            if (Motion.z < -num3)
-                Motion.z = -num3;
-            if (Motion.z > num3)
-                Motion.z = num3;
+            float maxSpeed = 0.15f;
+            if (Motion.x < -maxSpeed)
+                Motion.x = -maxSpeed;
+            if (Motion.x > maxSpeed)
+                Motion.x = maxSpeed;
+            if (Motion.z < -maxSpeed)
+                Motion.z = -maxSpeed;
+            if (Motion.z > maxSpeed)
+                Motion.z = maxSpeed;
             FallDistance = 0F;
             if (Motion.y < -0.15F)
                 Motion.y = -0.15f;
-            bool flag = IsSneaking && this is PlayerEntity;
-            if (flag && Motion.y < 0.0F)
+            bool sneakingPlayer = IsSneaking && this is PlayerEntity;
+            if (sneakingPlayer && Motion.y < 0.0F)
                 Motion.y = 0F;
         }
         MoveEntity(Motion.x, Motion.y, Motion.z);
@@ -420,15 +420,15 @@ public abstract class LivingEntity : Entity
         if (IsCollidedHorizontally && IsOnLadder)
             Motion.y = 0.2f;
         // With gravity, vertical speed loses 0.08 and then keeps 98%: from rest it becomes
-        // -0.0784. Without gravity and with no input, num10 becomes 0, so all motion stops at
+        // -0.0784. Without gravity and with no input, friction becomes 0, so all motion stops at
         // once.
         if (IsGravity)
             Motion.y -= 0.08F;
         if (Mathf.Approximately(strafe, 0f) && Mathf.Approximately(forward, 0f) && !IsGravity)
-            num10 = 0f;
-        Motion.y *= (IsGravity) ? 0.98F : num10;
-        Motion.x *= num10;
-        Motion.z *= num10;
+            friction = 0f;
+        Motion.y *= (IsGravity) ? 0.98F : friction;
+        Motion.x *= friction;
+        Motion.z *= friction;
     }
 
     public virtual void SetStrafingAndForward(float strafing, float forward)
@@ -513,23 +513,23 @@ public abstract class LivingEntity : Entity
         // of the larger gap is 0.5, x becomes 0.5, the factor 1/0.5 is capped at 1, and after
         // scaling by 0.05 each entity gets 0.025 in opposite x directions. If both gaps are below
         // 0.01, nothing is pushed.
-        var num1 = entity.Position.x - Position.x;
-        var num2 = entity.Position.z - Position.z;
-        var num3 = Mathf.Max(Mathf.Abs(num1), Mathf.Abs(num2));
-        if (num3 >= 0.01f)
+        var dx = entity.Position.x - Position.x;
+        var dz = entity.Position.z - Position.z;
+        var gap = Mathf.Max(Mathf.Abs(dx), Mathf.Abs(dz));
+        if (gap >= 0.01f)
         {
-            num3 = Mathf.Sqrt(num3);
-            num1 /= num3;
-            num2 /= num3;
-            var num4 = 1F / num3;
-            if ((double)num4 > 1)
-                num4 = 1F;
-            num1 *= num4;
-            num2 *= num4;
-            num1 *= 0.05F;
-            num2 *= 0.05F;
-            AddVelocity(-num1, 0.0F, -num2);
-            entity.AddVelocity(num1, 0.0F, num2);
+            gap = Mathf.Sqrt(gap);
+            dx /= gap;
+            dz /= gap;
+            var factor = 1F / gap;
+            if (factor > 1)
+                factor = 1F;
+            dx *= factor;
+            dz *= factor;
+            dx *= 0.05F;
+            dz *= 0.05F;
+            AddVelocity(-dx, 0.0F, -dz);
+            entity.AddVelocity(dx, 0.0F, dz);
         }
     }
     #endregion

@@ -32,10 +32,10 @@ public class StemBlock : FlowerBlock
 		{
 			return;
 		}
-		int num2 = map.GetBlockData(pos).Data;
-		if (num2 < 7)
+		int stage = map.GetBlockData(pos).Data;
+		if (stage < 7)
 		{
-			blockData.SetData((byte)(num2 + 1));
+			blockData.SetData((byte)(stage + 1));
 			map.SetBlockAndRecompute(blockData, pos, false);
 		}
 		else
@@ -56,22 +56,22 @@ public class StemBlock : FlowerBlock
 			{
 				return;
 			}
-			int num3 = Random.Range(0, 4);
+			int side = Random.Range(0, 4);
 			int x = pos.x;
 			int z = pos.z;
-			if (num3 == 0)
+			if (side == 0)
 			{
 				x = pos.x - 1;
 			}
-			if (num3 == 1)
+			if (side == 1)
 			{
 				x++;
 			}
-			if (num3 == 2)
+			if (side == 2)
 			{
 				z = pos.z - 1;
 			}
-			if (num3 == 3)
+			if (side == 3)
 			{
 				z++;
 			}
@@ -96,31 +96,31 @@ public class StemBlock : FlowerBlock
 		int id6 = map.GetBlockData(pos.x + 1, pos.y, pos.z - 1).Id;
 		int id7 = map.GetBlockData(pos.x + 1, pos.y, pos.z + 1).Id;
 		int id8 = map.GetBlockData(pos.x - 1, pos.y, pos.z + 1).Id;
-		bool flag = id3 == Id || id4 == Id;
-		bool flag2 = id == Id || id2 == Id;
-		bool flag3 = id5 == Id || id6 == Id || id7 == Id || id8 == Id;
+		bool stemAlongX = id3 == Id || id4 == Id;
+		bool stemAlongZ = id == Id || id2 == Id;
+		bool diagonalStem = id5 == Id || id6 == Id || id7 == Id || id8 == Id;
 		for (int i = pos.x - 1; i <= pos.x + 1; i++)
 		{
 			for (int j = pos.z - 1; j <= pos.z + 1; j++)
 			{
 				int id9 = map.GetBlockData(i, pos.y - 1, j).Id;
-				float num = 0f;
+				float fertility = 0f;
 				if (BlockSet[id9] != null && BlockSet[id9].CanSustainPlant(map, i, pos.y - 1, j, CardinalDirections.Top, this))
 				{
-					num = 1f;
+					fertility = 1f;
 					if (BlockSet[id9].IsFertile(map, i, pos.y - 1, j))
 					{
-						num = 3f;
+						fertility = 3f;
 					}
 				}
 				if (i != pos.x || j != pos.z)
 				{
-					num /= 4f;
+					fertility /= 4f;
 				}
-				result += num;
+				result += fertility;
 			}
 		}
-		if (flag3 || (flag && flag2))
+		if (diagonalStem || (stemAlongX && stemAlongZ))
 		{
 			result /= 2f;
 		}

@@ -19,16 +19,16 @@ public static class Vector3Extension
     /// </summary>
     private const float MinSquaredProjection = 1e-07f;
 
-    public static bool EqualTo(this Vector3 obj, Vector3 vector3)
+    public static bool EqualTo(this Vector3 obj, Vector3 other)
     {
         // Compares component by component, not by distance: (0,0,0) and (0.09,0.09,0.09) count as
         // equal though they are about 0.156 apart.
-        return Mathf.Abs(obj.x - vector3.x) < Epsilon && Mathf.Abs(obj.y - vector3.y) < Epsilon && Mathf.Abs(obj.z - vector3.z) < Epsilon;
+        return Mathf.Abs(obj.x - other.x) < Epsilon && Mathf.Abs(obj.y - other.y) < Epsilon && Mathf.Abs(obj.z - other.z) < Epsilon;
     }
 
-    public static bool EqualToWithPrecision(this Vector3 obj, Vector3 vector3, float precision)
+    public static bool EqualToWithPrecision(this Vector3 obj, Vector3 other, float precision)
     {
-        return Mathf.Abs(obj.x - vector3.x) < precision && Mathf.Abs(obj.y - vector3.y) < precision && Mathf.Abs(obj.z - vector3.z) < precision;
+        return Mathf.Abs(obj.x - other.x) < precision && Mathf.Abs(obj.y - other.y) < precision && Mathf.Abs(obj.z - other.z) < precision;
     }
 
     public static Vector3? GetIntermediateWithXValue(this Vector3 obj, Vector3 vec, float x)
