@@ -648,12 +648,12 @@ public class Chunk
     {
         for (int k = 0; k < Entities.Count; ++k)
         {
-            Entity ttt = Entities[k];
+            Entity candidate = Entities[k];
             // Skips the querying entity itself and disabled entities; results are appended, so the
             // list is not cleared here.
-            if (ttt != entity && ttt.Enabled && ttt.BoundingBox.IntersectWith(entityAABB))
+            if (candidate != entity && candidate.Enabled && candidate.BoundingBox.IntersectWith(entityAABB))
             {
-                boundingBoxesList.Add(ttt);
+                boundingBoxesList.Add(candidate);
             }
         }
     }
@@ -662,11 +662,11 @@ public class Chunk
     {
         for (int i = 0; i < Entities.Count; ++i)
         {
-            Entity ttt = Entities[i];
+            Entity candidate = Entities[i];
             // IsInstanceOfType also matches subclasses of classType.
-            if (classType.IsInstanceOfType(ttt) && ttt.Enabled && ttt.BoundingBox.IntersectWith(entityAABB))
+            if (classType.IsInstanceOfType(candidate) && candidate.Enabled && candidate.BoundingBox.IntersectWith(entityAABB))
             {
-                boundingBoxesList.Add(ttt);
+                boundingBoxesList.Add(candidate);
             }
         }
     }

@@ -405,66 +405,66 @@ public abstract class Entity : MonoBehaviour, IEquatable<Entity>, IThreadSafeEnt
         }
         else
         {
-            byte b0 = 3;
+            byte direction = 3;
             float f3 = 9999.0F;
 
             if (!Map.CheckAverageLength(i - 1, j, k) && f < f3)
             {
                 f3 = f;
-                b0 = 0;
+                direction = 0;
             }
 
             if (!Map.CheckAverageLength(i + 1, j, k) && 1.0F - f < f3)
             {
                 f3 = 1.0F - f;
-                b0 = 1;
+                direction = 1;
             }
 
             if (!Map.CheckAverageLength(i, j + 1, k) && 1.0F - f1 < f3)
             {
                 f3 = 1.0F - f1;
-                b0 = 3;
+                direction = 3;
             }
 
             if (!Map.CheckAverageLength(i, j, k - 1) && f2 < f3)
             {
                 f3 = f2;
-                b0 = 4;
+                direction = 4;
             }
 
             if (!Map.CheckAverageLength(i, j, k + 1) && 1.0F - f2 < f3)
             {
                 f3 = 1.0F - f2;
-                b0 = 5;
+                direction = 5;
             }
 
             float f4 = UnityEngine.Random.Range(.0f, 1f) * .2F + .1F;
-            if (b0 == 0)
+            if (direction == 0)
             {
                 Motion.x = -f4;
             }
 
-            if (b0 == 1)
+            if (direction == 1)
             {
                 Motion.x = f4;
             }
 
-            if (b0 == 2)
+            if (direction == 2)
             {
                 Motion.y = -f4;
             }
 
-            if (b0 == 3)
+            if (direction == 3)
             {
                 Motion.y = f4;
             }
 
-            if (b0 == 4)
+            if (direction == 4)
             {
                 Motion.z = -f4;
             }
 
-            if (b0 == 5)
+            if (direction == 5)
             {
                 Motion.z = f4;
             }

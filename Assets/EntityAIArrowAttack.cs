@@ -80,8 +80,8 @@ public class EntityAiArrowAttack : EntityAIBase
       // Squared distance to the point under the target's feet; it is compared with the squared
       // attack distance.
       float entityDistance = _entityHost.GetDistanceSqr(_attackTarget.Position.x, _attackTarget.BoundingBox.MinY, _attackTarget.Position.z);
-      bool sohuldSeeTarget = _entityHost.EntitySenses.CanSee(_attackTarget, false);
-      if (sohuldSeeTarget)
+      bool canSeeTarget = _entityHost.EntitySenses.CanSee(_attackTarget, false);
+      if (canSeeTarget)
         _clearPathTicks++;
       else
       {
@@ -115,7 +115,7 @@ public class EntityAiArrowAttack : EntityAIBase
       {
         // A shot skipped here is not retried at once: the countdown drops below zero on the next
         // tick and a new interval is computed.
-        if(entityDistance > _sqrAttackDistance || !sohuldSeeTarget)
+        if(entityDistance > _sqrAttackDistance || !canSeeTarget)
         {
           return;
         }
