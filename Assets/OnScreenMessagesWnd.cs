@@ -15,8 +15,6 @@ public class OnScreenMessagesWnd : MonoBehaviour
 
     private readonly Object _lockObject = new Object();
 
-    private readonly Dictionary<ChatMessage, int> _chatMessageIds = new Dictionary<ChatMessage, int>();
-
     private bool _enabled;
 
     private int _id;
@@ -89,14 +87,10 @@ public class OnScreenMessagesWnd : MonoBehaviour
                 newChatMessage.Init(text, id.ToString("0000000"), Enabled, color, pivot, _messageWith, _maxLinesCount);
 
                 _chatMessageInUse.Add(lastChatMessage);
-                _chatMessageIds[lastChatMessage] = id;
+                string messageName = lastChatMessage.name;
                 this.DelayedStart(() =>
                 {
-                    int currentId;
-                    if (_chatMessageIds.TryGetValue(lastChatMessage, out currentId) && currentId == id)
-                    {
-                        CacheChatMessage(lastChatMessage);
-                    }
+                    CacheChatMessage(lastChatMessage, messageName);
                 }, ShowTimeInSecs);
 
                 if (_chatMessageInUse.Count > MaxVisibleMessagesCount)
@@ -128,6 +122,16 @@ public class OnScreenMessagesWnd : MonoBehaviour
         }
     }
 
+    // A message's timer hides its line only while the line still shows that message: a line
+    // taken back from the cache is renamed after its new message's id.
+    private void CacheChatMessage(ChatMessage chatMessage, string messageName)
+    {
+        if (chatMessage.name == messageName)
+        {
+            CacheChatMessage(chatMessage);
+        }
+    }
+
     private void SetEnabled(bool value)
     {
         _enabled = value;
@@ -136,17 +140,13 @@ public class OnScreenMessagesWnd : MonoBehaviour
             // ReSharper disable AccessToModifiedClosure
             // ReSharper disable once AccessToForEachVariableInClosure
             ChatMessage tMessage = message;
-            int tId = _chatMessageIds[tMessage];
+            string tName = tMessage.name;
             tMessage.gameObject.SetActive(value);
             if (value)
             {
                 this.DelayedStart(() =>
                 {
-                    int currentId;
-                    if (_chatMessageIds.TryGetValue(tMessage, out currentId) && currentId == tId)
-                    {
-                        CacheChatMessage(tMessage);
-                    }
+                    CacheChatMessage(tMessage, tName);
                 }, ShowTimeInSecs);
             }
             // ReSharper restore AccessToModifiedClosure
