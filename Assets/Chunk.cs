@@ -498,11 +498,13 @@ public class Chunk
 
     public static Vector3 ToLocalPosition(float x, float y, float z)
     {
-        int localX = Mathf.FloorToInt(x) & (SIZE_X - 1);
-        int localZ = Mathf.FloorToInt(z) & (SIZE_Z - 1);
+        int floorX = Mathf.FloorToInt(x);
+        int floorZ = Mathf.FloorToInt(z);
+        int localX = floorX & (SIZE_X - 1);
+        int localZ = floorZ & (SIZE_Z - 1);
         // The fractional part is added back to the masked integer: x 17.25 gives 1 + 0.25 = 1.25.
-        float x1 = localX + (x - Mathf.FloorToInt(x));
-        float z1 = localZ + (z - Mathf.FloorToInt(z));
+        float x1 = localX + (x - floorX);
+        float z1 = localZ + (z - floorZ);
 
         return new Vector3(x1, y, z1);
     }
