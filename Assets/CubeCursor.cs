@@ -57,17 +57,15 @@ public class CubeCursor : MonoBehaviour
     public void Show(bool @break, float breakTime)
     {
         Enabled = true;
+        StopAllCoroutines();
+        _x = 0;
         if (@break)
         {
-            StopAllCoroutines();
-            _x = 0;
             _meshRenderer.material = BreakCursorMaterial;
             StartCoroutine(AnimateName, breakTime / SpriteCount);
         }
         else
         {
-            StopAllCoroutines();
-            _x = 0;
             _meshRenderer.material = CubeCursorMaterial;
         }
     }
