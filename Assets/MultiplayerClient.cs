@@ -794,14 +794,4 @@ public class ClientVersionUtil {
 
         return false;
     }
-
-    private static string normalizeVersion(string version) {
-        int index = version.IndexOf('.');
-        if (index == -1) {
-            return version;
-        } else {
-            string versionWithoutDots = version.Replace(".", string.Empty);
-            return versionWithoutDots.Substring(0, index) + "." + versionWithoutDots.Substring(index);
-        }
-    }
 }
