@@ -409,9 +409,9 @@ public class OptionsWnd : MonoBehaviour
 
     private void UsernameInputOnClosed(DefaultWnd.Result result, string playerName)
     {
+        InputWnd.Closed -= UsernameInputOnClosed;
         if (OptionsStorage.PlayerName == playerName)
             return;
-        InputWnd.Closed -= UsernameInputOnClosed;
 
         switch (result)
         {

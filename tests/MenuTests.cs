@@ -155,7 +155,8 @@ public class MenuTests
         Assert.Contains("[PlayLabel] Play", shown);
     }
 
-    // The new name goes to the server, is saved and shown; the same or a blank name sends nothing.
+    // The new name goes to the server, is saved and shown; the same or a blank name sends nothing,
+    // and a new name typed after the same name is sent once.
     [Fact]
     public void ChangeNicknameSavesAndShowsIt()
     {
@@ -168,6 +169,10 @@ public class MenuTests
             Assert.Contains("[UsernameValue] Bob", output);
             Assert.Contains("\"PlayerName\": \"s:Bob\"", Prefs(folder));
             Assert.Equal(1, CountOf(server.Log, "CHANGE_NICKNAME_ACTION"));
+            Run(folder, Address, "click Options", "wait 0.5", "click Username", "type Input Bob",
+                "click Username", "type Input Carl", "wait 2");
+            Assert.Contains("CHANGE_NICKNAME_ACTION \"Carl\" -> changed", server.Log);
+            Assert.Equal(2, CountOf(server.Log, "CHANGE_NICKNAME_ACTION"));
         }
     }
 
