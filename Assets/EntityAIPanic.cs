@@ -49,10 +49,10 @@ public class EntityAiPanic : EntityAIBase
 
     public override void UpdateTask()
     {
+        _panicTimer--;
+
         if (_entity.RevengeTarget == null)
             return;
-
-        _panicTimer--;
 
         if (!_entity.PathNavigate.NoPath())
             return;
