@@ -39,17 +39,17 @@ public class ChunkData
 		get { return _light; }
 	}
 
-	public void UpdateBlockType(byte blockId, short blockType)
+	public void UpdateBlockType(int blockId, short blockType)
 	{
 		Type[blockId] = blockType;
 	}
 
-	public void UpdateBlockData(byte blockId, byte blockData)
+	public void UpdateBlockData(int blockId, byte blockData)
 	{
 		Data[blockId] = blockData;
 	}
 
-	public void UpdateBlockLight(byte blockId, byte blockLight)
+	public void UpdateBlockLight(int blockId, byte blockLight)
 	{
 		Light[blockId] = blockLight;
 	}
