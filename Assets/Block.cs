@@ -698,7 +698,7 @@ public class Block
         return GetCollisionBoundingBox(blockData, pos.x, pos.y, pos.z);
     }
 
-    public virtual void VelocityToAddToEntity(Map map, int x, int y, int z, Entity entity, Vector3 velocityVector)
+    public virtual void VelocityToAddToEntity(Map map, int x, int y, int z, Entity entity, ref Vector3 velocityVector)
     {
         
     }

@@ -800,7 +800,7 @@ public class Map : MonoBehaviour, IEnumerable<Chunk> {
 
           if (block != null && block.Material == blockMaterial) {
             isVelocitySet = true;
-            block.VelocityToAddToEntity(this, x, y, z, entity, velocityToAdd);
+            block.VelocityToAddToEntity(this, x, y, z, entity, ref velocityToAdd);
           }
         }
 
