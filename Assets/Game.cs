@@ -782,10 +782,12 @@ public class Game : MonoBehaviour
         var deltaZ = chunk.Randomizer.Next(3, 10);
         playerPos += new Vector3(deltaX, 0, deltaZ);
 
-        chunk = Map.GetChunk(Chunk.ToChunkPosition(Vector3i.Unity2MapPosition(playerPos)));
+        var mapPos = Vector3i.Unity2MapPosition(playerPos);
+        chunk = Map.GetChunk(Chunk.ToChunkPosition(mapPos));
         if (chunk == null) { return false; }
 
-        var deltaY = chunk.HeightMap[deltaX][deltaZ];
+        var localPos = Chunk.ToLocalPosition(mapPos);
+        var deltaY = chunk.HeightMap[localPos.x][localPos.z];
         Logger.Log("DeltaX: " + deltaX + "; DeltaY: " + deltaY + "; DeltaZ: " + deltaZ);
 
         playerPos.y = deltaY;
