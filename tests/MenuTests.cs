@@ -97,7 +97,7 @@ public class MenuTests
         var folder = FolderWithPrefs("\"GamesStarted\": \"i:9\", \"BuildNumber\": \"i:4\"");
         var output = Run(folder, "click RateUs", "click Play", "wait 1", "show", "click OkButton", "wait 1");
         Assert.Contains("[Label] Rate the game", output);
-        Assert.Equal(2, CountOf(output, "Application.OpenURL: market://details?id=com.example.planetofcubes&reviewId=0"));
+        Assert.Equal(2, Processes.CountOf(output, "Application.OpenURL: market://details?id=com.example.planetofcubes&reviewId=0"));
         Assert.Contains("\"Rated\": \"i:1\"", Prefs(folder));
     }
 
@@ -119,8 +119,8 @@ public class MenuTests
             "click Videos", "click WebSite", "click Updates", "click Facebook", "click Twitter", "click Support",
             "click Back", "show", "click Help", "key Escape", "show");
         Assert.Contains("Application.OpenURL: https://play.google.com/store/apps/developer?id=ExampleDeveloper", output);
-        Assert.Equal(9, CountOf(output, "Application.OpenURL: "));
-        Assert.Equal(2, CountOf(output, "[PlayLabel] Play"));
+        Assert.Equal(9, Processes.CountOf(output, "Application.OpenURL: "));
+        Assert.Equal(2, Processes.CountOf(output, "[PlayLabel] Play"));
         Assert.DoesNotContain("no such object", output);
     }
 
@@ -142,7 +142,7 @@ public class MenuTests
             "key Escape", "click OkButton", "wait 1", "show");
         Assert.Contains("[Label] Do you want to exit?", output);
         Assert.Contains("[PlayLabel] Play", output);
-        Assert.Equal(2, CountOf(output, "> show"));
+        Assert.Equal(2, Processes.CountOf(output, "> show"));
     }
 
     // Escape while the question shows answers No.
@@ -168,11 +168,11 @@ public class MenuTests
             Assert.Contains("CHANGE_NICKNAME_ACTION \"Bob\" -> changed", server.Log);
             Assert.Contains("[UsernameValue] Bob", output);
             Assert.Contains("\"PlayerName\": \"s:Bob\"", Prefs(folder));
-            Assert.Equal(1, CountOf(server.Log, "CHANGE_NICKNAME_ACTION"));
+            Assert.Equal(1, Processes.CountOf(server.Log, "CHANGE_NICKNAME_ACTION"));
             Run(folder, Address, "click Options", "wait 0.5", "click Username", "type Input Bob",
                 "click Username", "type Input Carl", "wait 2");
             Assert.Contains("CHANGE_NICKNAME_ACTION \"Carl\" -> changed", server.Log);
-            Assert.Equal(2, CountOf(server.Log, "CHANGE_NICKNAME_ACTION"));
+            Assert.Equal(2, Processes.CountOf(server.Log, "CHANGE_NICKNAME_ACTION"));
         }
     }
 
@@ -258,12 +258,5 @@ public class MenuTests
             Assert.Contains("LOGOUT_ACTION", server.Log);
             Assert.Contains("[PlayLabel] Play", output.Substring(output.IndexOf("> click CancelLoading")));
         }
-    }
-
-    private static int CountOf(string text, string word)
-    {
-        var count = 0;
-        for (var i = text.IndexOf(word); i >= 0; i = text.IndexOf(word, i + word.Length)) count++;
-        return count;
     }
 }

@@ -54,6 +54,14 @@ internal static class Processes
         return start.Output;
     }
 
+    // How many times the word stands in the text.
+    public static int CountOf(string text, string word)
+    {
+        var count = 0;
+        for (var i = text.IndexOf(word); i >= 0; i = text.IndexOf(word, i + word.Length)) count++;
+        return count;
+    }
+
     // The start in its working folder, running while the test types to it (two can play at once).
     public sealed class Start : IDisposable
     {

@@ -46,8 +46,8 @@ public class StartTests
             var again = Processes.RunStart(folder, "click Play", "wait 3", "show");
             Assert.DoesNotContain("registering", again);
             Assert.Contains("Return to where you were last time?", again);
-            Assert.Equal(1, CountOf(server.Log, "REGISTER_ACTION"));
-            Assert.Equal(2, CountOf(server.Log, "LOGIN_ACTION"));
+            Assert.Equal(1, Processes.CountOf(server.Log, "REGISTER_ACTION"));
+            Assert.Equal(2, Processes.CountOf(server.Log, "LOGIN_ACTION"));
         }
     }
 
@@ -59,12 +59,5 @@ public class StartTests
         var error = output.IndexOf("[TextLabel] Could not connect to the server.");
         Assert.True(error > 0, output);
         Assert.Contains("[PlayLabel] Play", output.Substring(error));
-    }
-
-    private static int CountOf(string text, string word)
-    {
-        var count = 0;
-        for (var i = text.IndexOf(word); i >= 0; i = text.IndexOf(word, i + word.Length)) count++;
-        return count;
     }
 }
